@@ -1,0 +1,7 @@
+namespace RalriFen.view
+{
+    /// <summary>
+    /// Carries no arguments, so handlers must read the changed content themselves.
+    /// </summary>
+    public delegate void ContentChangedEvent();
+}

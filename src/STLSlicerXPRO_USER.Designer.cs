@@ -1,0 +1,919 @@
+namespace RalriFen.view
+{
+    partial class STLSlicerXPRO_USER
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.formCaptionLabel = new System.Windows.Forms.Label();
+            this.supportPanel = new RalriFen.view.utils.Background();
+            this.sheatheCheckBox = new RalriFen.view.utils.CustomCheckBox();
+            this.optimumCheckBox = new RalriFen.view.utils.CustomCheckBox();
+            this.raftCheckBox = new RalriFen.view.utils.CustomCheckBox();
+            this.switchPanel = new RalriFen.view.utils.PanelWithDoubleBuffer();
+            this.supportSwitch = new RalriFen.view.utils.CustomSwitch();
+            this.nozzle2Label = new System.Windows.Forms.Label();
+            this.nozzle1Label = new System.Windows.Forms.Label();
+            this.pictureBox8 = new System.Windows.Forms.PictureBox();
+            this.pictureBox2 = new System.Windows.Forms.PictureBox();
+            this.supportCheckBox = new RalriFen.view.utils.CustomCheckBox();
+            this.solubleCheckBox = new RalriFen.view.utils.CustomCheckBox();
+            this.soplo1 = new RalriFen.view.utils.Background();
+            this.selectNozzle1Label = new System.Windows.Forms.Label();
+            this.pictureBox10 = new System.Windows.Forms.PictureBox();
+            this.pictureBox5 = new System.Windows.Forms.PictureBox();
+            this.soplo1Combo = new RalriFen.view.utils.CustomComboBoxBN();
+            this.background3 = new RalriFen.view.utils.Background();
+            this.infillDensityProgress = new RalriFen.view.utils.HorizontalSlider();
+            this.infillLabel = new System.Windows.Forms.Label();
+            this.pictureBox9 = new System.Windows.Forms.PictureBox();
+            this.pictureBox3 = new System.Windows.Forms.PictureBox();
+            this.soplo2 = new RalriFen.view.utils.Background();
+            this.selectNozzle2Label = new System.Windows.Forms.Label();
+            this.pictureBox11 = new System.Windows.Forms.PictureBox();
+            this.pictureBox4 = new System.Windows.Forms.PictureBox();
+            this.soplo2Combo = new RalriFen.view.utils.CustomComboBoxBN();
+            this.background5 = new RalriFen.view.utils.Background();
+            this.layerHeightCombo = new RalriFen.view.utils.CustomComboBoxBN();
+            this.layerHeightLabel = new System.Windows.Forms.Label();
+            this.pictureBox7 = new System.Windows.Forms.PictureBox();
+            this.pictureBox6 = new System.Windows.Forms.PictureBox();
+            this.background6 = new RalriFen.view.utils.Background();
+            this.presetLabel = new System.Windows.Forms.Label();
+            this.settingsTypeLabel = new System.Windows.Forms.Label();
+            this.presetBox = new RalriFen.view.utils.CustomComboBoxBN();
+            this.settingsType = new RalriFen.view.utils.CustomComboBoxBN();
+            this.closeBtn = new RalriFen.view.utils.ButtonWithCustomAlignmentClass();
+            this.startSliceBtn = new RalriFen.view.utils.ButtonWithCustomAlignmentClass();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.supportPanel.WorkingArea.SuspendLayout();
+            this.supportPanel.SuspendLayout();
+            this.switchPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox8)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+            this.soplo1.WorkingArea.SuspendLayout();
+            this.soplo1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox10)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox5)).BeginInit();
+            this.background3.WorkingArea.SuspendLayout();
+            this.background3.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox9)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).BeginInit();
+            this.soplo2.WorkingArea.SuspendLayout();
+            this.soplo2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox11)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox4)).BeginInit();
+            this.background5.WorkingArea.SuspendLayout();
+            this.background5.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).BeginInit();
+            this.background6.WorkingArea.SuspendLayout();
+            this.background6.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // formCaptionLabel
+            // 
+            this.formCaptionLabel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.formCaptionLabel.AutoSize = true;
+            this.formCaptionLabel.Font = new System.Drawing.Font("Trebuchet MS", 21.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.formCaptionLabel.Location = new System.Drawing.Point(38, 77);
+            this.formCaptionLabel.Name = "formCaptionLabel";
+            this.formCaptionLabel.Size = new System.Drawing.Size(304, 37);
+            this.formCaptionLabel.TabIndex = 0;
+            this.formCaptionLabel.Text = "Подготовить задание";
+            // 
+            // supportPanel
+            // 
+            this.supportPanel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.supportPanel.BackColor = System.Drawing.Color.Transparent;
+            this.supportPanel.BottomImage = global::RalriFen.Properties.Resources._3_Fon1_niz;
+            this.supportPanel.CenterImage = global::RalriFen.Properties.Resources._4_Fon1_centr;
+            this.supportPanel.Location = new System.Drawing.Point(41, 337);
+            this.supportPanel.Name = "supportPanel";
+            this.supportPanel.Size = new System.Drawing.Size(370, 129);
+            this.supportPanel.TabIndex = 3;
+            this.supportPanel.TopImage = global::RalriFen.Properties.Resources._2_Fon1_verx;
+            // 
+            // supportPanel.WorkingArea
+            // 
+            this.supportPanel.WorkingArea.BackgroundImage = global::RalriFen.Properties.Resources._4_Fon1_centr;
+            this.supportPanel.WorkingArea.Controls.Add(this.sheatheCheckBox);
+            this.supportPanel.WorkingArea.Controls.Add(this.optimumCheckBox);
+            this.supportPanel.WorkingArea.Controls.Add(this.raftCheckBox);
+            this.supportPanel.WorkingArea.Controls.Add(this.switchPanel);
+            this.supportPanel.WorkingArea.Controls.Add(this.pictureBox8);
+            this.supportPanel.WorkingArea.Controls.Add(this.pictureBox2);
+            this.supportPanel.WorkingArea.Controls.Add(this.supportCheckBox);
+            this.supportPanel.WorkingArea.Controls.Add(this.solubleCheckBox);
+            this.supportPanel.WorkingArea.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.supportPanel.WorkingArea.DoubleBuffer = true;
+            this.supportPanel.WorkingArea.IsMyBackgroundDraw = false;
+            this.supportPanel.WorkingArea.LeftBottomImage = null;
+            this.supportPanel.WorkingArea.Location = new System.Drawing.Point(0, 5);
+            this.supportPanel.WorkingArea.Name = "WorkingArea";
+            this.supportPanel.WorkingArea.RightBottomImage = null;
+            this.supportPanel.WorkingArea.Size = new System.Drawing.Size(370, 119);
+            this.supportPanel.WorkingArea.TabIndex = 2;
+            // 
+            // sheatheCheckBox
+            // 
+            this.sheatheCheckBox.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.sheatheCheckBox.BackColor = System.Drawing.Color.Transparent;
+            this.sheatheCheckBox.Enabled = false;
+            this.sheatheCheckBox.FlatAppearance.BorderSize = 0;
+            this.sheatheCheckBox.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.sheatheCheckBox.Location = new System.Drawing.Point(63, 83);
+            this.sheatheCheckBox.Name = "sheatheCheckBox";
+            this.sheatheCheckBox.Size = new System.Drawing.Size(115, 19);
+            this.sheatheCheckBox.TabIndex = 35;
+            this.sheatheCheckBox.Text = "Усиление";
+            this.sheatheCheckBox.UseVisualStyleBackColor = false;
+            this.sheatheCheckBox.CheckedChanged += new System.EventHandler(this.sheatheCheckBox_CheckedChanged);
+            // 
+            // optimumCheckBox
+            // 
+            this.optimumCheckBox.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.optimumCheckBox.BackColor = System.Drawing.Color.Transparent;
+            this.optimumCheckBox.Enabled = false;
+            this.optimumCheckBox.FlatAppearance.BorderSize = 0;
+            this.optimumCheckBox.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.optimumCheckBox.Location = new System.Drawing.Point(220, 49);
+            this.optimumCheckBox.Name = "optimumCheckBox";
+            this.optimumCheckBox.Size = new System.Drawing.Size(117, 19);
+            this.optimumCheckBox.TabIndex = 34;
+            this.optimumCheckBox.Text = "Оптимизация";
+            this.optimumCheckBox.UseVisualStyleBackColor = false;
+            this.optimumCheckBox.CheckedChanged += new System.EventHandler(this.optimumCheckBox_CheckedChanged);
+            // 
+            // raftCheckBox
+            // 
+            this.raftCheckBox.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.raftCheckBox.BackColor = System.Drawing.Color.Transparent;
+            this.raftCheckBox.FlatAppearance.BorderSize = 0;
+            this.raftCheckBox.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.raftCheckBox.Location = new System.Drawing.Point(220, 15);
+            this.raftCheckBox.Name = "raftCheckBox";
+            this.raftCheckBox.Size = new System.Drawing.Size(96, 19);
+            this.raftCheckBox.TabIndex = 1;
+            this.raftCheckBox.Text = "Подложка";
+            this.raftCheckBox.UseVisualStyleBackColor = false;
+            this.raftCheckBox.CheckedChanged += new System.EventHandler(this.raftCheckBox_CheckedChanged);
+            // 
+            // switchPanel
+            // 
+            this.switchPanel.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.switchPanel.BackColor = System.Drawing.Color.Transparent;
+            this.switchPanel.BackgroundImage = global::RalriFen.Properties.Resources._22_switch_bar_fon;
+            this.switchPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.switchPanel.Controls.Add(this.supportSwitch);
+            this.switchPanel.Controls.Add(this.nozzle2Label);
+            this.switchPanel.Controls.Add(this.nozzle1Label);
+            this.switchPanel.DoubleBuffer = true;
+            this.switchPanel.IsMyBackgroundDraw = false;
+            this.switchPanel.LeftBottomImage = null;
+            this.switchPanel.Location = new System.Drawing.Point(178, 78);
+            this.switchPanel.Name = "switchPanel";
+            this.switchPanel.RightBottomImage = null;
+            this.switchPanel.Size = new System.Drawing.Size(179, 29);
+            this.switchPanel.TabIndex = 3;
+            // 
+            // supportSwitch
+            // 
+            this.supportSwitch.BackColor = System.Drawing.Color.Transparent;
+            this.supportSwitch.Location = new System.Drawing.Point(67, 4);
+            this.supportSwitch.Name = "supportSwitch";
+            this.supportSwitch.Size = new System.Drawing.Size(44, 22);
+            this.supportSwitch.SwitchPosition = RalriFen.view.utils.SwitchPos.spRight;
+            this.supportSwitch.TabIndex = 0;
+            this.supportSwitch.ValueChanged += new System.EventHandler(this.supportSwitch_ValueChanged);
+            // 
+            // nozzle2Label
+            // 
+            this.nozzle2Label.AutoSize = true;
+            this.nozzle2Label.BackColor = System.Drawing.Color.Transparent;
+            this.nozzle2Label.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.nozzle2Label.Location = new System.Drawing.Point(111, 5);
+            this.nozzle2Label.Name = "nozzle2Label";
+            this.nozzle2Label.Size = new System.Drawing.Size(59, 18);
+            this.nozzle2Label.TabIndex = 38;
+            this.nozzle2Label.Text = "Сопло 2";
+            // 
+            // nozzle1Label
+            // 
+            this.nozzle1Label.AutoSize = true;
+            this.nozzle1Label.BackColor = System.Drawing.Color.Transparent;
+            this.nozzle1Label.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.nozzle1Label.Location = new System.Drawing.Point(9, 5);
+            this.nozzle1Label.Name = "nozzle1Label";
+            this.nozzle1Label.Size = new System.Drawing.Size(59, 18);
+            this.nozzle1Label.TabIndex = 37;
+            this.nozzle1Label.Text = "Сопло 1";
+            // 
+            // pictureBox8
+            // 
+            this.pictureBox8.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.pictureBox8.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox8.Image = global::RalriFen.Properties.Resources._29_podderjka;
+            this.pictureBox8.Location = new System.Drawing.Point(22, 13);
+            this.pictureBox8.Name = "pictureBox8";
+            this.pictureBox8.Size = new System.Drawing.Size(16, 22);
+            this.pictureBox8.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox8.TabIndex = 33;
+            this.pictureBox8.TabStop = false;
+            // 
+            // pictureBox2
+            // 
+            this.pictureBox2.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.pictureBox2.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox2.Image = global::RalriFen.Properties.Resources._19_podskazka_ikonka;
+            this.pictureBox2.Location = new System.Drawing.Point(353, 0);
+            this.pictureBox2.Name = "pictureBox2";
+            this.pictureBox2.Size = new System.Drawing.Size(12, 12);
+            this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox2.TabIndex = 30;
+            this.pictureBox2.TabStop = false;
+            this.pictureBox2.Visible = false;
+            // 
+            // supportCheckBox
+            // 
+            this.supportCheckBox.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.supportCheckBox.BackColor = System.Drawing.Color.Transparent;
+            this.supportCheckBox.FlatAppearance.BorderSize = 0;
+            this.supportCheckBox.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.supportCheckBox.Location = new System.Drawing.Point(63, 15);
+            this.supportCheckBox.Name = "supportCheckBox";
+            this.supportCheckBox.Size = new System.Drawing.Size(96, 19);
+            this.supportCheckBox.TabIndex = 0;
+            this.supportCheckBox.Text = "Поддержка";
+            this.supportCheckBox.UseVisualStyleBackColor = false;
+            this.supportCheckBox.CheckedChanged += new System.EventHandler(this.supportCheckBox_CheckedChanged);
+            // 
+            // solubleCheckBox
+            // 
+            this.solubleCheckBox.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.solubleCheckBox.BackColor = System.Drawing.Color.Transparent;
+            this.solubleCheckBox.Enabled = false;
+            this.solubleCheckBox.FlatAppearance.BorderSize = 0;
+            this.solubleCheckBox.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.solubleCheckBox.Location = new System.Drawing.Point(63, 49);
+            this.solubleCheckBox.Name = "solubleCheckBox";
+            this.solubleCheckBox.Size = new System.Drawing.Size(104, 19);
+            this.solubleCheckBox.TabIndex = 2;
+            this.solubleCheckBox.Text = "Растворимая";
+            this.solubleCheckBox.UseVisualStyleBackColor = false;
+            this.solubleCheckBox.CheckedChanged += new System.EventHandler(this.solubleCheckBox_CheckedChanged);
+            // 
+            // soplo1
+            // 
+            this.soplo1.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.soplo1.BackColor = System.Drawing.Color.Transparent;
+            this.soplo1.BottomImage = global::RalriFen.Properties.Resources._6_Fon2_niz;
+            this.soplo1.CenterImage = global::RalriFen.Properties.Resources._6_Fon2_centr;
+            this.soplo1.Location = new System.Drawing.Point(425, 157);
+            this.soplo1.Name = "soplo1";
+            this.soplo1.Size = new System.Drawing.Size(245, 95);
+            this.soplo1.TabIndex = 4;
+            this.soplo1.TopImage = global::RalriFen.Properties.Resources._5_Fon2_verx;
+            // 
+            // soplo1.WorkingArea
+            // 
+            this.soplo1.WorkingArea.BackgroundImage = global::RalriFen.Properties.Resources._6_Fon2_centr;
+            this.soplo1.WorkingArea.Controls.Add(this.selectNozzle1Label);
+            this.soplo1.WorkingArea.Controls.Add(this.pictureBox10);
+            this.soplo1.WorkingArea.Controls.Add(this.pictureBox5);
+            this.soplo1.WorkingArea.Controls.Add(this.soplo1Combo);
+            this.soplo1.WorkingArea.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.soplo1.WorkingArea.DoubleBuffer = true;
+            this.soplo1.WorkingArea.IsMyBackgroundDraw = false;
+            this.soplo1.WorkingArea.LeftBottomImage = null;
+            this.soplo1.WorkingArea.Location = new System.Drawing.Point(0, 5);
+            this.soplo1.WorkingArea.Name = "WorkingArea";
+            this.soplo1.WorkingArea.RightBottomImage = null;
+            this.soplo1.WorkingArea.Size = new System.Drawing.Size(245, 85);
+            this.soplo1.WorkingArea.TabIndex = 3;
+            // 
+            // selectNozzle1Label
+            // 
+            this.selectNozzle1Label.AutoSize = true;
+            this.selectNozzle1Label.BackColor = System.Drawing.Color.Transparent;
+            this.selectNozzle1Label.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.selectNozzle1Label.Location = new System.Drawing.Point(46, 4);
+            this.selectNozzle1Label.Name = "selectNozzle1Label";
+            this.selectNozzle1Label.Size = new System.Drawing.Size(108, 18);
+            this.selectNozzle1Label.TabIndex = 35;
+            this.selectNozzle1Label.Text = "Выбор сопла 1:";
+            // 
+            // pictureBox10
+            // 
+            this.pictureBox10.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pictureBox10.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox10.Image = global::RalriFen.Properties.Resources._30_soplo1;
+            this.pictureBox10.Location = new System.Drawing.Point(10, 6);
+            this.pictureBox10.Name = "pictureBox10";
+            this.pictureBox10.Size = new System.Drawing.Size(14, 19);
+            this.pictureBox10.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox10.TabIndex = 33;
+            this.pictureBox10.TabStop = false;
+            // 
+            // pictureBox5
+            // 
+            this.pictureBox5.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pictureBox5.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox5.Image = global::RalriFen.Properties.Resources._19_podskazka_ikonka;
+            this.pictureBox5.Location = new System.Drawing.Point(228, 0);
+            this.pictureBox5.Name = "pictureBox5";
+            this.pictureBox5.Size = new System.Drawing.Size(12, 12);
+            this.pictureBox5.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox5.TabIndex = 31;
+            this.pictureBox5.TabStop = false;
+            this.pictureBox5.Visible = false;
+            // 
+            // soplo1Combo
+            // 
+            this.soplo1Combo.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.soplo1Combo.BackColor = System.Drawing.Color.Transparent;
+            this.soplo1Combo.DrawMode = System.Windows.Forms.DrawMode.Normal;
+            this.soplo1Combo.DropDownHeight = 200;
+            this.soplo1Combo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.soplo1Combo.DropDownWidth = 150;
+            this.soplo1Combo.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.soplo1Combo.IsDroppedDown = false;
+            this.soplo1Combo.ItemsArray = new string[] {
+        "0.30 мм",
+        "0.50 мм"};
+            this.soplo1Combo.Location = new System.Drawing.Point(47, 25);
+            this.soplo1Combo.MaxDropDownItems = 8;
+            this.soplo1Combo.Name = "soplo1Combo";
+            this.soplo1Combo.Padding = new System.Windows.Forms.Padding(5);
+            this.soplo1Combo.SelectedIndex = -1;
+            this.soplo1Combo.SelectedItem = null;
+            this.soplo1Combo.Size = new System.Drawing.Size(150, 34);
+            this.soplo1Combo.Sorted = false;
+            this.soplo1Combo.TabIndex = 0;
+            this.soplo1Combo.TransparentImage = null;
+            this.soplo1Combo.SelectedIndexChanged += new System.EventHandler(this.soplo1Combo_SelectedIndexChanged);
+            // 
+            // background3
+            // 
+            this.background3.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.background3.BackColor = System.Drawing.Color.Transparent;
+            this.background3.BottomImage = global::RalriFen.Properties.Resources._9_Fon3_niz;
+            this.background3.CenterImage = global::RalriFen.Properties.Resources._10_Fon3_centr;
+            this.background3.Location = new System.Drawing.Point(425, 266);
+            this.background3.Name = "background3";
+            this.background3.Size = new System.Drawing.Size(504, 90);
+            this.background3.TabIndex = 6;
+            this.background3.TopImage = global::RalriFen.Properties.Resources._8_Fon3_verx;
+            // 
+            // background3.WorkingArea
+            // 
+            this.background3.WorkingArea.BackgroundImage = global::RalriFen.Properties.Resources._10_Fon3_centr;
+            this.background3.WorkingArea.Controls.Add(this.infillDensityProgress);
+            this.background3.WorkingArea.Controls.Add(this.infillLabel);
+            this.background3.WorkingArea.Controls.Add(this.pictureBox9);
+            this.background3.WorkingArea.Controls.Add(this.pictureBox3);
+            this.background3.WorkingArea.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.background3.WorkingArea.DoubleBuffer = true;
+            this.background3.WorkingArea.IsMyBackgroundDraw = false;
+            this.background3.WorkingArea.LeftBottomImage = null;
+            this.background3.WorkingArea.Location = new System.Drawing.Point(0, 5);
+            this.background3.WorkingArea.Name = "WorkingArea";
+            this.background3.WorkingArea.RightBottomImage = null;
+            this.background3.WorkingArea.Size = new System.Drawing.Size(504, 80);
+            this.background3.WorkingArea.TabIndex = 5;
+            // 
+            // infillDensityProgress
+            // 
+            this.infillDensityProgress.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.infillDensityProgress.BackColor = System.Drawing.Color.Transparent;
+            this.infillDensityProgress.DecimalPlaces = 0;
+            this.infillDensityProgress.EdIzm = "%";
+            this.infillDensityProgress.EdIzmVisible = true;
+            this.infillDensityProgress.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.infillDensityProgress.Location = new System.Drawing.Point(49, 31);
+            this.infillDensityProgress.Maximum = new decimal(new int[] {
+            100,
+            0,
+            0,
+            0});
+            this.infillDensityProgress.MaximumSize = new System.Drawing.Size(0, 18);
+            this.infillDensityProgress.Minimum = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+            this.infillDensityProgress.MinimumSize = new System.Drawing.Size(60, 18);
+            this.infillDensityProgress.Name = "infillDensityProgress";
+            this.infillDensityProgress.Selected = false;
+            this.infillDensityProgress.ShowToolTip = false;
+            this.infillDensityProgress.Size = new System.Drawing.Size(442, 18);
+            this.infillDensityProgress.SkipValueChangeOnScroll = true;
+            this.infillDensityProgress.TabIndex = 0;
+            this.infillDensityProgress.ToolTipHint = "";
+            this.infillDensityProgress.TransparentImage = null;
+            this.infillDensityProgress.Value = new decimal(new int[] {
+            10,
+            0,
+            0,
+            0});
+            this.infillDensityProgress.WheelIncrement = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.infillDensityProgress.ValueChanged += new System.EventHandler(this.infillDensityProgress_ValueChanged);
+            this.infillDensityProgress.KeyDown += new System.Windows.Forms.KeyEventHandler(this.infillDensityProgress_KeyDown);
+            // 
+            // infillLabel
+            // 
+            this.infillLabel.AutoSize = true;
+            this.infillLabel.BackColor = System.Drawing.Color.Transparent;
+            this.infillLabel.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.infillLabel.Location = new System.Drawing.Point(49, 11);
+            this.infillLabel.Name = "infillLabel";
+            this.infillLabel.Size = new System.Drawing.Size(160, 18);
+            this.infillLabel.TabIndex = 34;
+            this.infillLabel.Text = "Плотность заполнения:";
+            // 
+            // pictureBox9
+            // 
+            this.pictureBox9.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pictureBox9.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox9.Image = global::RalriFen.Properties.Resources._32_zapolnenie;
+            this.pictureBox9.Location = new System.Drawing.Point(21, 10);
+            this.pictureBox9.Name = "pictureBox9";
+            this.pictureBox9.Size = new System.Drawing.Size(18, 22);
+            this.pictureBox9.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox9.TabIndex = 33;
+            this.pictureBox9.TabStop = false;
+            // 
+            // pictureBox3
+            // 
+            this.pictureBox3.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pictureBox3.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox3.Image = global::RalriFen.Properties.Resources._19_podskazka_ikonka;
+            this.pictureBox3.Location = new System.Drawing.Point(487, 0);
+            this.pictureBox3.Name = "pictureBox3";
+            this.pictureBox3.Size = new System.Drawing.Size(12, 12);
+            this.pictureBox3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox3.TabIndex = 31;
+            this.pictureBox3.TabStop = false;
+            this.pictureBox3.Visible = false;
+            // 
+            // soplo2
+            // 
+            this.soplo2.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.soplo2.BackColor = System.Drawing.Color.Transparent;
+            this.soplo2.BottomImage = global::RalriFen.Properties.Resources._6_Fon2_niz;
+            this.soplo2.CenterImage = global::RalriFen.Properties.Resources._6_Fon2_centr;
+            this.soplo2.Location = new System.Drawing.Point(684, 157);
+            this.soplo2.Name = "soplo2";
+            this.soplo2.Size = new System.Drawing.Size(245, 95);
+            this.soplo2.TabIndex = 5;
+            this.soplo2.TopImage = global::RalriFen.Properties.Resources._5_Fon2_verx;
+            // 
+            // soplo2.WorkingArea
+            // 
+            this.soplo2.WorkingArea.BackgroundImage = global::RalriFen.Properties.Resources._6_Fon2_centr;
+            this.soplo2.WorkingArea.Controls.Add(this.selectNozzle2Label);
+            this.soplo2.WorkingArea.Controls.Add(this.pictureBox11);
+            this.soplo2.WorkingArea.Controls.Add(this.pictureBox4);
+            this.soplo2.WorkingArea.Controls.Add(this.soplo2Combo);
+            this.soplo2.WorkingArea.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.soplo2.WorkingArea.DoubleBuffer = true;
+            this.soplo2.WorkingArea.IsMyBackgroundDraw = false;
+            this.soplo2.WorkingArea.LeftBottomImage = null;
+            this.soplo2.WorkingArea.Location = new System.Drawing.Point(0, 5);
+            this.soplo2.WorkingArea.Name = "WorkingArea";
+            this.soplo2.WorkingArea.RightBottomImage = null;
+            this.soplo2.WorkingArea.Size = new System.Drawing.Size(245, 85);
+            this.soplo2.WorkingArea.TabIndex = 4;
+            // 
+            // selectNozzle2Label
+            // 
+            this.selectNozzle2Label.AutoSize = true;
+            this.selectNozzle2Label.BackColor = System.Drawing.Color.Transparent;
+            this.selectNozzle2Label.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.selectNozzle2Label.Location = new System.Drawing.Point(44, 4);
+            this.selectNozzle2Label.Name = "selectNozzle2Label";
+            this.selectNozzle2Label.Size = new System.Drawing.Size(108, 18);
+            this.selectNozzle2Label.TabIndex = 35;
+            this.selectNozzle2Label.Text = "Выбор сопла 2:";
+            // 
+            // pictureBox11
+            // 
+            this.pictureBox11.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pictureBox11.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox11.Image = global::RalriFen.Properties.Resources._31_soplo2;
+            this.pictureBox11.Location = new System.Drawing.Point(10, 6);
+            this.pictureBox11.Name = "pictureBox11";
+            this.pictureBox11.Size = new System.Drawing.Size(14, 19);
+            this.pictureBox11.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox11.TabIndex = 34;
+            this.pictureBox11.TabStop = false;
+            // 
+            // pictureBox4
+            // 
+            this.pictureBox4.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pictureBox4.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox4.Image = global::RalriFen.Properties.Resources._19_podskazka_ikonka;
+            this.pictureBox4.Location = new System.Drawing.Point(228, 0);
+            this.pictureBox4.Name = "pictureBox4";
+            this.pictureBox4.Size = new System.Drawing.Size(12, 12);
+            this.pictureBox4.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox4.TabIndex = 31;
+            this.pictureBox4.TabStop = false;
+            this.pictureBox4.Visible = false;
+            // 
+            // soplo2Combo
+            // 
+            this.soplo2Combo.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.soplo2Combo.BackColor = System.Drawing.Color.Transparent;
+            this.soplo2Combo.DrawMode = System.Windows.Forms.DrawMode.Normal;
+            this.soplo2Combo.DropDownHeight = 200;
+            this.soplo2Combo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.soplo2Combo.DropDownWidth = 150;
+            this.soplo2Combo.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.soplo2Combo.IsDroppedDown = false;
+            this.soplo2Combo.ItemsArray = new string[] {
+        "0.30 мм",
+        "0.50 мм"};
+            this.soplo2Combo.Location = new System.Drawing.Point(47, 25);
+            this.soplo2Combo.MaxDropDownItems = 8;
+            this.soplo2Combo.Name = "soplo2Combo";
+            this.soplo2Combo.Padding = new System.Windows.Forms.Padding(5);
+            this.soplo2Combo.SelectedIndex = -1;
+            this.soplo2Combo.SelectedItem = null;
+            this.soplo2Combo.Size = new System.Drawing.Size(150, 34);
+            this.soplo2Combo.Sorted = false;
+            this.soplo2Combo.TabIndex = 0;
+            this.soplo2Combo.TransparentImage = null;
+            this.soplo2Combo.SelectedIndexChanged += new System.EventHandler(this.soplo2Combo_SelectedIndexChanged);
+            // 
+            // background5
+            // 
+            this.background5.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.background5.BackColor = System.Drawing.Color.Transparent;
+            this.background5.BottomImage = global::RalriFen.Properties.Resources._3_Fon1_niz;
+            this.background5.CenterImage = global::RalriFen.Properties.Resources._4_Fon1_centr;
+            this.background5.Location = new System.Drawing.Point(41, 265);
+            this.background5.Name = "background5";
+            this.background5.Size = new System.Drawing.Size(370, 65);
+            this.background5.TabIndex = 2;
+            this.background5.TopImage = global::RalriFen.Properties.Resources._2_Fon1_verx;
+            // 
+            // background5.WorkingArea
+            // 
+            this.background5.WorkingArea.BackgroundImage = global::RalriFen.Properties.Resources._4_Fon1_centr;
+            this.background5.WorkingArea.Controls.Add(this.layerHeightCombo);
+            this.background5.WorkingArea.Controls.Add(this.layerHeightLabel);
+            this.background5.WorkingArea.Controls.Add(this.pictureBox7);
+            this.background5.WorkingArea.Controls.Add(this.pictureBox6);
+            this.background5.WorkingArea.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.background5.WorkingArea.DoubleBuffer = true;
+            this.background5.WorkingArea.IsMyBackgroundDraw = false;
+            this.background5.WorkingArea.LeftBottomImage = null;
+            this.background5.WorkingArea.Location = new System.Drawing.Point(0, 5);
+            this.background5.WorkingArea.Name = "WorkingArea";
+            this.background5.WorkingArea.RightBottomImage = null;
+            this.background5.WorkingArea.Size = new System.Drawing.Size(370, 55);
+            this.background5.WorkingArea.TabIndex = 1;
+            // 
+            // layerHeightCombo
+            // 
+            this.layerHeightCombo.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.layerHeightCombo.BackColor = System.Drawing.Color.Transparent;
+            this.layerHeightCombo.DrawMode = System.Windows.Forms.DrawMode.Normal;
+            this.layerHeightCombo.DropDownHeight = 200;
+            this.layerHeightCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.layerHeightCombo.DropDownWidth = 150;
+            this.layerHeightCombo.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.layerHeightCombo.IsDroppedDown = false;
+            this.layerHeightCombo.ItemsArray = new string[] {
+        "0.05 мм",
+        "0.10 мм",
+        "0.15 мм",
+        "0.20 мм",
+        "0.25 мм"};
+            this.layerHeightCombo.Location = new System.Drawing.Point(142, 10);
+            this.layerHeightCombo.MaxDropDownItems = 8;
+            this.layerHeightCombo.Name = "layerHeightCombo";
+            this.layerHeightCombo.Padding = new System.Windows.Forms.Padding(5);
+            this.layerHeightCombo.SelectedIndex = -1;
+            this.layerHeightCombo.SelectedItem = null;
+            this.layerHeightCombo.Size = new System.Drawing.Size(150, 34);
+            this.layerHeightCombo.Sorted = false;
+            this.layerHeightCombo.TabIndex = 0;
+            this.layerHeightCombo.TransparentImage = null;
+            this.layerHeightCombo.SelectedIndexChanged += new System.EventHandler(this.layerHeightCombo_SelectedIndexChanged);
+            // 
+            // layerHeightLabel
+            // 
+            this.layerHeightLabel.AutoSize = true;
+            this.layerHeightLabel.BackColor = System.Drawing.Color.Transparent;
+            this.layerHeightLabel.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.layerHeightLabel.Location = new System.Drawing.Point(44, 19);
+            this.layerHeightLabel.Name = "layerHeightLabel";
+            this.layerHeightLabel.Size = new System.Drawing.Size(93, 18);
+            this.layerHeightLabel.TabIndex = 36;
+            this.layerHeightLabel.Text = "Высота слоя:";
+            // 
+            // pictureBox7
+            // 
+            this.pictureBox7.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pictureBox7.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox7.Image = global::RalriFen.Properties.Resources._28_visota_sloya;
+            this.pictureBox7.Location = new System.Drawing.Point(18, 17);
+            this.pictureBox7.Name = "pictureBox7";
+            this.pictureBox7.Size = new System.Drawing.Size(23, 21);
+            this.pictureBox7.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox7.TabIndex = 32;
+            this.pictureBox7.TabStop = false;
+            // 
+            // pictureBox6
+            // 
+            this.pictureBox6.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.pictureBox6.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox6.Image = global::RalriFen.Properties.Resources._19_podskazka_ikonka;
+            this.pictureBox6.Location = new System.Drawing.Point(353, 0);
+            this.pictureBox6.Name = "pictureBox6";
+            this.pictureBox6.Size = new System.Drawing.Size(12, 12);
+            this.pictureBox6.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pictureBox6.TabIndex = 31;
+            this.pictureBox6.TabStop = false;
+            this.pictureBox6.Visible = false;
+            // 
+            // background6
+            // 
+            this.background6.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.background6.BackColor = System.Drawing.Color.Transparent;
+            this.background6.BottomImage = global::RalriFen.Properties.Resources._3_Fon1_niz;
+            this.background6.CenterImage = global::RalriFen.Properties.Resources._4_Fon1_centr;
+            this.background6.Location = new System.Drawing.Point(41, 157);
+            this.background6.Name = "background6";
+            this.background6.Size = new System.Drawing.Size(370, 95);
+            this.background6.TabIndex = 1;
+            this.background6.TopImage = global::RalriFen.Properties.Resources._2_Fon1_verx;
+            // 
+            // background6.WorkingArea
+            // 
+            this.background6.WorkingArea.BackgroundImage = global::RalriFen.Properties.Resources._4_Fon1_centr;
+            this.background6.WorkingArea.Controls.Add(this.presetLabel);
+            this.background6.WorkingArea.Controls.Add(this.settingsTypeLabel);
+            this.background6.WorkingArea.Controls.Add(this.presetBox);
+            this.background6.WorkingArea.Controls.Add(this.settingsType);
+            this.background6.WorkingArea.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.background6.WorkingArea.DoubleBuffer = true;
+            this.background6.WorkingArea.IsMyBackgroundDraw = false;
+            this.background6.WorkingArea.LeftBottomImage = null;
+            this.background6.WorkingArea.Location = new System.Drawing.Point(0, 5);
+            this.background6.WorkingArea.Name = "WorkingArea";
+            this.background6.WorkingArea.RightBottomImage = null;
+            this.background6.WorkingArea.Size = new System.Drawing.Size(370, 85);
+            this.background6.WorkingArea.TabIndex = 0;
+            // 
+            // presetLabel
+            // 
+            this.presetLabel.AutoSize = true;
+            this.presetLabel.BackColor = System.Drawing.Color.Transparent;
+            this.presetLabel.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.presetLabel.Location = new System.Drawing.Point(190, 4);
+            this.presetLabel.Name = "presetLabel";
+            this.presetLabel.Size = new System.Drawing.Size(110, 18);
+            this.presetLabel.TabIndex = 38;
+            this.presetLabel.Text = "Предустановка:";
+            // 
+            // settingsTypeLabel
+            // 
+            this.settingsTypeLabel.AutoSize = true;
+            this.settingsTypeLabel.BackColor = System.Drawing.Color.Transparent;
+            this.settingsTypeLabel.Font = new System.Drawing.Font("Trebuchet MS", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.settingsTypeLabel.Location = new System.Drawing.Point(15, 4);
+            this.settingsTypeLabel.Name = "settingsTypeLabel";
+            this.settingsTypeLabel.Size = new System.Drawing.Size(101, 18);
+            this.settingsTypeLabel.TabIndex = 37;
+            this.settingsTypeLabel.Text = "Тип настроек:";
+            // 
+            // presetBox
+            // 
+            this.presetBox.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.presetBox.BackColor = System.Drawing.Color.Transparent;
+            this.presetBox.DrawMode = System.Windows.Forms.DrawMode.Normal;
+            this.presetBox.DropDownHeight = 200;
+            this.presetBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.presetBox.DropDownWidth = 160;
+            this.presetBox.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.presetBox.IsDroppedDown = false;
+            this.presetBox.ItemsArray = new string[] {
+        "Черновик",
+        "Стандарт",
+        "Качество",
+        "Прочность",
+        "Пользователь"};
+            this.presetBox.Location = new System.Drawing.Point(193, 25);
+            this.presetBox.MaxDropDownItems = 8;
+            this.presetBox.Name = "presetBox";
+            this.presetBox.Padding = new System.Windows.Forms.Padding(5);
+            this.presetBox.SelectedIndex = -1;
+            this.presetBox.SelectedItem = null;
+            this.presetBox.Size = new System.Drawing.Size(160, 34);
+            this.presetBox.Sorted = false;
+            this.presetBox.TabIndex = 1;
+            this.presetBox.TransparentImage = null;
+            this.presetBox.SelectedIndexChanged += new System.EventHandler(this.presetBox_SelectedIndexChanged);
+            this.presetBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.presetBox_MouseDown);
+            // 
+            // settingsType
+            // 
+            this.settingsType.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.settingsType.BackColor = System.Drawing.Color.Transparent;
+            this.settingsType.DrawMode = System.Windows.Forms.DrawMode.Normal;
+            this.settingsType.DropDownHeight = 200;
+            this.settingsType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.settingsType.DropDownWidth = 160;
+            this.settingsType.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.settingsType.IsDroppedDown = false;
+            this.settingsType.ItemsArray = new string[] {
+        "Быстрый",
+        "Расширенный"};
+            this.settingsType.Location = new System.Drawing.Point(18, 25);
+            this.settingsType.MaxDropDownItems = 8;
+            this.settingsType.Name = "settingsType";
+            this.settingsType.Padding = new System.Windows.Forms.Padding(5);
+            this.settingsType.SelectedIndex = -1;
+            this.settingsType.SelectedItem = null;
+            this.settingsType.Size = new System.Drawing.Size(160, 34);
+            this.settingsType.Sorted = false;
+            this.settingsType.TabIndex = 0;
+            this.settingsType.TransparentImage = null;
+            this.settingsType.SelectedIndexChanged += new System.EventHandler(this.settingsType_SelectedIndexChanged);
+            // 
+            // closeBtn
+            // 
+            this.closeBtn.Active = false;
+            this.closeBtn.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.closeBtn.BackColor = System.Drawing.Color.Transparent;
+            this.closeBtn.BackgroundImage = global::RalriFen.Properties.Resources._11_knopka_zakrit;
+            this.closeBtn.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.closeBtn.FlatAppearance.BorderSize = 0;
+            this.closeBtn.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.closeBtn.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.closeBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.closeBtn.Font = new System.Drawing.Font("Trebuchet MS", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.closeBtn.ForeColor = System.Drawing.Color.White;
+            this.closeBtn.Location = new System.Drawing.Point(850, 77);
+            this.closeBtn.Margin = new System.Windows.Forms.Padding(0);
+            this.closeBtn.Name = "closeBtn";
+            this.closeBtn.Size = new System.Drawing.Size(79, 23);
+            this.closeBtn.TabIndex = 8;
+            this.closeBtn.Text = "Закрыть";
+            this.closeBtn.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.closeBtn.TextAndImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.closeBtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.closeBtn.TransparentImage = null;
+            this.closeBtn.UseVisualStyleBackColor = false;
+            this.closeBtn.Click += new System.EventHandler(this.closeBtn_Click);
+            this.closeBtn.MouseEnter += new System.EventHandler(this.closeBtn_MouseEnter);
+            this.closeBtn.MouseLeave += new System.EventHandler(this.closeBtn_MouseLeave);
+            // 
+            // startSliceBtn
+            // 
+            this.startSliceBtn.Active = false;
+            this.startSliceBtn.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.startSliceBtn.BackColor = System.Drawing.Color.Transparent;
+            this.startSliceBtn.BackgroundImage = global::RalriFen.Properties.Resources._24_knopka_podgotovit_;
+            this.startSliceBtn.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.startSliceBtn.FlatAppearance.BorderSize = 0;
+            this.startSliceBtn.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.startSliceBtn.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.startSliceBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.startSliceBtn.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.startSliceBtn.ForeColor = System.Drawing.Color.White;
+            this.startSliceBtn.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.startSliceBtn.Location = new System.Drawing.Point(703, 408);
+            this.startSliceBtn.Margin = new System.Windows.Forms.Padding(0);
+            this.startSliceBtn.Name = "startSliceBtn";
+            this.startSliceBtn.Padding = new System.Windows.Forms.Padding(3, 0, 0, 0);
+            this.startSliceBtn.Size = new System.Drawing.Size(226, 51);
+            this.startSliceBtn.TabIndex = 7;
+            this.startSliceBtn.Text = "  Подготовить";
+            this.startSliceBtn.TextAndImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.startSliceBtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.startSliceBtn.TransparentImage = null;
+            this.startSliceBtn.UseVisualStyleBackColor = false;
+            this.startSliceBtn.Click += new System.EventHandler(this.startSliceBtn_Click);
+            this.startSliceBtn.MouseEnter += new System.EventHandler(this.startSliceBtn_MouseEnter);
+            this.startSliceBtn.MouseLeave += new System.EventHandler(this.startSliceBtn_MouseLeave);
+            // 
+            // STLSlicerXPRO_USER
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.Transparent;
+            this.Controls.Add(this.supportPanel);
+            this.Controls.Add(this.soplo1);
+            this.Controls.Add(this.background3);
+            this.Controls.Add(this.soplo2);
+            this.Controls.Add(this.background5);
+            this.Controls.Add(this.background6);
+            this.Controls.Add(this.formCaptionLabel);
+            this.Controls.Add(this.closeBtn);
+            this.Controls.Add(this.startSliceBtn);
+            this.Name = "STLSlicerXPRO_USER";
+            this.Size = new System.Drawing.Size(967, 532);
+            this.supportPanel.WorkingArea.ResumeLayout(false);
+            this.supportPanel.WorkingArea.PerformLayout();
+            this.supportPanel.ResumeLayout(false);
+            this.switchPanel.ResumeLayout(false);
+            this.switchPanel.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox8)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+            this.soplo1.WorkingArea.ResumeLayout(false);
+            this.soplo1.WorkingArea.PerformLayout();
+            this.soplo1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox10)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox5)).EndInit();
+            this.background3.WorkingArea.ResumeLayout(false);
+            this.background3.WorkingArea.PerformLayout();
+            this.background3.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox9)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).EndInit();
+            this.soplo2.WorkingArea.ResumeLayout(false);
+            this.soplo2.WorkingArea.PerformLayout();
+            this.soplo2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox11)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox4)).EndInit();
+            this.background5.WorkingArea.ResumeLayout(false);
+            this.background5.WorkingArea.PerformLayout();
+            this.background5.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).EndInit();
+            this.background6.WorkingArea.ResumeLayout(false);
+            this.background6.WorkingArea.PerformLayout();
+            this.background6.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private RalriFen.view.utils.Background supportPanel;
+        private RalriFen.view.utils.PanelWithDoubleBuffer switchPanel;
+        private RalriFen.view.utils.CustomSwitch supportSwitch;
+        private System.Windows.Forms.Label nozzle2Label;
+        private System.Windows.Forms.Label nozzle1Label;
+        private System.Windows.Forms.PictureBox pictureBox8;
+        private System.Windows.Forms.PictureBox pictureBox2;
+        private RalriFen.view.utils.CustomCheckBox supportCheckBox;
+        private RalriFen.view.utils.CustomCheckBox solubleCheckBox;
+        private RalriFen.view.utils.Background soplo1;
+        private System.Windows.Forms.Label selectNozzle1Label;
+        private System.Windows.Forms.PictureBox pictureBox10;
+        private System.Windows.Forms.PictureBox pictureBox5;
+        private RalriFen.view.utils.CustomComboBoxBN soplo1Combo;
+        private RalriFen.view.utils.Background background3;
+        private RalriFen.view.utils.HorizontalSlider infillDensityProgress;
+        private System.Windows.Forms.Label infillLabel;
+        private System.Windows.Forms.PictureBox pictureBox9;
+        private System.Windows.Forms.PictureBox pictureBox3;
+        private RalriFen.view.utils.Background soplo2;
+        private System.Windows.Forms.Label selectNozzle2Label;
+        private System.Windows.Forms.PictureBox pictureBox11;
+        private System.Windows.Forms.PictureBox pictureBox4;
+        private RalriFen.view.utils.CustomComboBoxBN soplo2Combo;
+        private RalriFen.view.utils.Background background5;
+        private RalriFen.view.utils.CustomComboBoxBN layerHeightCombo;
+        private System.Windows.Forms.Label layerHeightLabel;
+        private System.Windows.Forms.PictureBox pictureBox7;
+        private System.Windows.Forms.PictureBox pictureBox6;
+        private RalriFen.view.utils.Background background6;
+        private System.Windows.Forms.Label presetLabel;
+        private System.Windows.Forms.Label settingsTypeLabel;
+        private RalriFen.view.utils.CustomComboBoxBN presetBox;
+        private RalriFen.view.utils.CustomComboBoxBN settingsType;
+        private System.Windows.Forms.Label formCaptionLabel;
+        private RalriFen.view.utils.ButtonWithCustomAlignmentClass closeBtn;
+        private RalriFen.view.utils.ButtonWithCustomAlignmentClass startSliceBtn;
+        private RalriFen.view.utils.CustomCheckBox raftCheckBox;
+        private RalriFen.view.utils.CustomCheckBox optimumCheckBox;
+        private RalriFen.view.utils.CustomCheckBox sheatheCheckBox;
+        private System.Windows.Forms.ToolTip toolTip1;
+    }
+}

@@ -1,0 +1,31 @@
+namespace RalriFen.view.utils
+{
+    using model;
+    using System.Linq;
+    using System.Windows.Forms;
+    
+    public partial class MessageBoxWithCheckBoxForm : Form
+    {
+        public MessageBoxWithCheckBoxForm(int ver, string[] str)
+        {
+            InitializeComponent();
+            translate();
+            // ver is divided by 100, so 123 is shown as "1.23".
+            curr_text.Text = (ver / 100f).ToString("F2", Main.main.provider);
+            new_text.Text = str[0];
+            // str[0] is shown as the new version, str[1] is dropped, and the remaining lines list
+            // the changes.
+            version_text.Lines = str.Skip(2).ToArray();
+            version_text.Select(0, -1);
+        }
+
+        private void translate()
+        {
+            refresh.Text = Trans.T("B_PO_REFRESH");
+            skip.Text = Trans.T("B_PO_SKIP");
+            current_version.Text = Trans.T("L_CURR_VERSION_TXT");
+            new_version.Text = Trans.T("L_NEW_VERSION_TXT");
+        }
+
+    }
+}
