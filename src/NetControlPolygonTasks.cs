@@ -6,7 +6,6 @@ using LidorSystems.IntegralUI.Lists.ContextMenu;
 using LidorSystems.IntegralUI.Lists.Style;
 using LidorSystems.IntegralUI.Style;
 using RalriFen.model;
-using RalriFen.view.classes;
 using RalriFen.view.utils;
 using System;
 using System.ComponentModel;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using RalriFen.view;
 using RalriFen.model;
 using RalriFen.view.utils;
-using RalriFen.view.draw;
 using System.Xml.XPath;
 using Microsoft.Win32;
 using Microsoft.VisualBasic.CompilerServices;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using RalriFen.controller;
 using RalriFen.view.utils;
 using RalriFen.model;
 using OpenTK;
@@ -14,11 +13,8 @@ using System.Xml;
 using GenericUndoRedo;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
-using RalriFen.model.DX;
 using LidorSystems.IntegralUI.Lists;
-using RalriFen.view.dialogs;
 using Ionic.Zip;
-using DateConversionProject;
 using System.IO.Compression;
 
 namespace RalriFen.view

@@ -17,7 +17,6 @@ using System.Net.NetworkInformation;
 using RalriFen.model;
 using RalriFen.view;
 using RalriFen.view.utils;
-using RalriFen.view.utils.UIElements;
 #endregion
 
 namespace RalriFen.view

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RalriFen.model;
-using RalriFen.controller;
 using RalriFen.view.utils;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using RalriFen.model;
 using RalriFen.view.utils;
-using RalriFen.lib.ioGCODE.classes;
 
 
 namespace RalriFen.view

@@ -6,7 +6,6 @@ using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.WindowsAPICodePack.Shell;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using Microsoft.WindowsAPICodePack.Taskbar.JumpListSupport;
-using RalriFen.guiwidgets;
 using RalriFen.model;
 using RalriFen.Properties;
 using RalriFen.view;

@@ -9,18 +9,9 @@ using System.Xml.Serialization;
 using System.Timers;
 using AutoEllipsis;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using RalriFen.lang;
 using RalriFen.model;
-using RalriFen.Msg;
-using RalriFen.model.protocol;
-using RalriFen.net;
-using RalriFen.peripherals;
-using RalriFen.printer;
-using RalriFen.service;
-using RalriFen.utils;
 using RalriFen.view;
 using RalriFen.view.utils;
-using TpOptions = RalriFen.printer.ThreedConnection.TemperaturePanelOption;
 using Port = System.IO.Ports.SerialPort;
 
 namespace RalriFen

@@ -1,4 +1,3 @@
-using RalriFen.model.settings;
 using System;
 
 namespace RalriFen.view.utils

@@ -11,7 +11,7 @@ namespace RalriFen.view.utils
 		enum ServiceMode {IsIdle, IsNozzleService, IsFilamentRejection, IsFilamentEjection, IsTest, IsZaxisCorrection, IsPrinterHandling, SoftwareUpdate};
 		ServiceMode mode;
 		NozzleService ns;
-		RalriFen.view.utils.PauseRejectInject pri;
+		RalriFen.view.PauseRejectInject pri;
 		Panel panel;
 		static CoolPauseInfo form;
 		static float x, y, z, f, extr_temp, bed_temp;

@@ -9,7 +9,6 @@ namespace RalriFen.view.utils
     public delegate void FileSaveAsyncEventHandler(object sender, int e);
     public delegate void PrintListClosingEventHandler(object sender);
     public delegate void PrinterQueueItemClosingEventHandler(object sender, Boolean askForDeleting);
-    public delegate void PrinterFoundHandler(object sender, RalriFen.model.Printer printer);
 
     /// <summary>
     /// Numbering starts at 1, so 0 is no defined result; success is 1 or 2 and errors start at 3.
