@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using LidorSystems.IntegralUI;
+using RalriFen.model;
 
 namespace RalriFen.view
 {

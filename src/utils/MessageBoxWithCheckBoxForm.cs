@@ -16,7 +16,7 @@ namespace RalriFen.view.utils
             // str[0] is shown as the new version, str[1] is dropped, and the remaining lines list
             // the changes.
             version_text.Lines = str.Skip(2).ToArray();
-            version_text.Select(0, -1);
+            version_text.Select(0, 0);
         }
 
         private void translate()

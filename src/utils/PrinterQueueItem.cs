@@ -124,7 +124,7 @@ namespace RalriFen.view.utils
 
         public bool IsLongTaskName {
             get {
-                return RalriFen.Utils.IsShowingEllipsis(taskName);
+                return RalriFen.view.utils.Utils.IsShowingEllipsis(taskName);
             }
         }
 
@@ -275,7 +275,7 @@ namespace RalriFen.view.utils
             textEditor = new TextBox();
             textEditor.Dock = DockStyle.Left;
             textEditor.Visible = false;
-            textEditor.MaxLength = RalriFen.Utils.TASK_FILE_NAME_SIZE - 1;
+            textEditor.MaxLength = RalriFen.view.utils.Utils.TASK_FILE_NAME_SIZE - 1;
             textEditor.BorderStyle = BorderStyle.FixedSingle;
             textEditor.Font = taskName.Font;
             textEditor.Location = taskName.Location;
@@ -439,7 +439,7 @@ namespace RalriFen.view.utils
             // Transfer callbacks may arrive off the UI thread, so all control and event work is
             // marshalled through Invoker. ReadyToInsert comes before the state change, so a file
             // that finished below the threshold still raises it.
-            RalriFen.Utils.InvokeIfRequired(Invoker, (c) =>
+            RalriFen.view.utils.Utils.InvokeIfRequired(Invoker, (c) =>
             {
                 OnReadyToInsert();
                 TaskState = PQIStateType.pqiTFTPUploadFinished;
@@ -451,7 +451,7 @@ namespace RalriFen.view.utils
 
         private void Transfer_OnError(ITftpTransfer transfer, TftpTransferError error)
         {
-            RalriFen.Utils.InvokeIfRequired(Invoker, (c) =>
+            RalriFen.view.utils.Utils.InvokeIfRequired(Invoker, (c) =>
             {
                 TaskState = PQIStateType.pqiTFTPErrorState;
                 // The error icon's tooltip shows the transfer error text.
@@ -469,12 +469,12 @@ namespace RalriFen.view.utils
             // The UI is updated only when the whole percent changes, so a large file causes at
             // most about a hundred marshalled calls.
             if (oldPercent != percent) {
-                RalriFen.Utils.InvokeIfRequired(Invoker, (c) =>
+                RalriFen.view.utils.Utils.InvokeIfRequired(Invoker, (c) =>
                 {
                     // Once the bytes sent reach CanBePrintedThreshold, the job counts as printable
                     // while still uploading. This happens once, and ReadyToInsert is raised with
                     // it.
-                    if (TaskState != PQIStateType.pqiTFTPUploadingReadyToPrint && progress.TransferredBytes >= RalriFen.Utils.CanBePrintedThreshold) {
+                    if (TaskState != PQIStateType.pqiTFTPUploadingReadyToPrint && progress.TransferredBytes >= RalriFen.view.utils.Utils.CanBePrintedThreshold) {
                         TaskState = PQIStateType.pqiTFTPUploadingReadyToPrint;
                         OnReadyToInsert();
                     }
