@@ -525,8 +525,8 @@ namespace RalriFen.view
                                                  Main.main.gCode_filename,
                                                  info.checkStartBoxAfterSlicing.Checked,
                                                  (SliceWarning
-                                                      ? LoadGCodeStatus.ERROR
-                                                      : LoadGCodeStatus.OK)
+                                                      ? LoadGCodeStatus.isSli3rWarning
+                                                      : LoadGCodeStatus.isOk)
                                              });
                     }
                     // The info form is closed whether or not the run succeeded.
@@ -539,7 +539,7 @@ namespace RalriFen.view
             }
         }
 
-        public delegate void LoadGCodeInThreadDelegate(String file, Boolean need_start_print);
+        public delegate void LoadGCodeInThreadDelegate(String file, Boolean need_start_print, LoadGCodeStatus warning);
 
         /// <summary>
         /// вывод информации о ходе преобразования

@@ -8,12 +8,12 @@ namespace RalriFen.view
 {
     /// <summary>
     /// A full material profile. It round-trips through a 108-byte record written as a hex line
-    /// after a 16-character prefix. 16 + 216 hex chars = 232.
+    /// after the 17-character prefix ";renveraFilament1" (or 2). 17 + 216 hex chars = 233.
     /// </summary>
     [Serializable]
     public class Filament : IEquatable<Filament>
     {
-        public const int ProfileLength = 232;
+        public const int ProfileLength = 233;
 
         /// <summary>
         /// The top bit of ID marks a user profile, and the next bit marks a soluble material. New
@@ -99,9 +99,9 @@ namespace RalriFen.view
         public bool ImportFilament(string filamentString)
         {
             bool flag = false;
-            // Drops the 16-character line prefix before the hex payload. Any leftover text must be
-            // valid hex of even length, or the parse throws.
-            filamentString = filamentString.Remove(0, 16);
+            // Drops the 17-character line prefix (";renveraFilament" and the index digit) before the
+            // hex payload. Any leftover text must be valid hex of even length, or the parse throws.
+            filamentString = filamentString.Remove(0, 17);
             var buf = StringToByteArray(filamentString);
             uint crc1 = 0;
             uint crc2;

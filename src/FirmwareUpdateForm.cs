@@ -12,6 +12,8 @@ namespace RalriFen.view
 
         private String _filename;
         private String sw_filename;
+        // The Prog folder the update check downloads into (Main.CheckNewFirmware).
+        private String prog_path;
 
         private enum WorkStatus
         {
@@ -124,7 +126,8 @@ namespace RalriFen.view
         public FirmwareUpdateForm(String filename)
         {
             this._filename = filename;
-            this.sw_filename = "." + Path.DirectorySeparatorChar + "Prog" + Path.DirectorySeparatorChar + "sw.hex";
+            this.prog_path = (string)Main.main.repetierKey.GetValue("installPath", String.Empty) + Path.DirectorySeparatorChar + "Prog" + Path.DirectorySeparatorChar;
+            this.sw_filename = this.prog_path + "sw.hex";
             this.InitializeComponent();
         }
 
@@ -148,10 +151,10 @@ namespace RalriFen.view
             if (Main.IsMono)
                 avrdude.StartInfo.FileName = "avrdude";
             else
-                avrdude.StartInfo.FileName = "." + Path.DirectorySeparatorChar + "Prog" + Path.DirectorySeparatorChar + "avrdude";
+                avrdude.StartInfo.FileName = this.prog_path + "avrdude";
             // Quotes are stripped from the port name so it stays one quoted argument. A null port
             // becomes empty.
-            avrdude.StartInfo.Arguments = "-C ." + Path.DirectorySeparatorChar + "Prog" + Path.DirectorySeparatorChar + "avrdude.conf -c stk500v2 -P \"" + (Main.conn.port ?? String.Empty).Replace("\"", String.Empty) + "\" -b 115200 -p m1284p -U flash:w:\"" + this.sw_filename + "\":a";
+            avrdude.StartInfo.Arguments = "-C \"" + this.prog_path + "avrdude.conf\" -c stk500v2 -P \"" + (Main.conn.port ?? String.Empty).Replace("\"", String.Empty) + "\" -b 115200 -p m1284p -U flash:w:\"" + this.sw_filename + "\":a";
             avrdude.StartInfo.UseShellExecute = false;
             avrdude.StartInfo.RedirectStandardOutput = true;
             avrdude.OutputDataReceived += new DataReceivedEventHandler(this.OutputDataHandler);

@@ -118,15 +118,19 @@ namespace RalriFen.view
                     g.CopyFromScreen(treeNetTaskQueue.PointToScreen(toolTipLocation), new Point(0, 0), e.ToolTipSize);
                 }
 
-                // ToolTip keeps its window handle non-public, so it is read by reflection.
-                IntPtr hWnd = (IntPtr)typeof(ToolTip).GetProperty("Handle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tt);
-                int computerScreenShot = GetClassLong(hWnd, GCL_STYLE);
-                // GCL_STYLE reads the window class style. Clearing CS_DROPSHADOW changes the
-                // class, so it affects every window of that class, not only this tooltip.
-                if ((computerScreenShot & CS_DROPSHADOW) == CS_DROPSHADOW)
+                // Window classes and their drop shadow are Windows only; Mono has neither.
+                if (!Main.IsMono)
                 {
-                    computerScreenShot = computerScreenShot & ~CS_DROPSHADOW;
-                    SetClassLong(hWnd, GCL_STYLE, computerScreenShot);
+                    // ToolTip keeps its window handle non-public, so it is read by reflection.
+                    IntPtr hWnd = (IntPtr)typeof(ToolTip).GetProperty("Handle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tt);
+                    int computerScreenShot = GetClassLong(hWnd, GCL_STYLE);
+                    // GCL_STYLE reads the window class style. Clearing CS_DROPSHADOW changes the
+                    // class, so it affects every window of that class, not only this tooltip.
+                    if ((computerScreenShot & CS_DROPSHADOW) == CS_DROPSHADOW)
+                    {
+                        computerScreenShot = computerScreenShot & ~CS_DROPSHADOW;
+                        SetClassLong(hWnd, GCL_STYLE, computerScreenShot);
+                    }
                 }
             }
         }

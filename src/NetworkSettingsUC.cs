@@ -396,7 +396,7 @@ namespace RalriFen.view
             connTypeLabel.Text = "Ethernet";
 
             // Only these three types show the second filament and nozzle panel.
-            if ((netPrinter.Type == PrinterType.DesignerPRO250) || (netPrinter.Type == PrinterType.DesignerPRO) || (netPrinter.Type == PrinterType.DesignerXLPro))
+            if ((netPrinter.Type == PrinterType.DesignerPRO250) || (netPrinter.Type == PrinterType.DesignerXPro) || (netPrinter.Type == PrinterType.DesignerXLPro))
             {
                 fil2Panel.Visible = true;
             }

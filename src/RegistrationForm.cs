@@ -30,7 +30,7 @@ namespace RalriFen.view
 																								MessageBoxIcon.Error);
 																			else
 																			{
-																				if (_type == utils.PrinterType.DesignerPRO250 || _type == utils.PrinterType.DesignerXLPro || _type == utils.PrinterType.RalriFen)
+																				if (_type == utils.PrinterType.DesignerPRO250 || _type == utils.PrinterType.DesignerXLPro || _type == utils.PrinterType.DesignerXPro)
 																					MessageBox.Show(model.Trans.T("MB_REG_SEND_OK"), model.Trans.T("MB_REG_OK_CONFIRM_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 																				else
 																					MessageBox.Show(model.Trans.T("MB_REG_SEND_OK_SIMPLE"), model.Trans.T("MB_REG_OK_CONFIRM_CAPTION"),
@@ -246,7 +246,7 @@ namespace RalriFen.view
 				messageBody.AppendLine(string.Format("Сфера деятельности: {0}", sfera.TextString));
 				messageBody.AppendLine(string.Format("Согласился на подписку: {0}", sendNews.Checked ? "Да" : "Нет"));
 				string recipient;
-				if ((_type == utils.PrinterType.DesignerPRO250 || _type == utils.PrinterType.DesignerXLPro || _type == utils.PrinterType.RalriFen) && !Main.main.IsActivated)
+				if ((_type == utils.PrinterType.DesignerPRO250 || _type == utils.PrinterType.DesignerXLPro || _type == utils.PrinterType.DesignerXPro) && !Main.main.IsActivated)
 					recipient = "key_in@vendor.example";
 				else
 					recipient = "key@vendor.example";

@@ -620,6 +620,7 @@ namespace RalriFen.view
             this.headPanel.RightBottomImage = null;
             this.headPanel.Size = new System.Drawing.Size(339, 30);
             this.headPanel.TabIndex = 53;
+            this.headPanel.Click += new System.EventHandler(this.headPanel_Click);
             // 
             // taskRecMaterialsCheckBox
             // 

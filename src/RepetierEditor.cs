@@ -199,7 +199,14 @@ namespace RalriFen.view
             editorVUC = new EditorVisualUC();
             editorVUC.Dock = DockStyle.Fill;
 
+            // Task files dropped on the parameter tree are opened.
+            editorTUC.ParamsTree.AllowDrop = true;
+            editorTUC.ParamsTree.DragEnter += ParamsTree_DragEnter;
+            editorTUC.ParamsTree.DragDrop += ParamsTree_DragDrop;
+
             lines = new List<GCodeShort>();
+            // The task pane fills Panel1 until a tab button is clicked.
+            IsVisualEditor = false;
             translate();
         }
 
@@ -972,19 +979,23 @@ namespace RalriFen.view
                     gr.CopyFromScreen(treeTaskQueue.PointToScreen(toolTipLocation), new Point(0, 0), e.ToolTipSize);
                 }
 
-                // ToolTip exposes its window handle only through a non-public Handle property, so
-                // reflection is used to reach the window class.
-                IntPtr tth = (IntPtr)typeof(ToolTip).GetProperty("Handle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tt, null);
-
-                int classStyle = GetClassLong(tth, GCL_STYLE);
-
-                // CS_DROPSHADOW is cleared from the window class style so no shadow frames the
-                // transparent-looking tooltip. A class style applies to every window of that
-                // class, not only this tooltip.
-                if ((classStyle & CS_DROPSHADOW) == CS_DROPSHADOW)
+                // Window classes and their drop shadow are Windows only; Mono has neither.
+                if (!Main.IsMono)
                 {
-                    classStyle &= ~CS_DROPSHADOW;
-                    SetClassLong(tth, GCL_STYLE, classStyle);
+                    // ToolTip exposes its window handle only through a non-public Handle property, so
+                    // reflection is used to reach the window class.
+                    IntPtr tth = (IntPtr)typeof(ToolTip).GetProperty("Handle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tt, null);
+
+                    int classStyle = GetClassLong(tth, GCL_STYLE);
+
+                    // CS_DROPSHADOW is cleared from the window class style so no shadow frames the
+                    // transparent-looking tooltip. A class style applies to every window of that
+                    // class, not only this tooltip.
+                    if ((classStyle & CS_DROPSHADOW) == CS_DROPSHADOW)
+                    {
+                        classStyle &= ~CS_DROPSHADOW;
+                        SetClassLong(tth, GCL_STYLE, classStyle);
+                    }
                 }
             }
         }

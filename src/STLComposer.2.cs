@@ -86,7 +86,7 @@ namespace RalriFen.view
         {
             STL tmp_stl = (STL)treeSTLObjects.SelectedNode.Tag;
             // Recorded before Center so the memento holds the position to go back to.
-            Main.main.history.Do(new MoveSTLMemento(treeSTLObjects.SelectedNode.Index, tmp_stl.Position));
+            Main.main.history.Do(new MoveSTLMemento(tmp_stl.node.Index, tmp_stl.Position));
             tmp_stl.Center(Main.printerSettings.BedLeft + Main.printerSettings.PrintAreaWidth / 2,
                            Main.printerSettings.BedFront + Main.printerSettings.PrintAreaDepth / 2);
             updateSTLState(tmp_stl);
@@ -162,6 +162,7 @@ namespace RalriFen.view
 
         public void SaveSTLToSlice(PrinterType printerType)
         {
+            slicePrinterType = printerType;
             if (treeSTLObjects.Nodes.Count == 0) { return; }
             // The screenshot is taken on the UI thread before the background save starts.
             ModelView = screenShot.Image;

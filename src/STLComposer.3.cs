@@ -87,15 +87,17 @@ namespace RalriFen.view
                             clone.SubItems[i].Tag = string.Format("{0}", node_to.SubItems[i].Tag);
                         }
                         // Indices are taken before any node is removed, since removals shift
-                        // Index. The "from" lists hold both merged nodes and the "to" lists the
-                        // clone at the target's index, for undo.
-                        modelnum_from.Add(node.Index);
-                        nodelistfrom.Add(node);
+                        // Index. The "from" lists hold both merged nodes in ascending index order,
+                        // so undo can insert them one by one; the "to" lists hold the clone, whose
+                        // index is taken once both originals are gone.
+                        TreeListViewNode first = node.Index < node_to.Index ? node : node_to;
+                        TreeListViewNode second = first == node ? node_to : node;
+                        modelnum_from.Add(first.Index);
+                        nodelistfrom.Add(first);
 
-                        modelnum_from.Add(node_to.Index);
-                        nodelistfrom.Add(node_to);
+                        modelnum_from.Add(second.Index);
+                        nodelistfrom.Add(second);
 
-                        modelnun_to.Add(node_to.Index);
                         nodelistto.Add(clone);
 
                         STL new_stl = stl_to.copySTL();
@@ -123,6 +125,7 @@ namespace RalriFen.view
                         treeSTLObjects.Nodes.Remove(node);
                         cont.models.Remove(stl_to);
                         treeSTLObjects.Nodes.Remove(node_to);
+                        modelnun_to.Add(clone.Index);
 
                         treeSTLObjects.SelectedNode = clone;
 

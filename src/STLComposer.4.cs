@@ -16,6 +16,7 @@ using System.Security.Cryptography;
 using LidorSystems.IntegralUI.Lists;
 using Ionic.Zip;
 using System.IO.Compression;
+using ZipFile = Ionic.Zip.ZipFile;
 
 namespace RalriFen.view
 {
@@ -124,7 +125,7 @@ namespace RalriFen.view
                             }
 
                             // Если имя в amf не указано, берем из файла
-                            if (stl.name == string.Empty)
+                            if (stl.name == string.Empty || stl.name == "Unknown")
                             {
                                 FileInfo fix = new FileInfo(f_in);
                                 if (objectUnnesesaryNode.Count > 1)
@@ -450,7 +451,7 @@ namespace RalriFen.view
                     Main.main.threedview.UpdateChanges();
                     break;
             }
-            Main.main.history.Do(new ChangeSoploSTLMemento(node.Level, node.Parent.Index, node.Index, subItem.Index, (int)subItem.Value));
+            Main.main.history.Do(new ChangeSoploSTLMemento(node.Level, node.Level == 0 ? -1 : node.Parent.Index, node.Index, subItem.Index, (int)subItem.Value));
             if (Main.main.threedview != null)
             {
                 Main.main.threedview.PrepareScreenShotView();

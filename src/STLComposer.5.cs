@@ -278,6 +278,41 @@ namespace RalriFen.view
 
         }
 
+        /// <summary>
+        /// Тип принтера, выбранный при нажатии "Подготовить задание" (SaveSTLToSlice).
+        /// </summary>
+        private PrinterType slicePrinterType;
+
+        /// <summary>
+        /// model_saver записал STL по соплам (прогресс 255): открывает панель настроек нарезки
+        /// под верхней панелью окна, с тенью под ней.
+        /// </summary>
+        private void OpenSliceForm(STLInfo info) {
+            if (info == null) return;
+            ShowSliceForm(new STLSliceClass_X_PRO(info, Main.main.ModelName));
+        }
+
+        private void ShowSliceForm(STLSliceClass_X_PRO sliceClass) {
+            Main.main.shadowForm = new STLSliceShadow();
+            Main.main.shadowForm.Width = Main.main.DisplayRectangle.Width;
+            Main.main.shadowForm.Show(Main.main);
+            Main.main.shadowForm.Opacity = 0.5;
+            Main.main.shadowForm.BackgroundImageLayout = ImageLayout.Stretch;
+            Main.main.shadowForm.BackgroundImage = global::RalriFen.Properties.Resources.test;
+            STLSlicerXPRO slicerForm = new STLSlicerXPRO(sliceClass, Main.main.shadowForm, slicePrinterType);
+            slicerForm.Location = new System.Drawing.Point(Main.main.Location.X + Main.main.up_panel.Location.X, Main.main.Location.Y + Main.main.up_panel.Location.Y);
+            slicerForm.Width = Main.main.DisplayRectangle.Width;
+            slicerForm.FormClosed += (s, e) => {
+                Main.main.shadowForm.Close();
+                // Переключение базовых/расширенных настроек закрывает панель: открываем заново.
+                if (slicerForm.NeedRestart) ShowSliceForm(sliceClass);
+            };
+            slicerForm.SetSliceMode();
+            Main.main.childForm = slicerForm;
+            slicerForm.Show(Main.main);
+            Main.main.UpdateChildFormOffset();
+        }
+
         protected override void Dispose(bool disposing) {
             if (disposing && components != null) {
                 components.Dispose();

@@ -226,7 +226,7 @@ namespace RalriFen.view
             }
             if (treeSTLObjects.SelectedNode != null)
             {
-                msm = new MoveSTLMemento(treeSTLObjects.SelectedNode.Index, ((STL)treeSTLObjects.SelectedNode.Tag).Position);
+                msm = new MoveSTLMemento(((STL)treeSTLObjects.SelectedNode.Tag).node.Index, ((STL)treeSTLObjects.SelectedNode.Tag).Position);
                 canUseMoveHistory = true;
             }
         }

@@ -285,14 +285,9 @@ namespace RalriFen.view
                 supportBack.Height = 210;
             }
             // supportBack height is 670 with custom support, 310 with plain support, or 210 with
-            // none, and supportBackOffset is then taken off. The offset is also taken off the Top
-            // of the density and angle controls, so each call moves them up again.
+            // none, and supportBackOffset is then taken off (the density and angle rows are
+            // lifted once, in the constructor).
             supportBack.Height -= supportBackOffset;
-
-            supportDensityLabel.Top -= supportBackOffset;
-            supportDensity.Top -= supportBackOffset;
-            supportAngleLabel.Top -= supportBackOffset;
-            supportAngle.Top -= supportBackOffset;
 
             // Repeats the enabling rule of noBrimSkirt_CheckedChanged, because that handler is
             // detached while the radio is checked above. Tag 0 turns off both brim fields, 1

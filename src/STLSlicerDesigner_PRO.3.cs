@@ -424,10 +424,10 @@ namespace RalriFen.view
             else if ((this.presetBox.Items.IndexOf(this.presetBox.Text) > 0) && (MessageBox.Show(Trans.T("MB_PRESET_DELETE"), Trans.T("MB_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
             {
                 int index = this.presetBox.Items.IndexOf(this.presetBox.Text);
-                // The item is removed before the subkey is deleted. This works because the delete
-                // reads the name from the box text, which still holds the name at this point.
-                this.presetBox.Items.RemoveAt(index);
+                // The subkey is deleted before the item is removed: removing the selected item
+                // clears the box text, which names the subkey.
                 this.regKey.DeleteSubKeyTree(this.presetBox.Text);
+                this.presetBox.Items.RemoveAt(index);
                 // When the last item was removed, the selection moves to the new last item;
                 // otherwise the item that moved into the removed slot is selected. Either way the
                 // selection change loads that preset.

@@ -206,6 +206,11 @@ namespace RalriFen.view
             // selection made before this call would be lost, so registry values are applied only
             // after it.
             translate();
+            // The single-nozzle model lifts the density and angle rows once.
+            supportDensityLabel.Top -= supportBackOffset;
+            supportDensity.Top -= supportBackOffset;
+            supportAngleLabel.Top -= supportBackOffset;
+            supportAngle.Top -= supportBackOffset;
             RegToForm(regKey, false);
         }
 

@@ -460,8 +460,9 @@ namespace RalriFen.view
                     // selection is never empty. Changing the selection loads that preset through
                     // its handler.
                     int i = presetBox.Items.IndexOf(presetBox.Text);
-                    presetBox.Items.RemoveAt(i);
+                    // The subkey goes first: removing the selected item clears the box text.
                     slicerKey.DeleteSubKeyTree(presetBox.Text);
+                    presetBox.Items.RemoveAt(i);
                     if (i > presetBox.Items.Count - 1)
                     {
                         presetBox.SelectedIndex = presetBox.Items.Count - 1;

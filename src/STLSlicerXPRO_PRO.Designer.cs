@@ -200,11 +200,6 @@ namespace RalriFen.view {
 				supportBack.Height = 210;
 			}
 			supportBack.Height -= supportBackOffset;
-
-			supportDensityLabel.Top -= supportBackOffset;
-			supportDensity.Top -= supportBackOffset;
-			supportAngleLabel.Top -= supportBackOffset;
-			supportAngle.Top -= supportBackOffset;
 			
 			switch (radioIndex) {
 			case 0:

@@ -148,7 +148,7 @@ namespace RalriFen.view {
             // CreateSubKey opens the key if it exists and creates it otherwise, so the first run
             // on a machine works without prior setup. The returned key stays open for the life of
             // the control.
-            repetierKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Acme Printers\\Designer X PRO"); ;
+            repetierKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Renvera 3D\\Designer X PRO");
             PrinterType = printerType;
 
             #region DIFFERENT INIT
@@ -218,6 +218,11 @@ namespace RalriFen.view {
             // Labels and combo items must exist before RegToForm runs, since loading stored
             // settings may select combo items by index; translate clears and refills those lists.
             translate();
+            // The single-nozzle models lift the density and angle rows once.
+            supportDensityLabel.Top -= supportBackOffset;
+            supportDensity.Top -= supportBackOffset;
+            supportAngleLabel.Top -= supportBackOffset;
+            supportAngle.Top -= supportBackOffset;
             // Loads the saved settings for the chosen model into the controls; it runs last, after
             // model-specific visibility is set.
             RegToForm(slicerKey, false);

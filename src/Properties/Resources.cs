@@ -36,14 +36,17 @@ namespace RalriFen.Properties
         internal static Bitmap _13_designer_classic => Blank(126, 69);
         internal static Bitmap _13_designer_classic_seriy => Blank(126, 69);
         internal static Bitmap _13_knopka__ => Blank(29, 29);
+        internal static Bitmap _13_soxranit_zadanie_aktiv => Blank(226, 51);
         internal static Bitmap _13_soxranit_zadanie_neaktiv => Blank(226, 51);
         internal static Bitmap _14_designer_pro_250 => Blank(126, 69);
         internal static Bitmap _14_designer_pro_250_seriy => Blank(126, 69);
         internal static Bitmap _14_knopka___navedenie => Blank(29, 29);
+        internal static Bitmap _14_strelka_aktiv_pravo => Blank(34, 34);
         internal static Bitmap _14_strelka_neaktiv_pravo => Blank(34, 34);
         internal static Bitmap _15_designer => Blank(126, 69);
         internal static Bitmap _15_designer_seriy => Blank(126, 69);
         internal static Bitmap _15_okno_printera_plastik => Blank(196, 43);
+        internal static Bitmap _15_strelka_aktiv_levo => Blank(34, 34);
         internal static Bitmap _15_strelka_neaktiv_levo => Blank(34, 34);
         internal static Bitmap _17_dobavit_printer => Blank(161, 37);
         internal static Bitmap _18_dobavit_printer_navedenie => Blank(161, 37);
@@ -163,7 +166,9 @@ namespace RalriFen.Properties
         internal static Bitmap knopka_otmena_navedenie_319_51 => Blank(319, 51);
         internal static Bitmap korekciya_osi_Z_OFF => Blank(108, 133);
         internal static Bitmap korekciya_osi_Z_ON => Blank(108, 133);
+        internal static Bitmap listsModeSelected => Blank(43, 43);
         internal static Bitmap listsModeUnSelected => Blank(43, 43);
+        internal static Bitmap mainModeUnSelected => Blank(43, 43);
         internal static Bitmap mainModeSelected => Blank(43, 43);
         internal static Bitmap menu_bottom => Blank(339, 10);
         internal static Bitmap menu_button_image_50_49 => Blank(50, 49);
@@ -189,6 +194,7 @@ namespace RalriFen.Properties
         internal static Bitmap taskPrinting => Blank(18, 16);
         internal static Bitmap taskRefresh => Blank(22, 21);
         internal static Bitmap taskRefreshSelect => Blank(22, 21);
+        internal static Bitmap tasksModeSelected => Blank(43, 43);
         internal static Bitmap tasksModeUnSelected => Blank(43, 43);
         internal static Bitmap test => Blank(100, 100);
         internal static Bitmap up_panel_background => Blank(1181, 104);

@@ -154,7 +154,7 @@ namespace RalriFen
                         for (int k = 0; k < params_count; ++k)
                         {
                             string tst = lst[k + params_line + 1];
-                            if (tst.StartsWith(";RALRIFEN_PRO"))
+                            if (tst.StartsWith(";POLYGON_X_PRO"))
                             {
                                 result.PrinterType = PrinterType.DesignerXPro;
                             }
@@ -178,7 +178,7 @@ namespace RalriFen
                             {
                                 result.PrinterType = PrinterType.DesignerXL;
                             }
-                            else if (tst.StartsWith(";RALRIFEN"))
+                            else if (tst.StartsWith(";POLYGON_X"))
                             {
                                 result.PrinterType = PrinterType.DesignerX;
                             }
@@ -250,7 +250,7 @@ namespace RalriFen
                                 int.TryParse(ptst[1], out ip);
                                 result.InfillPercent = ip;
                             }
-                            else if (tst.StartsWith(";POLYGON_SUPPORT"))
+                            else if (tst.StartsWith(";POLYGON_SUPPORT="))
                             {
                                 string[] ptst = tst.Split('=');
                                 int ssp = 0;
@@ -348,7 +348,7 @@ namespace RalriFen
             {
                 // The editor is attached with the other queue tree as its argument: the local
                 // queue when this tree is the network queue, and the network queue otherwise.
-                TreeListViewSubItem editor = CommonUtil.AddEditor(node, tree == main.netControl.ncPolygonTasks.treeNetTaskQueue ? main.editor.treeTaskQueue : main.netControl.ncPolygonTasks.treeNetTaskQueue, copiesCount);
+                MyNumericUpDownCompact editor = CommonUtil.AddEditor(node, tree == main.netControl.ncPolygonTasks.treeNetTaskQueue ? main.editor.treeTaskQueue : main.netControl.ncPolygonTasks.treeNetTaskQueue, copiesCount);
                 editor.ValueChanged += Editor_ValueChanged;
                 rootNode.Nodes.Add(node);
             }
@@ -458,9 +458,8 @@ namespace RalriFen
                     {
                         using (ChannelFactory<IQueueNodeChanger> pipeFactory =
                         new ChannelFactory<IQueueNodeChanger>(
-                            new NetNamedPipeBinding(),
-                            new EndpointAddress(
-                                "net.pipe://localhost/" + proc.Id.ToString() + "/PipeQueueChanging")))
+                            QueueBinding(),
+                            new EndpointAddress(QueueAddress(proc.Id))))
                         {
                             IQueueNodeChanger pipeProxy = pipeFactory.CreateChannel();
                             ret = pipeProxy.GetQueueList();
@@ -491,12 +490,18 @@ namespace RalriFen
                     {
                         using (ChannelFactory<IQueueNodeChanger> pipeFactory =
                         new ChannelFactory<IQueueNodeChanger>(
-                            new NetNamedPipeBinding(),
-                            new EndpointAddress(
-                                "net.pipe://localhost/" + proc.Id.ToString() + "/PipeQueueChanging")))
+                            QueueBinding(),
+                            new EndpointAddress(QueueAddress(proc.Id))))
                         {
                             IQueueNodeChanger pipeProxy = pipeFactory.CreateChannel();
-                            pipeProxy.SendQueueNode(mode, taskInfo, oldIndex, newIndex, parentIndex, level);
+                            // A copy whose service is not open (still starting, or closing) is skipped.
+                            try
+                            {
+                                pipeProxy.SendQueueNode(mode, taskInfo, oldIndex, newIndex, parentIndex, level);
+                            }
+                            catch (CommunicationException)
+                            {
+                            }
                         }
                     }
                 }
@@ -745,7 +750,7 @@ namespace RalriFen
                 }
                 bool saveResult = false;
                 // Asks about saving only when there is unsaved content. Answering No discards it;
-                // answering Yes and then cancelling the dialog leaves GCodeSaved false.
+                // answering Yes and then cancelling the dialog keeps the open task and loads nothing.
                 if (!GCodeSaved && editor.getContentArray().Count > 0)
                 {
                     if (MessageBox.Show(Trans.T("MB_NOT_SAVED_TASK"), Trans.T("MB_WARNING_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -765,6 +770,10 @@ namespace RalriFen
                                 ProgressID.PLG_FILE_WRITE, fw.UUID);
                             fw.StartFileWriteAsync();
                             GCodeSaved = true;
+                        }
+                        else
+                        {
+                            return;
                         }
                     }
                     else

@@ -59,14 +59,14 @@ namespace RalriFen
         private ButtonWithCustomAlignmentClass frontView;
         private ButtonWithCustomAlignmentClass undo;
         private ButtonWithCustomAlignmentClass redo;
-        private VerticalSlider slider;
-        private CustomComboBoxBN printerTypeCombo;
+        public VerticalSlider slider;
+        public CustomComboBoxBN printerTypeCombo;
         private TransparentLabel printerSelectLabel;
-        private ButtonWithCustomAlignmentClass saveButton;
+        public ButtonWithCustomAlignmentClass saveButton;
         private ButtonWithCustomAlignmentClass showTaskButton;
         private PanelWithDoubleBuffer tabModel;
         private ToolTip toolTip1;
-        private PanelWithDoubleBuffer up_panel;
+        public PanelWithDoubleBuffer up_panel;
         private Label center_status_label;
         private SelectModeControl selectMode;
         private LabelEllipsis infoLabel;
@@ -658,7 +658,7 @@ namespace RalriFen
             // 
             printerTypeCombo.BackColor = Color.Transparent;
             printerTypeCombo.DrawMode = DrawMode.Normal;
-            printerTypeCombo.DropDownHeight = SnapDist;
+            printerTypeCombo.DropDownHeight = 106;
             printerTypeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             printerTypeCombo.DropDownWidth = 191;
             printerTypeCombo.Font = new Font("Trebuchet MS", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 204);
@@ -787,7 +787,7 @@ namespace RalriFen
             center_status_label.BackColor = Color.Transparent;
             center_status_label.Font = new Font("Trebuchet MS", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 204);
             center_status_label.ForeColor = Color.White;
-            center_status_label.Location = new Point(InfoPanel2MinSize, 13);
+            center_status_label.Location = new Point(440, 13);
             center_status_label.Name = "center_status_label";
             center_status_label.Size = new Size(300, 18);
             center_status_label.TabIndex = 9;

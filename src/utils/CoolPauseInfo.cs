@@ -129,13 +129,13 @@ namespace RalriFen.view.utils
 			{
 				conn.injectManualCommand("M140 S0", true);
 			} else {
-				conn.injectManualCommand("M190 S" + bed_temp.ToString(), true);
+				conn.injectManualCommand("M190 S" + bed_temp.ToString(GCode.format), true);
 			}
 			if (extr_temp < 20)
 			{
 				conn.injectManualCommand("M104 S0", true);
 			} else {
-				conn.injectManualCommand("M109 S" + extr_temp.ToString(), true);
+				conn.injectManualCommand("M109 S" + extr_temp.ToString(GCode.format), true);
 			}
 			conn.injectManualCommand("G91", false);
 			// This drops 49 of the 50 raised by nozzle service, leaving 1 of clearance while

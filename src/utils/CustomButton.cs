@@ -96,8 +96,8 @@ namespace RalriFen.view.utils
 
             using (TextureBrush TextureForeBrush = new TextureBrush(Properties.Resources.button))
             {
-                TextureForeBrush.TranslateTransform(pevent.ClipRectangle.X, pevent.ClipRectangle.Y);
-                pevent.Graphics.FillRectangle(TextureForeBrush, pevent.ClipRectangle);
+                TextureForeBrush.TranslateTransform(this.ClientRectangle.X, this.ClientRectangle.Y);
+                pevent.Graphics.FillRectangle(TextureForeBrush, this.ClientRectangle);
             }
 
             Color TextColor;
@@ -155,8 +155,8 @@ namespace RalriFen.view.utils
                 r = new Rectangle();
                 // Centres the icon horizontally and places it Padding.Top below the top. Example:
                 // width 80, icon 32 gives an offset of 40-16 = 24.
-                r.X = pevent.ClipRectangle.X + (this.Width / 2 - AdvBg.Width / 2);
-                r.Y = pevent.ClipRectangle.Y + this.Padding.Top;
+                r.X = this.ClientRectangle.X + (this.Width / 2 - AdvBg.Width / 2);
+                r.Y = this.ClientRectangle.Y + this.Padding.Top;
                 r.Width = AdvBg.Width;
                 r.Height = AdvBg.Height;
 
@@ -189,7 +189,7 @@ namespace RalriFen.view.utils
                 // the caption by that padding.
                 format.LineAlignment = System.Drawing.StringAlignment.Far;
 
-                Rectangle r = pevent.ClipRectangle;
+                Rectangle r = this.ClientRectangle;
                 r.Height -= this.Padding.Bottom;
 
                 pevent.Graphics.DrawString(Text, Font, fontBrush, r, format);

@@ -6,7 +6,11 @@ namespace RalriFen.view.utils
     {
         PrintListNode = 0,
         TaskFileNode,
-        PrintListItemNode
+        PrintListItemNode,
+        /// <summary>
+        /// Узел с вложенными узлами (Utils.GetTaskBaseHintParams, GetTaskCopyFileName): это принтлист.
+        /// </summary>
+        FolderItem = PrintListNode
     };
 
     public enum PrintListEditingState

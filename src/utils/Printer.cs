@@ -21,6 +21,11 @@ namespace RalriFen.view.utils
     private static readonly int UDPInformationPort = 54321;
     private static readonly int UDPRetryCnt = 3;
     private static readonly int UDPReceiveTimeout = 2000;
+    /// <summary>
+    /// Порт TFTP принтера, на который PrinterQueueItem отправляет файлы заданий: 69, если значение
+    /// "TftpPort" ключа списка сетевых принтеров не задаёт другой (Main.UDPServerTimer_Tick).
+    /// </summary>
+    public static int TftpPort = 69;
 
     /// <summary>
     /// Not copied by CopyFrom; it is only persisted and loaded through the registry.

@@ -32,6 +32,7 @@ namespace RalriFen.view.utils
 
         private TftpClient client;
         private ITftpTransfer transfer;
+        private FileStream file;
         private bool isSelected;
 
         public Guid Guid { get; } = Guid.Empty;
@@ -254,7 +255,7 @@ namespace RalriFen.view.utils
             ListGuid = taskItem.ListGuid;
             IsBaseListItem = taskItem.IsBaseListItem;
             IsInsertedItem = taskItem.IsInsertedItem;
-            PrintedQty = PrintedQty;
+            PrintedQty = taskItem.PrintedQty;
             Qty = taskItem.Qty;
             TaskState = taskItem.TaskState;
             TaskSize = taskItem.TaskSize;
@@ -373,6 +374,7 @@ namespace RalriFen.view.utils
                     if (Stream != null) {
                         Stream.Close();
                     }
+                    CloseFile();
                     disposed = true;
                 }
             }
@@ -394,7 +396,7 @@ namespace RalriFen.view.utils
 
                     if (File.Exists(fileName)) {
                         OnStarting();
-                        client = new TftpClient(iP);
+                        client = new TftpClient(iP, Printer.TftpPort);
                         // The remote name is the item's Guid plus the local file's extension, so
                         // two jobs with the same task name get different remote names.
                         transfer = client.Upload(Guid + Path.GetExtension(FileName));
@@ -402,7 +404,7 @@ namespace RalriFen.view.utils
                         transfer.OnProgress += Transfer_OnProgress;
                         transfer.OnError += Transfer_OnError;
                         transfer.OnFinished += Transfer_OnFinished; ;
-                        var file = File.Open(Path.Combine(Main.main.tasksPath, FileName), FileMode.Open, FileAccess.Read, FileShare.Read);
+                        file = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                         transfer.UserContext = file.Length;
                         // An item that is already inserted is printable at once and skips the
                         // threshold check.
@@ -416,7 +418,7 @@ namespace RalriFen.view.utils
                     }
                 } else {
                     OnStarting();
-                    client = new TftpClient(iP);
+                    client = new TftpClient(iP, Printer.TftpPort);
                     // Stream-based jobs are always uploaded with the .ppl extension and report no
                     // progress.
                     transfer = client.Upload(Guid + ".ppl");
@@ -441,6 +443,7 @@ namespace RalriFen.view.utils
             // that finished below the threshold still raises it.
             RalriFen.view.utils.Utils.InvokeIfRequired(Invoker, (c) =>
             {
+                CloseFile();
                 OnReadyToInsert();
                 TaskState = PQIStateType.pqiTFTPUploadFinished;
                 // The bar is reset so that a later retry starts from zero.
@@ -453,6 +456,7 @@ namespace RalriFen.view.utils
         {
             RalriFen.view.utils.Utils.InvokeIfRequired(Invoker, (c) =>
             {
+                CloseFile();
                 TaskState = PQIStateType.pqiTFTPErrorState;
                 // The error icon's tooltip shows the transfer error text.
                 errorToolTip.SetToolTip(errorPanel, error.ToString());
@@ -481,6 +485,17 @@ namespace RalriFen.view.utils
                     this.progress.Progress = percent;
                 });
                 oldPercent = percent;
+            }
+        }
+
+        /// <summary>
+        /// Закрывает файл задания, открытый для отправки в SendFile.
+        /// </summary>
+        private void CloseFile()
+        {
+            if (file != null) {
+                file.Close();
+                file = null;
             }
         }
 

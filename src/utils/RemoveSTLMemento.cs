@@ -44,11 +44,10 @@ namespace RalriFen.view.utils
                 node.Selected = false;
             }
 
-            // If the model was not selected and no node was selected before, selected stays -1 and
-            // the indexer is given -1.
+            // If the model was not selected and no node was selected before, nothing is selected.
             if(model.Selected)
                 removed.Selected = true;
-            else
+            else if (selected >= 0)
                 target.Composer.treeSTLObjects.Nodes[selected].Selected = true;
 
             target.Composer.updateSTLState(model);

@@ -38,11 +38,12 @@ namespace RalriFen.view.utils
         /// <param name="need_print">Is printer connected</param>
         /// <param name="callbackDelegate">Delegate from Main to call when loading is finished</param>
         /// <param name="progressDelegate">Delegate from Main to send loading progress in percent</param>
-        public SetContentThread(string filename, bool need_print, SetContentThreadCallback callbackDelegate, SetProgressInfoDelegate progressDelegate, System.Guid guid)
+        /// <param name="warning">Status handed on to the callback (the slicer's warning)</param>
+        public SetContentThread(string filename, bool need_print, SetContentThreadCallback callbackDelegate, SetProgressInfoDelegate progressDelegate, System.Guid guid, LoadGCodeStatus warning = LoadGCodeStatus.isOk)
         {
             name = filename;
             _need_print = need_print;
-            _warning = LoadGCodeStatus.isOk;
+            _warning = warning;
             _callback = callbackDelegate;
             _progressDelegate = progressDelegate;
             lines = new List<GCodeShort>();
@@ -204,11 +205,11 @@ namespace RalriFen.view.utils
                                 {
                                     startRead = true;
                                     // Longer prefixes must be tested before the shorter ones they
-                                    // start with: ";RALRIFEN_PRO" before ";RALRIFEN",
+                                    // start with: ";POLYGON_X_PRO" before ";POLYGON_X",
                                     // ";POLYGON_DESIGNER_CL" before ";POLYGON_DESIGNER",
                                     // ";POLYGON_XL_PRO" before ";POLYGON_XL". Reordering would
                                     // give the shorter match.
-                                    if(tmpsb.StartsWith(";RALRIFEN_PRO"))
+                                    if(tmpsb.StartsWith(";POLYGON_X_PRO"))
                                     {
                                         pathTimeElapsed.TaskParams.PrinterType = PrinterType.DesignerXPro;
                                     }
@@ -232,7 +233,7 @@ namespace RalriFen.view.utils
                                     {
                                         pathTimeElapsed.TaskParams.PrinterType = PrinterType.DesignerXL;
                                     }
-                                    else if (tmpsb.StartsWith(";RALRIFEN"))
+                                    else if (tmpsb.StartsWith(";POLYGON_X"))
                                     {
                                         pathTimeElapsed.TaskParams.PrinterType = PrinterType.DesignerX;
                                     }
@@ -266,7 +267,7 @@ namespace RalriFen.view.utils
                                 startRead = false;
                                 // Same prefix order rule as in the counted form: longer prefixes
                                 // first.
-                                if (sbs.StartsWith(";RALRIFEN_PRO"))
+                                if (sbs.StartsWith(";POLYGON_X_PRO"))
                                 {
                                     pathTimeElapsed.TaskParams.PrinterType = PrinterType.DesignerXPro;
                                 }
@@ -290,7 +291,7 @@ namespace RalriFen.view.utils
                                 {
                                     pathTimeElapsed.TaskParams.PrinterType = PrinterType.DesignerXL;
                                 }
-                                else if (sbs.StartsWith(";RALRIFEN"))
+                                else if (sbs.StartsWith(";POLYGON_X"))
                                 {
                                     pathTimeElapsed.TaskParams.PrinterType = PrinterType.DesignerX;
                                 }
@@ -838,6 +839,10 @@ namespace RalriFen.view.utils
             catch (OutOfMemoryException)
             {
                 _warning = LoadGCodeStatus.isOutOfMemory;
+            }
+            catch (IOException)
+            {
+                _warning = LoadGCodeStatus.isFileBlocked;
             }
             finally
             {

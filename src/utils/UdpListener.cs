@@ -26,6 +26,13 @@ namespace RalriFen.view.utils
         public event EventHandler Completed;
         private static readonly int UDPBroadcastPort = 49149;
         /// <summary>
+        /// Адрес, на который посылается запрос поиска: по умолчанию широковещательный. Значение
+        /// "QueryAddress" ключа списка сетевых принтеров (Main.UDPServerTimer_Tick) может направить
+        /// поиск на этот компьютер (127.0.0.1, где отвечает заглушка принтера); тогда и сокет
+        /// слушателя открывается на 127.0.0.1.
+        /// </summary>
+        public static IPAddress QueryAddress = IPAddress.Broadcast;
+        /// <summary>
         /// The query is sent this many times, each followed by a listening window of _timeOut ms.
         /// With _timeOut 0 the first window lasts until cancellation, so only one query is ever
         /// sent.
@@ -43,7 +50,7 @@ namespace RalriFen.view.utils
         ///конструктор
         public UdpListener(IPEndPoint endpoint, RegistryKey key)
         {
-            _endpoint = endpoint;
+            _endpoint = IPAddress.IsLoopback(QueryAddress) ? new IPEndPoint(IPAddress.Loopback, endpoint.Port) : endpoint;
             _key = key;
         }
 
@@ -106,7 +113,7 @@ namespace RalriFen.view.utils
                 while (!worker.CancellationPending && (--retry >= 0))
                 {
                     byte[] command = Encoding.ASCII.GetBytes("RENVERA3D");
-                    UDPSearcher.Send(command, command.Length, new IPEndPoint(IPAddress.Broadcast, UDPBroadcastPort));
+                    UDPSearcher.Send(command, command.Length, new IPEndPoint(QueryAddress, UDPBroadcastPort));
 
                     //цикл ожидания ответов
                     Stopwatch sw = Stopwatch.StartNew();
@@ -186,10 +193,10 @@ namespace RalriFen.view.utils
                                                     printer.MAC = String.Format("{0:x2}:{1:x2}:{2:x2}:{3:x2}:{4:x2}:{5:x2}", asw[82 + offs], asw[83 + offs], asw[84 + offs], asw[85 + offs], asw[86 + offs], asw[87 + offs]);
 
                                                     printer.Nozzle1Name = Regex.Replace(enc.GetString(asw, 88 + offs, 10).TrimEnd('\0'), @"\t|\n|\r", ""); ;
-                                                    printer.Nozzle1Type = (RalriFen.printer.HeadType)asw[98 + offs];
+                                                    printer.Nozzle1Type = asw[98 + offs];
                                                     printer.Profile1Name = Regex.Replace(enc.GetString(asw, 99 + offs, 40).TrimEnd('\0'), @"\t|\n|\r", ""); ;
                                                     printer.Nozzle2Name = Regex.Replace(enc.GetString(asw, 139 + offs, 10).TrimEnd('\0'), @"\t|\n|\r", ""); ;
-                                                    printer.Nozzle2Type = (RalriFen.printer.HeadType)asw[149 + offs];
+                                                    printer.Nozzle2Type = asw[149 + offs];
                                                     printer.Profile2Name = Regex.Replace(enc.GetString(asw, 150 + offs, 40).TrimEnd('\0'), @"\t|\n|\r", ""); ;
 
                                                     if (printer.Name == String.Empty)
@@ -222,10 +229,10 @@ namespace RalriFen.view.utils
                                                     printer.MAC = String.Format("{0:x2}:{1:x2}:{2:x2}:{3:x2}:{4:x2}:{5:x2}", asw[83 + offs], asw[84 + offs], asw[85 + offs], asw[86 + offs], asw[87 + offs], asw[88 + offs]);
 
                                                     printer.Nozzle1Name = Regex.Replace(enc2.GetString(asw, 89 + offs, 10).TrimEnd('\0'), @"\t|\n|\r", "");
-                                                    printer.Nozzle1Type = (RalriFen.printer.HeadType)asw[99 + offs];
+                                                    printer.Nozzle1Type = asw[99 + offs];
                                                     printer.Profile1Name = Regex.Replace(enc2.GetString(asw, 100 + offs, 40).TrimEnd('\0'), @"\t|\n|\r", ""); ;
                                                     printer.Nozzle2Name = Regex.Replace(enc2.GetString(asw, 140 + offs, 10).TrimEnd('\0'), @"\t|\n|\r", ""); ;
-                                                    printer.Nozzle2Type = (RalriFen.printer.HeadType)asw[150 + offs];
+                                                    printer.Nozzle2Type = asw[150 + offs];
                                                     printer.Profile2Name = Regex.Replace(enc2.GetString(asw, 151 + offs, 40).TrimEnd('\0'), @"\t|\n|\r", ""); ;
 
                                                     if (printer.Name == String.Empty)

@@ -680,6 +680,15 @@ namespace RalriFen.view.utils {
         /// "NO OWNER".
         /// </summary>
         static public string GetProcessOwner(int processId) {
+            // WMI is not there under Mono: the owner is the uid of /proc/<pid>/status.
+            if (Main.IsMono) {
+                string status = "/proc/" + processId.ToString() + "/status";
+                if (File.Exists(status))
+                    foreach (string line in File.ReadLines(status))
+                        if (line.StartsWith("Uid:"))
+                            return line.Split(new char[] { '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];
+                return "NO OWNER";
+            }
             string query = "Select * From Win32_Process Where ProcessID = " + processId;
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
             ManagementObjectCollection processList = searcher.Get();

@@ -44,7 +44,7 @@ namespace RalriFen.model
         List<int> triangles, glColors;
         int[] bufs;
         int triCnt;
-        public bool ForceRefresh = false;
+        public bool ForceRefresh = true;
         /// <summary> Insert a list of triangles into to actual STL </summary>
         /// <param name="stl"></param>
         public void CopyFromSTL(STL stl)

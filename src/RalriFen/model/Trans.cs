@@ -41,35 +41,40 @@ namespace RalriFen.model
     }
 
     /// <summary>
-    /// The program's texts. The languages are the lang/*.txt files built into the program;
-    /// the chosen one is kept in the registry.
+    /// The program's texts. The languages are the lang/*.txt files built into the program,
+    /// read once; the chosen one is kept in the registry and is the same for every Trans.
     /// </summary>
     public class Trans
     {
-        public static Trans trans = null;
-        public List<Translation> translations = new List<Translation>();
-        public Translation active = null;
-        private RegistryKey repetierKey;
+        private static List<Translation> all = null;
+        private static Translation current = null;
+        private static RegistryKey repetierKey;
+
+        public List<Translation> translations { get { return all; } }
+        public Translation active { get { return current; } }
 
         public Trans()
         {
-            trans = this;
-            Assembly a = typeof(Trans).Assembly;
-            foreach (string res in a.GetManifestResourceNames())
+            if (all == null)
             {
-                if (!res.StartsWith("RalriFen.lang.") || !res.EndsWith(".txt")) continue;
-                using (StreamReader r = new StreamReader(a.GetManifestResourceStream(res), Encoding.UTF8))
-                    translations.Add(new Translation(res.Substring(14, res.Length - 18), r));
+                all = new List<Translation>();
+                Assembly a = typeof(Trans).Assembly;
+                foreach (string res in a.GetManifestResourceNames())
+                {
+                    if (!res.StartsWith("RalriFen.lang.") || !res.EndsWith(".txt")) continue;
+                    using (StreamReader r = new StreamReader(a.GetManifestResourceStream(res), Encoding.UTF8))
+                        all.Add(new Translation(res.Substring(14, res.Length - 18), r));
+                }
+                repetierKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Renvera 3D\\Designer X PRO");
             }
-            repetierKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Renvera 3D\\Designer X PRO");
             // Без сохранённого выбора берётся язык системы, иначе английский.
             string lang = (string)repetierKey.GetValue("language", CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
-            active = translations.Find(t => t.shortname == lang) ?? translations.Find(t => t.shortname == "en");
+            current = all.Find(t => t.shortname == lang) ?? all.Find(t => t.shortname == "en");
         }
 
         public void selectLanguage(Translation t)
         {
-            active = t;
+            current = t;
             repetierKey.SetValue("language", t.shortname);
         }
 
@@ -78,9 +83,9 @@ namespace RalriFen.model
         /// </summary>
         public static string T(string key)
         {
-            if (trans == null) new Trans();
+            if (all == null) new Trans();
             string text;
-            if (key == null || trans.active == null || !trans.active.texts.TryGetValue(key, out text)) return key;
+            if (key == null || current == null || !current.texts.TryGetValue(key, out text)) return key;
             return text;
         }
 

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using OpenTK;
+using RalriFen.model;
+
+namespace RalriFen.view
+{
+    /// <summary>
+    /// A scene of the 3D view: its models and its camera. The composer's plate (cont) and the
+    /// task preview (Main.jobPreview) are each one.
+    /// </summary>
+    public class ThreeDView
+    {
+        public LinkedList<ThreeDModel> models = new LinkedList<ThreeDModel>();
+        /// <summary> Eye offset from the bed centre before turning; its length is the camera distance </summary>
+        public Vector3 userPosition;
+        /// <summary> Turn about the vertical axis and elevation of the camera, in degrees </summary>
+        public float rotZ = 0, rotX = 25;
+        public float zoom = 1;
+        /// <summary> Pan of the looked-at point from the bed centre </summary>
+        public Vector3 viewCenter = Vector3.Zero;
+
+        public ThreeDView()
+        {
+            // The default print area 200 x 200 x 210, seen from the front at 1.6 times its diagonal.
+            userPosition = new Vector3(0, -1.6f * (float)Math.Sqrt(200.0 * 200.0 + 200.0 * 200.0 + 210.0 * 210.0), 0);
+        }
+    }
+}

@@ -1,2 +1,0 @@
-// TEMPORARY placeholder (net area): replace each type with its real file, then delete this file.
-namespace RalriFen.view.utils { public class PrinterNetControl : System.Windows.Forms.UserControl {} public class PrintListTaskItem {} public class PrintListItem {} public class GetPrintListAnswer {} public class TasksQueueItem {} public class PrintListInsertTaskItem {} public class PrintListInsertTaskItemEx {} public class GetActivePrintListAnswer {} }

@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+
+namespace RalriFen.view.utils
+{
+    /// <summary>
+    /// Small NumericUpDown for editors inside list rows. With CanChangeValueByMouseWheel false the
+    /// wheel leaves the value alone, so scrolling over the list cannot change a count by accident.
+    /// </summary>
+    public class MyNumericUpDownCompact : NumericUpDown
+    {
+        private bool _canChangeValueByMouseWheel = true;
+
+        public bool CanChangeValueByMouseWheel
+        {
+            get { return _canChangeValueByMouseWheel; }
+            set { _canChangeValueByMouseWheel = value; }
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            if (_canChangeValueByMouseWheel)
+            {
+                base.OnMouseWheel(e);
+            }
+        }
+    }
+}

@@ -1,0 +1,300 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using LidorSystems.IntegralUI.Lists;
+using Microsoft.Win32;
+using RalriFen;
+using RalriFen.model;
+using RalriFen.view;
+using RalriFen.view.utils;
+using Xunit;
+
+namespace RalriFen.Tests
+{
+    /// <summary>
+    /// The real main window on its own UI thread, with a two-nozzle printer saved for the
+    /// composer's printer list; model files written by the tests.
+    /// </summary>
+    public class ComposerFixture : IDisposable
+    {
+        const string PrinterId = "9031";
+        public Main Form;
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "ralrifen-3d-" + Guid.NewGuid().ToString("N"));
+        readonly RegistryKey printers = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D\Designer X PRO\PrinterList");
+        readonly Thread ui;
+
+        public ComposerFixture()
+        {
+            Directory.CreateDirectory(Dir);
+            using (RegistryKey k = printers.CreateSubKey(PrinterId))
+            {
+                k.SetValue("Type", (int)PrinterType.DesignerXPro);
+                k.SetValue("Activated", 0);
+            }
+            var shown = new ManualResetEvent(false);
+            ui = new Thread(() =>
+            {
+                Form = new Main(new string[0]);
+                Form.Shown += (s, e) => shown.Set();
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(shown.WaitOne(90000), "main window did not start");
+            Ui(() =>
+            {
+                foreach (object item in Form.printerTypeCombo.Items)
+                    if (((PrinterItem)item).Type == PrinterType.DesignerXPro) Form.printerTypeCombo.SelectedItem = item;
+            });
+        }
+
+        public STLComposer Composer { get { return Form.stlComposer1; } }
+
+        public T Ui<T>(Func<T> f) { return (T)Form.Invoke(f); }
+        public void Ui(Action a) { Form.Invoke(a); }
+
+        public bool WaitFor(Func<bool> condition, int ms = 30000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (Ui(condition)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        public static object Get(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary> Empties the plate (Clear all) </summary>
+        public void Clear()
+        {
+            Ui(() => Composer.STLsClear());
+        }
+
+        /// <summary> Loads a file as the program does (File → load, drop) and waits for its row </summary>
+        public STL Load(string file)
+        {
+            int before = Ui(() => Composer.treeSTLObjects.Nodes.Count);
+            Ui(() => Form.LoadGCodeOrSTL(file));
+            Assert.True(WaitFor(() => Composer.treeSTLObjects.Nodes.Count == before + 1 && !((System.ComponentModel.BackgroundWorker)Get(Composer, "model_loader")).IsBusy), "model not loaded: " + file);
+            return Ui(() => (STL)Composer.treeSTLObjects.Nodes[before].Tag);
+        }
+
+        // The 12 triangles of a box; with ascii false the binary layout (84 + 50 n bytes).
+        static IEnumerable<float[]> Box(float x0, float y0, float z0, float dx, float dy, float dz)
+        {
+            float[][] c = new float[8][];
+            for (int i = 0; i < 8; i++)
+                c[i] = new[] { x0 + ((i & 1) != 0 ? dx : 0), y0 + ((i & 2) != 0 ? dy : 0), z0 + ((i & 4) != 0 ? dz : 0) };
+            int[][] faces = { new[] { 0, 2, 3, 1 }, new[] { 4, 5, 7, 6 }, new[] { 0, 1, 5, 4 }, new[] { 2, 6, 7, 3 }, new[] { 0, 4, 6, 2 }, new[] { 1, 3, 7, 5 } };
+            foreach (int[] f in faces)
+            {
+                yield return c[f[0]].Concat(c[f[1]]).Concat(c[f[2]]).ToArray();
+                yield return c[f[0]].Concat(c[f[2]]).Concat(c[f[3]]).ToArray();
+            }
+        }
+
+        public string WriteStl(string name, bool ascii, params float[][] boxes)
+        {
+            var tris = boxes.SelectMany(b => Box(b[0], b[1], b[2], b[3], b[4], b[5])).ToList();
+            string file = Path.Combine(Dir, name);
+            if (ascii)
+            {
+                var sb = new StringBuilder("solid cube\n");
+                foreach (float[] t in tris)
+                {
+                    sb.Append(" facet normal 0 0 0\n  outer loop\n");
+                    for (int i = 0; i < 9; i += 3)
+                        sb.AppendFormat(CultureInfo.InvariantCulture, "   vertex {0} {1} {2}\n", t[i], t[i + 1], t[i + 2]);
+                    sb.Append("  endloop\n endfacet\n");
+                }
+                sb.Append("endsolid cube\n");
+                File.WriteAllText(file, sb.ToString());
+            }
+            else
+            {
+                using (var bw = new BinaryWriter(File.Create(file)))
+                {
+                    bw.Write(new byte[80]);
+                    bw.Write(tris.Count);
+                    foreach (float[] t in tris)
+                    {
+                        bw.Write(0f); bw.Write(0f); bw.Write(0f);
+                        foreach (float v in t) bw.Write(v);
+                        bw.Write((short)0);
+                    }
+                }
+            }
+            return file;
+        }
+
+        public void Dispose()
+        {
+            try { Ui(() => Form.Close()); } catch { }
+            ui.Join(10000);
+            printers.DeleteSubKeyTree(PrinterId, false);
+            try { Directory.Delete(Dir, true); } catch { }
+        }
+    }
+
+    [Collection("UI")]
+    public class ComposerTests : IClassFixture<ComposerFixture>
+    {
+        readonly ComposerFixture f;
+
+        public ComposerTests(ComposerFixture fixture)
+        {
+            f = fixture;
+            f.Clear();
+        }
+
+        static void Size(STL m, float x, float y, float z)
+        {
+            Assert.Equal(x, m.xMax - m.xMin, 3);
+            Assert.Equal(y, m.yMax - m.yMin, 3);
+            Assert.Equal(z, m.zMax - m.zMin, 3);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void LoadingACubeGivesItsSizeOnTheBed(bool ascii)
+        {
+            STL m = f.Load(f.WriteStl(ascii ? "ascii.stl" : "binary.stl", ascii, new[] { 5f, 7f, 3f, 20f, 10f, 5f }));
+            f.Ui(() =>
+            {
+                Size(m, 20, 10, 5);
+                Assert.Equal(1, m.nShells);
+                Assert.Equal(12, m.list.Count);
+                // Landed and centred on the bed.
+                Assert.Equal(0, m.zMin, 3);
+                Assert.Equal(Main.printerSettings.BedLeft + Main.printerSettings.PrintAreaWidth / 2, (m.xMin + m.xMax) / 2, 2);
+                Assert.Contains(m, f.Composer.cont.models);
+                Assert.Equal("20.0", ((Label)ComposerFixture.Get(f.Composer, "sh")).Text.Split(' ').Last());
+            });
+        }
+
+        [Fact]
+        public void RotationThenUndoGivesBackThePosition()
+        {
+            STL m = f.Load(f.WriteStl("rot.stl", false, new[] { 0f, 0f, 0f, 20f, 10f, 5f }));
+            float[] before = f.Ui(() => new[] { m.xMin, m.xMax, m.yMin, m.yMax, m.zMin, m.zMax });
+            f.Ui(() =>
+            {
+                ComposerFixture.Call(f.Composer, "rotate_button_Click", null, EventArgs.Empty);
+                RotateControl rc = f.Form.stcForm.Controls[0].Controls.OfType<RotateControl>().Single();
+                ((NumericUpDown)ComposerFixture.Get(rc, "axis_val")).Value = 90;
+                ComposerFixture.Call(rc, "startSliceBtn_Click", null, EventArgs.Empty);
+            });
+            Assert.True(f.WaitFor(() => f.Form.stcForm.IsDisposed), "rotate page not closed");
+            f.Ui(() => Size(m, 20, 5, 10));   // 90° about X swaps depth and height
+            f.Ui(() => f.Form.history.Undo());
+            f.Ui(() =>
+            {
+                float[] after = { m.xMin, m.xMax, m.yMin, m.yMax, m.zMin, m.zMax };
+                for (int i = 0; i < 6; i++) Assert.Equal(before[i], after[i], 2);
+            });
+        }
+
+        [Fact]
+        public void AutoplaceKeepsModelsApartOnTheBed()
+        {
+            string file = f.WriteStl("cube.stl", false, new[] { 0f, 0f, 0f, 30f, 30f, 10f });
+            STL a = f.Load(file);
+            STL b = f.Load(file);
+            f.Ui(() =>
+            {
+                // Both on the same spot, then the Autoplace button.
+                b.Position.x = a.Position.x;
+                b.Position.y = a.Position.y;
+                f.Composer.updateSTLState(b);
+                ComposerFixture.Call(f.Composer, "buttonAutoplace_Click", null, EventArgs.Empty);
+                CoolFormPrinterSettings ps = Main.printerSettings;
+                foreach (STL m in new[] { a, b })
+                {
+                    Size(m, 30, 30, 10);
+                    Assert.False(m.outside);
+                    Assert.True(m.xMin >= ps.BedLeft && m.xMax <= ps.BedLeft + ps.PrintAreaWidth);
+                    Assert.True(m.yMin >= ps.BedFront && m.yMax <= ps.BedFront + ps.PrintAreaDepth);
+                }
+                bool apart = a.xMax <= b.xMin || b.xMax <= a.xMin || a.yMax <= b.yMin || b.yMax <= a.yMin;
+                Assert.True(apart, "models overlap after autoplace");
+            });
+        }
+
+        [Fact]
+        public void SplittingAModelGivesItsSurfaces()
+        {
+            STL m = f.Load(f.WriteStl("two.stl", true, new[] { 0f, 0f, 0f, 10f, 10f, 10f }, new[] { 30f, 0f, 0f, 6f, 6f, 4f }));
+            f.Ui(() =>
+            {
+                Assert.Equal(2, m.nShells);
+                Assert.Equal(2, m.node.Nodes.Count);
+                f.Composer.treeSTLObjects.SelectedNode = m.node;
+                ComposerFixture.Call(f.Composer, "buttonLand_Click", null, EventArgs.Empty);
+                var parts = f.Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Select(n => (STL)n.Tag).ToList();
+                Assert.Equal(2, parts.Count);
+                Assert.DoesNotContain(m, f.Composer.cont.models);
+                Assert.All(parts, p => Assert.Equal(1, p.nShells));
+                STL big = parts.Single(p => p.xMax - p.xMin > 8), small = parts.Single(p => p.xMax - p.xMin < 8);
+                Size(big, 10, 10, 10);
+                Size(small, 6, 6, 4);
+                // Undoing the autoplace that followed, then the split, brings the whole model back.
+                f.Form.history.Undo();
+                f.Form.history.Undo();
+                Assert.Equal(m, (STL)f.Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Single().Tag);
+            });
+        }
+
+        [Fact]
+        public void UndoOfClearAllBringsBackEveryModel()
+        {
+            string file = f.WriteStl("c.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f });
+            STL a = f.Load(file);
+            STL b = f.Load(file);
+            f.Ui(() =>
+            {
+                f.Composer.treeSTLObjects.SelectedNode = a.node;
+                f.Composer.STLsClear();
+                Assert.Empty(f.Composer.treeSTLObjects.Nodes);
+                f.Form.history.Undo();
+                Assert.Equal(new[] { a, b }, f.Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Select(n => (STL)n.Tag));
+                Assert.Equal(2, f.Composer.cont.models.Count);
+            });
+        }
+
+        [Fact]
+        public void UndoOfCenteringWithASurfaceRowSelectedMovesThatModel()
+        {
+            STL a = f.Load(f.WriteStl("one.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f }));
+            STL b = f.Load(f.WriteStl("two.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f }, new[] { 20f, 0f, 0f, 10f, 10f, 10f }));
+            f.Ui(() =>
+            {
+                float ax = a.Position.x, ay = a.Position.y, bx = b.Position.x, by = b.Position.y;
+                f.Composer.treeSTLObjects.SelectedNode = b.node.Nodes[0];
+                ComposerFixture.Call(f.Composer, "buttonCenter_Click", null, EventArgs.Empty);
+                Assert.NotEqual(by, b.Position.y, 2);
+                f.Form.history.Undo();
+                Assert.Equal(bx, b.Position.x, 2);
+                Assert.Equal(by, b.Position.y, 2);
+                Assert.Equal(ax, a.Position.x, 2);
+                Assert.Equal(ay, a.Position.y, 2);
+            });
+        }
+    }
+}
