@@ -40,12 +40,10 @@ namespace RalriFen.view
             okButton = new Button();
             okButton.Text = Trans.T("B_ACCEPT");
             okButton.Size = new Size(120, 30);
-            okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             okButton.Click += new EventHandler(okButton_Click);
             cancelButton = new Button();
             cancelButton.Text = Trans.T("B_CLOSE");
             cancelButton.Size = new Size(120, 30);
-            cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             cancelButton.DialogResult = DialogResult.Cancel;
 
             Panel buttons = new Panel();
@@ -61,7 +59,7 @@ namespace RalriFen.view
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(1320, 700);
             AcceptButton = okButton;
             CancelButton = cancelButton;

@@ -427,7 +427,11 @@ namespace RalriFen.view
                 // The subkey is deleted before the item is removed: removing the selected item
                 // clears the box text, which names the subkey.
                 this.regKey.DeleteSubKeyTree(this.presetBox.Text);
+                // Removing the selected item clears the selection; the handler is detached so only
+                // the neighbour selected below is loaded.
+                this.presetBox.SelectedIndexChanged -= new EventHandler(this.presetBox_SelectedIndexChanged);
                 this.presetBox.Items.RemoveAt(index);
+                this.presetBox.SelectedIndexChanged += new EventHandler(this.presetBox_SelectedIndexChanged);
                 // When the last item was removed, the selection moves to the new last item;
                 // otherwise the item that moved into the removed slot is selected. Either way the
                 // selection change loads that preset.

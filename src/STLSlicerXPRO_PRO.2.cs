@@ -462,7 +462,11 @@ namespace RalriFen.view
                     int i = presetBox.Items.IndexOf(presetBox.Text);
                     // The subkey goes first: removing the selected item clears the box text.
                     slicerKey.DeleteSubKeyTree(presetBox.Text);
+                    // Removing the selected item clears the selection; the handler is detached so
+                    // only the neighbour selected below is loaded.
+                    presetBox.SelectedIndexChanged -= presetBox_SelectedIndexChanged;
                     presetBox.Items.RemoveAt(i);
+                    presetBox.SelectedIndexChanged += presetBox_SelectedIndexChanged;
                     if (i > presetBox.Items.Count - 1)
                     {
                         presetBox.SelectedIndex = presetBox.Items.Count - 1;

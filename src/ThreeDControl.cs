@@ -38,6 +38,7 @@ namespace RalriFen.view
         private GraphicsContext context;
         private IWindowInfo windowInfo;
         private bool overlayShotPending = true;
+        private bool modelShotPending = false;
 
         private MouseButtons dragButton = MouseButtons.None;
         private Point lastMouse;
@@ -79,6 +80,8 @@ namespace RalriFen.view
                 context = new GraphicsContext(GraphicsMode.Default, windowInfo);
                 context.MakeCurrent(windowInfo);
                 ((IGraphicsContextInternal)context).LoadAll();
+                // Buffers made in an earlier context are gone: every model uploads again.
+                updateCuts = true;
             }
             catch (Exception ex)
             {
@@ -131,6 +134,7 @@ namespace RalriFen.view
         public void SetTopView()
         {
             if (view == null) return;
+            view.userPosition = ThreeDView.DefaultPosition();
             view.rotX = 90;
             view.rotZ = 0;
             view.zoom = 1;
@@ -141,6 +145,7 @@ namespace RalriFen.view
         public void SetFrontView()
         {
             if (view == null) return;
+            view.userPosition = ThreeDView.DefaultPosition();
             view.rotX = 0;
             view.rotZ = 0;
             view.zoom = 1;
@@ -156,6 +161,11 @@ namespace RalriFen.view
                 return;
             }
             context.MakeCurrent(windowInfo);
+            if (modelShotPending)
+            {
+                modelShotPending = false;
+                TakeModelScreenShot(Width, Height);
+            }
             DrawScene(view, Width, Height);
             // The overlay backdrop is read only when the picture settles, not at each drag step.
             if (overlayShotPending && dragButton == MouseButtons.None)
@@ -167,23 +177,26 @@ namespace RalriFen.view
         }
 
         /// <summary>
-        /// Renders the plate from the fixed thumbnail camera into the back buffer, reads it and
-        /// raises onScreenShotReady with isModelScreenShot set; the view is then redrawn.
+        /// Asks for the plate thumbnail: at the next paint the plate is rendered from a fixed
+        /// camera and onScreenShotReady is raised with isModelScreenShot set. Taken at the paint,
+        /// the shot sees the models after the caller has finished changing them.
         /// </summary>
         public void PrepareScreenShotView()
         {
-            if (context == null || Main.main == null || Main.main.stlComposer1 == null) return;
-            int w = Width, h = Height;
-            if (w <= 0 || h <= 0) return;
+            modelShotPending = true;
+            Invalidate();
+        }
+
+        private void TakeModelScreenShot(int w, int h)
+        {
+            if (Main.main == null || Main.main.stlComposer1 == null || w <= 0 || h <= 0) return;
             CoolFormPrinterSettings ps = Main.printerSettings;
             ThreeDView shot = new ThreeDView();
             shot.models = Main.main.stlComposer1.cont.models;
             shot.userPosition = new Vector3(0, -1.2f * (float)Math.Sqrt(ps.PrintAreaWidth * ps.PrintAreaWidth + ps.PrintAreaDepth * ps.PrintAreaDepth + ps.PrintAreaHeight * ps.PrintAreaHeight), 0);
             shot.rotX = 35;
-            context.MakeCurrent(windowInfo);
             DrawScene(shot, w, h);
             RaiseScreenShot(true, w, h);
-            Invalidate();
         }
 
         private void RaiseScreenShot(bool model, int w, int h)
@@ -266,6 +279,9 @@ namespace RalriFen.view
                 GL.MultMatrix(ref m);
                 model.Paint();
                 GL.PopMatrix();
+                // STL leaves its buffers bound; client-array models draw from memory.
+                GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
+                GL.BindBuffer(BufferTarget.ElementArrayBuffer, 0);
             }
             updateCuts = false;
             GL.Disable(EnableCap.Lighting);

@@ -22,8 +22,15 @@ namespace RalriFen.view
 
         public ThreeDView()
         {
-            // The default print area 200 x 200 x 210, seen from the front at 1.6 times its diagonal.
-            userPosition = new Vector3(0, -1.6f * (float)Math.Sqrt(200.0 * 200.0 + 200.0 * 200.0 + 210.0 * 210.0), 0);
+            userPosition = DefaultPosition();
+        }
+
+        /// <summary> In front of the print volume at 1.6 times its diagonal, as RepetierEditor sets it </summary>
+        public static Vector3 DefaultPosition()
+        {
+            CoolFormPrinterSettings ps = Main.printerSettings;
+            float w = ps == null ? 200 : ps.PrintAreaWidth, d = ps == null ? 200 : ps.PrintAreaDepth, h = ps == null ? 210 : ps.PrintAreaHeight;
+            return new Vector3(0, -1.6f * (float)Math.Sqrt(w * w + d * d + h * h), 0);
         }
     }
 }

@@ -451,7 +451,7 @@ namespace RalriFen
             {
                 // Matching both the process name and the owner keeps other users' sessions out.
                 // Each copy listens on a pipe named after its own process id.
-                if (proc.ProcessName == myproc && proc.Id != mypid)
+                if (proc.Id != mypid && ProcessProgramName(proc) == myproc)
                 {
                     string downer = Utils.GetProcessOwner(proc.Id);
                     if (downer == myowner)
@@ -483,7 +483,7 @@ namespace RalriFen
             Process[] processes = Process.GetProcesses();
             foreach (Process proc in processes)
             {
-                if (proc.ProcessName == myproc && proc.Id != mypid)
+                if (proc.Id != mypid && ProcessProgramName(proc) == myproc)
                 {
                     string downer = Utils.GetProcessOwner(proc.Id);
                     if (downer == myowner)
@@ -515,8 +515,9 @@ namespace RalriFen
 
         private static System.Drawing.Image cropImage(System.Drawing.Image img, Rectangle cropArea)
         {
-            // The 16bpp RGB555 format has no alpha channel, so the crop comes out opaque.
-            Bitmap bmpCrop = new Bitmap(cropArea.Width, cropArea.Height, PixelFormat.Format16bppRgb555);
+            // The 24bpp RGB format has no alpha channel, so the crop comes out opaque (libgdiplus
+            // under Mono cannot draw into 16bpp RGB555).
+            Bitmap bmpCrop = new Bitmap(cropArea.Width, cropArea.Height, PixelFormat.Format24bppRgb);
             using (Graphics gfx = Graphics.FromImage(bmpCrop))
             {
                 gfx.DrawImage(img, new Rectangle(0, 0, bmpCrop.Width, bmpCrop.Height), cropArea, GraphicsUnit.Pixel);

@@ -35,9 +35,10 @@ namespace RalriFen
         public static ThreeDSettings threeDSettings;
         public static bool IsMono = Type.GetType("Mono.Runtime") != null;
         /// <summary>
-        /// Каталог программы: Kiss, Temp, Prog.
+        /// Каталог программы: Kiss, Temp, Prog (каталог RalriFen.exe, он же Application.StartupPath
+        /// при обычном запуске).
         /// </summary>
-        public static string renveraPath = Application.StartupPath;
+        public static string renveraPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
         /// <summary>
         /// Время поиска сетевых принтеров, мс.
         /// </summary>
@@ -112,6 +113,10 @@ namespace RalriFen
 
         private PolygonMode mode = PolygonMode.pmModel;
         private ServiceHost queueHost = null;
+        /// <summary>
+        /// Файл из командной строки, загружается при открытии окна.
+        /// </summary>
+        private string startFile = null;
         private bool headerMoving = false;
         private Point headerMoveStart;
         #endregion
@@ -121,8 +126,11 @@ namespace RalriFen
             main = this;
             repetierKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D\Designer X PRO");
             printerListKey = repetierKey.CreateSubKey("PrinterList");
+            // Каталог установки, из которого берутся Prog (прошивка) и Kiss.
+            repetierKey.SetValue("installPath", renveraPath);
             trans = new Trans();
             tasksPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RalriFen", "Tasks");
+            Directory.CreateDirectory(tasksPath);
             Directory.CreateDirectory(Path.Combine(renveraPath, "Temp"));
             stl1_filename = Path.Combine(renveraPath, "Temp", "composition1.stl");
             stl2_filename = Path.Combine(renveraPath, "Temp", "composition2.stl");
@@ -193,7 +201,7 @@ namespace RalriFen
             Mode = PolygonMode.pmModel;
 
             if (args != null && args.Length > 0)
-                LoadGCodeOrSTL(args[0]);
+                startFile = args[0];
         }
 
         #region Printers
@@ -608,6 +616,8 @@ namespace RalriFen
 
             editor.LoadFromReg();
             UDPServerTimer.Start();
+            if (startFile != null)
+                LoadGCodeOrSTL(startFile);
         }
 
         /// <summary>
@@ -630,6 +640,29 @@ namespace RalriFen
             if (IsMono)
                 return "net.tcp://127.0.0.1:" + (49152 + pid % 16384).ToString() + "/PipeQueueChanging";
             return "net.pipe://localhost/" + pid.ToString() + "/PipeQueueChanging";
+        }
+
+        /// <summary>
+        /// Name of the program a process runs. Under Mono other processes are seen as mono-sgen
+        /// (only the own process gets its assembly name), so there the name is the .exe on the
+        /// process's command line.
+        /// </summary>
+        public static string ProcessProgramName(Process proc)
+        {
+            if (IsMono)
+            {
+                try
+                {
+                    foreach (string arg in File.ReadAllText("/proc/" + proc.Id.ToString() + "/cmdline").Split('\0'))
+                        if (arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
+                            return Path.GetFileNameWithoutExtension(arg);
+                }
+                catch
+                {
+                }
+                return "";
+            }
+            return proc.ProcessName;
         }
 
         private void Main_Shown(object sender, EventArgs e)

@@ -75,9 +75,17 @@ namespace PrinterStandIn
 
         public void Start()
         {
-            discovery = new UdpClient(new IPEndPoint(IPAddress.Loopback, 49149));
-            commands = new UdpClient(new IPEndPoint(IPAddress.Loopback, 54321));
-            tftp = new UdpClient(new IPEndPoint(IPAddress.Loopback, tftpPort));
+            try
+            {
+                discovery = new UdpClient(new IPEndPoint(IPAddress.Loopback, 49149));
+                commands = new UdpClient(new IPEndPoint(IPAddress.Loopback, 54321));
+                tftp = new UdpClient(new IPEndPoint(IPAddress.Loopback, tftpPort));
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
             Run(discovery, Discovery);
             Run(commands, Command);
             Run(tftp, TftpRequest);

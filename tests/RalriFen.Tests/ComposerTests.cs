@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using LidorSystems.IntegralUI.Lists;
-using Microsoft.Win32;
 using RalriFen;
 using RalriFen.model;
 using RalriFen.view;
@@ -18,98 +17,96 @@ using Xunit;
 namespace RalriFen.Tests
 {
     /// <summary>
-    /// The real main window on its own UI thread, with a two-nozzle printer saved for the
-    /// composer's printer list; model files written by the tests.
+    /// The composer jobs, driven through the real main window (MainFixture) with a two-nozzle
+    /// printer chosen, on model files the tests write.
     /// </summary>
-    public class ComposerFixture : IDisposable
+    [Collection("UI")]
+    public class ComposerTests : IDisposable
     {
-        const string PrinterId = "9031";
-        public Main Form;
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "ralrifen-3d-" + Guid.NewGuid().ToString("N"));
-        readonly RegistryKey printers = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D\Designer X PRO\PrinterList");
-        readonly Thread ui;
+        readonly MainFixture f;
+        readonly string Dir = Path.Combine(Path.GetTempPath(), "ralrifen-3d-" + Guid.NewGuid().ToString("N"));
+        object oldPrinter;
+        PrinterItem added;
 
-        public ComposerFixture()
+        public ComposerTests(MainFixture fixture)
         {
+            f = fixture;
             Directory.CreateDirectory(Dir);
-            using (RegistryKey k = printers.CreateSubKey(PrinterId))
+            f.Ui(() =>
             {
-                k.SetValue("Type", (int)PrinterType.DesignerXPro);
-                k.SetValue("Activated", 0);
-            }
-            var shown = new ManualResetEvent(false);
-            ui = new Thread(() =>
-            {
-                Form = new Main(new string[0]);
-                Form.Shown += (s, e) => shown.Set();
-                Application.Run(Form);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(shown.WaitOne(90000), "main window did not start");
-            Ui(() =>
-            {
-                foreach (object item in Form.printerTypeCombo.Items)
-                    if (((PrinterItem)item).Type == PrinterType.DesignerXPro) Form.printerTypeCombo.SelectedItem = item;
+                ComboBox combo = f.Form.printerTypeCombo;
+                oldPrinter = combo.SelectedItem;
+                PrinterItem item = combo.Items.Cast<PrinterItem>().FirstOrDefault(p => p.Type == PrinterType.DesignerXPro);
+                if (item == null)
+                {
+                    item = added = new PrinterItem { Type = PrinterType.DesignerXPro };
+                    combo.Items.Add(item);
+                }
+                combo.SelectedItem = item;
+                f.Form.Mode = PolygonMode.pmModel;
+                Composer.STLsClear();
             });
         }
 
-        public STLComposer Composer { get { return Form.stlComposer1; } }
+        public void Dispose()
+        {
+            f.Ui(() =>
+            {
+                Composer.STLsClear();
+                if (added != null) f.Form.printerTypeCombo.Items.Remove(added);
+                f.Form.printerTypeCombo.SelectedItem = oldPrinter;
+            });
+            try { Directory.Delete(Dir, true); } catch { }
+        }
 
-        public T Ui<T>(Func<T> f) { return (T)Form.Invoke(f); }
-        public void Ui(Action a) { Form.Invoke(a); }
+        STLComposer Composer { get { return f.Form.stlComposer1; } }
 
-        public bool WaitFor(Func<bool> condition, int ms = 30000)
+        bool WaitFor(Func<bool> condition, int ms = 30000)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end)
             {
-                if (Ui(condition)) return true;
+                if (f.Ui(condition)) return true;
                 Thread.Sleep(100);
             }
             return false;
         }
 
-        public static object Call(object o, string name, params object[] args)
+        static object Call(object o, string name, params object[] args)
         {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+            return MainFixture.Call(o, name, args);
         }
 
-        public static object Get(object o, string name)
+        static object Get(object o, string name)
         {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        /// <summary> Empties the plate (Clear all) </summary>
-        public void Clear()
-        {
-            Ui(() => Composer.STLsClear());
+            return MainFixture.Get(o, name);
         }
 
         /// <summary> Loads a file as the program does (File → load, drop) and waits for its row </summary>
-        public STL Load(string file)
+        STL Load(string file)
         {
-            int before = Ui(() => Composer.treeSTLObjects.Nodes.Count);
-            Ui(() => Form.LoadGCodeOrSTL(file));
+            int before = f.Ui(() => Composer.treeSTLObjects.Nodes.Count);
+            f.Ui(() => f.Form.LoadGCodeOrSTL(file));
             Assert.True(WaitFor(() => Composer.treeSTLObjects.Nodes.Count == before + 1 && !((System.ComponentModel.BackgroundWorker)Get(Composer, "model_loader")).IsBusy), "model not loaded: " + file);
-            return Ui(() => (STL)Composer.treeSTLObjects.Nodes[before].Tag);
+            return f.Ui(() => (STL)Composer.treeSTLObjects.Nodes[before].Tag);
         }
 
-        // The 12 triangles of a box; with ascii false the binary layout (84 + 50 n bytes).
+        // The 12 triangles of a box.
         static IEnumerable<float[]> Box(float x0, float y0, float z0, float dx, float dy, float dz)
         {
             float[][] c = new float[8][];
             for (int i = 0; i < 8; i++)
                 c[i] = new[] { x0 + ((i & 1) != 0 ? dx : 0), y0 + ((i & 2) != 0 ? dy : 0), z0 + ((i & 4) != 0 ? dz : 0) };
             int[][] faces = { new[] { 0, 2, 3, 1 }, new[] { 4, 5, 7, 6 }, new[] { 0, 1, 5, 4 }, new[] { 2, 6, 7, 3 }, new[] { 0, 4, 6, 2 }, new[] { 1, 3, 7, 5 } };
-            foreach (int[] f in faces)
+            foreach (int[] fc in faces)
             {
-                yield return c[f[0]].Concat(c[f[1]]).Concat(c[f[2]]).ToArray();
-                yield return c[f[0]].Concat(c[f[2]]).Concat(c[f[3]]).ToArray();
+                yield return c[fc[0]].Concat(c[fc[1]]).Concat(c[fc[2]]).ToArray();
+                yield return c[fc[0]].Concat(c[fc[2]]).Concat(c[fc[3]]).ToArray();
             }
         }
 
-        public string WriteStl(string name, bool ascii, params float[][] boxes)
+        /// <summary> An STL of boxes (x, y, z, dx, dy, dz each), ASCII or binary (84 + 50 n bytes) </summary>
+        string WriteStl(string name, bool ascii, params float[][] boxes)
         {
             var tris = boxes.SelectMany(b => Box(b[0], b[1], b[2], b[3], b[4], b[5])).ToList();
             string file = Path.Combine(Dir, name);
@@ -143,26 +140,6 @@ namespace RalriFen.Tests
             return file;
         }
 
-        public void Dispose()
-        {
-            try { Ui(() => Form.Close()); } catch { }
-            ui.Join(10000);
-            printers.DeleteSubKeyTree(PrinterId, false);
-            try { Directory.Delete(Dir, true); } catch { }
-        }
-    }
-
-    [Collection("UI")]
-    public class ComposerTests : IClassFixture<ComposerFixture>
-    {
-        readonly ComposerFixture f;
-
-        public ComposerTests(ComposerFixture fixture)
-        {
-            f = fixture;
-            f.Clear();
-        }
-
         static void Size(STL m, float x, float y, float z)
         {
             Assert.Equal(x, m.xMax - m.xMin, 3);
@@ -175,7 +152,7 @@ namespace RalriFen.Tests
         [InlineData(true)]
         public void LoadingACubeGivesItsSizeOnTheBed(bool ascii)
         {
-            STL m = f.Load(f.WriteStl(ascii ? "ascii.stl" : "binary.stl", ascii, new[] { 5f, 7f, 3f, 20f, 10f, 5f }));
+            STL m = Load(WriteStl(ascii ? "ascii.stl" : "binary.stl", ascii, new[] { 5f, 7f, 3f, 20f, 10f, 5f }));
             f.Ui(() =>
             {
                 Size(m, 20, 10, 5);
@@ -184,24 +161,24 @@ namespace RalriFen.Tests
                 // Landed and centred on the bed.
                 Assert.Equal(0, m.zMin, 3);
                 Assert.Equal(Main.printerSettings.BedLeft + Main.printerSettings.PrintAreaWidth / 2, (m.xMin + m.xMax) / 2, 2);
-                Assert.Contains(m, f.Composer.cont.models);
-                Assert.Equal("20.0", ((Label)ComposerFixture.Get(f.Composer, "sh")).Text.Split(' ').Last());
+                Assert.Contains(m, Composer.cont.models);
+                Assert.Equal("20.0", ((Label)Get(Composer, "sh")).Text.Split(' ').Last());
             });
         }
 
         [Fact]
         public void RotationThenUndoGivesBackThePosition()
         {
-            STL m = f.Load(f.WriteStl("rot.stl", false, new[] { 0f, 0f, 0f, 20f, 10f, 5f }));
+            STL m = Load(WriteStl("rot.stl", false, new[] { 0f, 0f, 0f, 20f, 10f, 5f }));
             float[] before = f.Ui(() => new[] { m.xMin, m.xMax, m.yMin, m.yMax, m.zMin, m.zMax });
             f.Ui(() =>
             {
-                ComposerFixture.Call(f.Composer, "rotate_button_Click", null, EventArgs.Empty);
+                Call(Composer, "rotate_button_Click", null, EventArgs.Empty);
                 RotateControl rc = f.Form.stcForm.Controls[0].Controls.OfType<RotateControl>().Single();
-                ((NumericUpDown)ComposerFixture.Get(rc, "axis_val")).Value = 90;
-                ComposerFixture.Call(rc, "startSliceBtn_Click", null, EventArgs.Empty);
+                ((NumericUpDown)Get(rc, "axis_val")).Value = 90;
+                Call(rc, "startSliceBtn_Click", null, EventArgs.Empty);
             });
-            Assert.True(f.WaitFor(() => f.Form.stcForm.IsDisposed), "rotate page not closed");
+            Assert.True(WaitFor(() => f.Form.stcForm.IsDisposed), "rotate page not closed");
             f.Ui(() => Size(m, 20, 5, 10));   // 90° about X swaps depth and height
             f.Ui(() => f.Form.history.Undo());
             f.Ui(() =>
@@ -214,16 +191,16 @@ namespace RalriFen.Tests
         [Fact]
         public void AutoplaceKeepsModelsApartOnTheBed()
         {
-            string file = f.WriteStl("cube.stl", false, new[] { 0f, 0f, 0f, 30f, 30f, 10f });
-            STL a = f.Load(file);
-            STL b = f.Load(file);
+            string file = WriteStl("cube.stl", false, new[] { 0f, 0f, 0f, 30f, 30f, 10f });
+            STL a = Load(file);
+            STL b = Load(file);
             f.Ui(() =>
             {
                 // Both on the same spot, then the Autoplace button.
                 b.Position.x = a.Position.x;
                 b.Position.y = a.Position.y;
-                f.Composer.updateSTLState(b);
-                ComposerFixture.Call(f.Composer, "buttonAutoplace_Click", null, EventArgs.Empty);
+                Composer.updateSTLState(b);
+                Call(Composer, "buttonAutoplace_Click", null, EventArgs.Empty);
                 CoolFormPrinterSettings ps = Main.printerSettings;
                 foreach (STL m in new[] { a, b })
                 {
@@ -240,16 +217,16 @@ namespace RalriFen.Tests
         [Fact]
         public void SplittingAModelGivesItsSurfaces()
         {
-            STL m = f.Load(f.WriteStl("two.stl", true, new[] { 0f, 0f, 0f, 10f, 10f, 10f }, new[] { 30f, 0f, 0f, 6f, 6f, 4f }));
+            STL m = Load(WriteStl("two.stl", true, new[] { 0f, 0f, 0f, 10f, 10f, 10f }, new[] { 30f, 0f, 0f, 6f, 6f, 4f }));
             f.Ui(() =>
             {
                 Assert.Equal(2, m.nShells);
                 Assert.Equal(2, m.node.Nodes.Count);
-                f.Composer.treeSTLObjects.SelectedNode = m.node;
-                ComposerFixture.Call(f.Composer, "buttonLand_Click", null, EventArgs.Empty);
-                var parts = f.Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Select(n => (STL)n.Tag).ToList();
+                Composer.treeSTLObjects.SelectedNode = m.node;
+                Call(Composer, "buttonLand_Click", null, EventArgs.Empty);
+                var parts = Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Select(n => (STL)n.Tag).ToList();
                 Assert.Equal(2, parts.Count);
-                Assert.DoesNotContain(m, f.Composer.cont.models);
+                Assert.DoesNotContain(m, Composer.cont.models);
                 Assert.All(parts, p => Assert.Equal(1, p.nShells));
                 STL big = parts.Single(p => p.xMax - p.xMin > 8), small = parts.Single(p => p.xMax - p.xMin < 8);
                 Size(big, 10, 10, 10);
@@ -257,37 +234,37 @@ namespace RalriFen.Tests
                 // Undoing the autoplace that followed, then the split, brings the whole model back.
                 f.Form.history.Undo();
                 f.Form.history.Undo();
-                Assert.Equal(m, (STL)f.Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Single().Tag);
+                Assert.Equal(m, (STL)Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Single().Tag);
             });
         }
 
         [Fact]
         public void UndoOfClearAllBringsBackEveryModel()
         {
-            string file = f.WriteStl("c.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f });
-            STL a = f.Load(file);
-            STL b = f.Load(file);
+            string file = WriteStl("c.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f });
+            STL a = Load(file);
+            STL b = Load(file);
             f.Ui(() =>
             {
-                f.Composer.treeSTLObjects.SelectedNode = a.node;
-                f.Composer.STLsClear();
-                Assert.Empty(f.Composer.treeSTLObjects.Nodes);
+                Composer.treeSTLObjects.SelectedNode = a.node;
+                Composer.STLsClear();
+                Assert.Empty(Composer.treeSTLObjects.Nodes);
                 f.Form.history.Undo();
-                Assert.Equal(new[] { a, b }, f.Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Select(n => (STL)n.Tag));
-                Assert.Equal(2, f.Composer.cont.models.Count);
+                Assert.Equal(new[] { a, b }, Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Select(n => (STL)n.Tag));
+                Assert.Equal(2, Composer.cont.models.Count);
             });
         }
 
         [Fact]
         public void UndoOfCenteringWithASurfaceRowSelectedMovesThatModel()
         {
-            STL a = f.Load(f.WriteStl("one.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f }));
-            STL b = f.Load(f.WriteStl("two.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f }, new[] { 20f, 0f, 0f, 10f, 10f, 10f }));
+            STL a = Load(WriteStl("one.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f }));
+            STL b = Load(WriteStl("two.stl", false, new[] { 0f, 0f, 0f, 10f, 10f, 10f }, new[] { 20f, 0f, 0f, 10f, 10f, 10f }));
             f.Ui(() =>
             {
                 float ax = a.Position.x, ay = a.Position.y, bx = b.Position.x, by = b.Position.y;
-                f.Composer.treeSTLObjects.SelectedNode = b.node.Nodes[0];
-                ComposerFixture.Call(f.Composer, "buttonCenter_Click", null, EventArgs.Empty);
+                Composer.treeSTLObjects.SelectedNode = b.node.Nodes[0];
+                Call(Composer, "buttonCenter_Click", null, EventArgs.Empty);
                 Assert.NotEqual(by, b.Position.y, 2);
                 f.Form.history.Undo();
                 Assert.Equal(bx, b.Position.x, 2);

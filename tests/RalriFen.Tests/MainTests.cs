@@ -12,10 +12,60 @@ using RalriFen.view;
 using RalriFen.view.utils;
 using Xunit;
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace RalriFen.Tests
 {
     /// <summary>
-    /// The real main window, started as Program starts it, on its own UI thread.
+    /// One UI thread for the whole test run. Mono's WindowsFormsSynchronizationContext marshals
+    /// every Post (BackgroundWorker completion, SmtpClient.SendAsync, ...) to a single control made
+    /// on the first thread that uses it, so that thread must outlive every window: it is started
+    /// when the test assembly loads and runs its message loop to the end.
+    /// </summary>
+    public static class UiThread
+    {
+        private static Control marshal;
+        public static Thread Thread;
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Start()
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread = new Thread(() =>
+            {
+                try
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    marshal = new Control();
+                    marshal.CreateControl();
+                }
+                catch
+                {
+                    // No display (discovery outside xvfb): the UI tests cannot run anyway.
+                    ready.Set();
+                    return;
+                }
+                ready.Set();
+                Application.Run();
+            });
+            Thread.SetApartmentState(ApartmentState.STA);
+            Thread.IsBackground = true;
+            Thread.Start();
+            ready.WaitOne();
+        }
+
+        public static T Invoke<T>(Func<T> f)
+        {
+            return (T)marshal.Invoke(f);
+        }
+    }
+
+    /// <summary>
+    /// The real main window, started as Program starts it, on the test run's UI thread.
     /// </summary>
     public class MainFixture : IDisposable
     {
@@ -29,39 +79,28 @@ namespace RalriFen.Tests
 
         public static void Start(out Main form, out Thread thread)
         {
+            // Printer discovery at start asks this machine only.
+            RalriFen.view.utils.UdpListener.QueryAddress = System.Net.IPAddress.Loopback;
             Main created = null;
-            Exception error = null;
             ManualResetEvent shown = new ManualResetEvent(false);
-            thread = new Thread(() =>
+            thread = UiThread.Thread;
+            created = UiThread.Invoke(() =>
             {
-                try
-                {
-                    created = new Main(new string[0]);
-                    created.Shown += (s, e) => shown.Set();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                    shown.Set();
-                    return;
-                }
-                Application.Run(created);
+                Main m = new Main(new string[0]);
+                m.Shown += (s, e) => shown.Set();
+                m.Show();
+                return m;
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
             Assert.True(shown.WaitOne(120000), "main window did not start");
-            if (error != null) throw new Exception("Main: " + error.Message, error);
             form = created;
         }
 
         /// <summary>
-        /// Closes a window as its close button does (FormClosing runs) and waits for its thread.
+        /// Closes a window as its close button does (FormClosing runs).
         /// </summary>
         public static void Close(Main form, Thread thread)
         {
             form.Invoke((Action)(() => form.Close()));
-            thread.Join(30000);
         }
 
         public T Ui<T>(Func<T> f)
@@ -78,8 +117,8 @@ namespace RalriFen.Tests
         {
             try
             {
-                Ui(() => Form.Close());
-                ui.Join(30000);
+                // The end of the run: an unsaved task of some test is not asked about.
+                Form.Invoke((Action)(() => { Form.GCodeSaved = true; Form.Close(); }));
             }
             catch
             {
@@ -184,8 +223,16 @@ namespace RalriFen.Tests
         }
     }
 
+    /// <summary>
+    /// All UI test classes share one main window.
+    /// </summary>
+    [CollectionDefinition("UI")]
+    public class UICollection : ICollectionFixture<MainFixture>
+    {
+    }
+
     [Collection("UI")]
-    public class MainTests : IClassFixture<MainFixture>
+    public class MainTests
     {
         private MainFixture fx;
 
@@ -215,9 +262,9 @@ namespace RalriFen.Tests
             foreach (TreeListViewNode node in tree.Nodes)
             {
                 FileQueueNodeParams p = (FileQueueNodeParams)node.Tag;
-                lines.Add(p.NodeType + ":" + p.TaskName);
+                lines.Add((p.NodeType == FileQueueNodeType.PrintListNode ? "list:" : p.NodeType == FileQueueNodeType.TaskFileNode ? "task:" : "other:") + p.TaskName);
                 foreach (TreeListViewNode sub in node.Nodes)
-                    lines.Add(" " + ((FileQueueNodeParams)sub.Tag).NodeType + ":" + ((FileQueueNodeParams)sub.Tag).TaskName);
+                    lines.Add((((FileQueueNodeParams)sub.Tag).NodeType == FileQueueNodeType.PrintListItemNode ? " item:" : " other:") + ((FileQueueNodeParams)sub.Tag).TaskName);
             }
             return lines;
         }
@@ -225,26 +272,36 @@ namespace RalriFen.Tests
         [Fact]
         public void WindowStartsWithItsParts()
         {
-            fx.Ui(() =>
+            Main m;
+            Thread mUi;
+            MainFixture.Start(out m, out mUi);
+            try
             {
-                Main m = fx.Form;
-                Assert.Same(m, Main.main);
-                Assert.Equal("tabModel", m.stlComposer1.Parent.Name);
-                Assert.Equal("tabModel", m.editor.Parent.Name);
-                Assert.Equal("tabModel", m.netControl.Parent.Name);
-                Assert.Equal("tabPage3DView", m.threedview.Parent.Name);
-                Assert.NotNull(Main.conn);
-                Assert.NotNull(Main.printerSettings);
-                Assert.NotEmpty(m.filament_list);
-                Assert.NotNull(m.animatedPP.Parent);
-                Assert.Equal(PolygonMode.pmModel, m.Mode);
-                Assert.True(m.stlComposer1.Visible);
-                Assert.False(m.editor.Visible);
-                ToolStripMenuItem language = (ToolStripMenuItem)MainFixture.Get(m, "languageToolStripMenuItem");
-                Assert.Equal(m.trans.translations.Count, language.DropDownItems.Count);
-                Assert.Single(language.DropDownItems.Cast<ToolStripMenuItem>(), i => i.Checked);
-                Assert.Equal(m.printer_list.Count, m.printerTypeCombo.Items.Count);
-            });
+                m.Invoke((Action)(() =>
+                {
+                    Assert.Same(m, Main.main);
+                    Assert.Equal("tabModel", m.stlComposer1.Parent.Name);
+                    Assert.Equal("tabModel", m.editor.Parent.Name);
+                    Assert.Equal("tabModel", m.netControl.Parent.Name);
+                    Assert.Equal("tabPage3DView", m.threedview.Parent.Name);
+                    Assert.NotNull(Main.conn);
+                    Assert.NotNull(Main.printerSettings);
+                    Assert.NotEmpty(m.filament_list);
+                    Assert.NotNull(m.animatedPP.Parent);
+                    Assert.Equal(PolygonMode.pmModel, m.Mode);
+                    Assert.True(m.stlComposer1.Visible);
+                    Assert.False(m.editor.Visible);
+                    ToolStripMenuItem language = (ToolStripMenuItem)MainFixture.Get(m, "languageToolStripMenuItem");
+                    Assert.Equal(m.trans.translations.Count, language.DropDownItems.Count);
+                    Assert.Single(language.DropDownItems.Cast<ToolStripMenuItem>(), i => i.Checked);
+                    Assert.Equal(m.printer_list.Count, m.printerTypeCombo.Items.Count);
+                }));
+            }
+            finally
+            {
+                MainFixture.Close(m, mUi);
+                Main.main = fx.Form;
+            }
         }
 
         [Fact]
@@ -307,8 +364,8 @@ namespace RalriFen.Tests
                 Assert.True(Main.PrintListItemAdd(local, local.Nodes[1], local.Nodes[0], uid));
                 Assert.True(Main.PrintListItemAdd(net, net.Nodes[1], net.Nodes[0], uid));
 
-                var expected = new List<string> { "TaskFileNode:TaskA", "TaskFileNode:TaskB", "PrintListNode:Новый принтлист",
-                                                  " PrintListItemNode:TaskA", " PrintListItemNode:TaskB" };
+                var expected = new List<string> { "task:TaskA", "task:TaskB", "list:Новый принтлист",
+                                                  " item:TaskA", " item:TaskB" };
                 Assert.Equal(expected, Tree(local));
                 Assert.Equal(expected, Tree(net));
                 Assert.Equal(uid, ((FileQueueNodeParams)local.Nodes[2].Tag).TaskParams.Guid);
@@ -336,16 +393,24 @@ namespace RalriFen.Tests
                 Main.CreateQueueList(new string[] { task + "|Restart task", "PPL|list.ppl|Restart list|" + list + "|", "PPLI|" + listed + "|Restart item|" + list + "|3" });
             }));
             MainFixture.Close(first, firstUi);
+            Assert.Equal(new string[] { task + "|Restart task", "PPL|list.ppl|Restart list|" + list + "|", "PPLI|" + listed + "|Restart item|" + list + "|3" },
+                         File.ReadAllLines(Path.Combine(first.tasksPath, "QueueOrder.plqo")));
+            // Another running copy of the same program (here: another test run on this machine)
+            // would hand over its own queue instead of the file.
+            bool otherCopy = UiThread.Invoke(() => { try { return Main.GetQueueList() != null; } catch { return false; } });
 
             MainFixture.Start(out second, out secondUi);
             try
             {
                 second.Invoke((Action)(() =>
                 {
-                    var expected = new List<string> { "TaskFileNode:Restart task", "PrintListNode:Restart list", " PrintListItemNode:Restart item" };
-                    Assert.Equal(expected, Tree(second.editor.treeTaskQueue));
-                    Assert.Equal(expected, Tree(second.netControl.ncPolygonTasks.treeNetTaskQueue));
-                    Assert.Equal(3, ((FileQueueNodeParams)second.editor.treeTaskQueue.Nodes[1].Nodes[0].Tag).TaskCopiesCount);
+                    var expected = new List<string> { "task:Restart task", "list:Restart list", " item:Restart item" };
+                    if (!otherCopy)
+                    {
+                        Assert.Equal(expected, Tree(second.editor.treeTaskQueue));
+                        Assert.Equal(3, ((FileQueueNodeParams)second.editor.treeTaskQueue.Nodes[1].Nodes[0].Tag).TaskCopiesCount);
+                    }
+                    Assert.Equal(Tree(second.editor.treeTaskQueue), Tree(second.netControl.ncPolygonTasks.treeNetTaskQueue));
                 }));
             }
             finally

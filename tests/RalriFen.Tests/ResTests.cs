@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -15,125 +14,96 @@ using Xunit;
 namespace RalriFen.Tests
 {
     /// <summary>
-    /// The real main window on its own UI thread, with one saved printer (so that a model can be
-    /// loaded); the language choice is put back afterwards.
+    /// Texts, recent files and resources, on the shared main window (MainFixture).
     /// </summary>
-    public class ResFixture : IDisposable
+    [Collection("UI")]
+    public class ResTests : IDisposable
     {
-        const string PrinterId = "9051";
-        public Main Form;
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "ralrifen-res-" + Guid.NewGuid().ToString("N"));
-        readonly RegistryKey appKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D\Designer X PRO");
-        readonly object savedLanguage;
-        readonly Thread ui;
+        readonly MainFixture f;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "ralrifen-res-" + Guid.NewGuid().ToString("N"));
 
-        public ResFixture()
+        public ResTests(MainFixture f)
         {
-            Directory.CreateDirectory(Dir);
-            savedLanguage = appKey.GetValue("language");
-            using (RegistryKey k = appKey.CreateSubKey(@"PrinterList\" + PrinterId))
-            {
-                k.SetValue("Type", (int)PrinterType.DesignerXPro);
-                k.SetValue("Activated", 0);
-            }
-            var shown = new ManualResetEvent(false);
-            ui = new Thread(() =>
-            {
-                Form = new Main(new string[0]);
-                Form.Shown += (s, e) => shown.Set();
-                Application.Run(Form);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(shown.WaitOne(90000), "main window did not start");
+            this.f = f;
+            Directory.CreateDirectory(dir);
         }
 
-        public T Ui<T>(Func<T> f) { return (T)Form.Invoke(f); }
-        public void Ui(Action a) { Form.Invoke(a); }
+        public void Dispose()
+        {
+            try { Directory.Delete(dir, true); } catch { }
+        }
 
-        public bool WaitFor(Func<bool> condition, int ms = 30000)
+        static T Get<T>(object o, string name)
+        {
+            return (T)MainFixture.Get(o, name);
+        }
+
+        bool WaitFor(Func<bool> condition, int ms = 30000)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end)
             {
-                if (Ui(condition)) return true;
+                if (f.Ui(condition)) return true;
                 Thread.Sleep(100);
             }
             return false;
         }
 
-        public static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        public void Dispose()
-        {
-            try { Ui(() => Form.Close()); } catch { }
-            ui.Join(10000);
-            appKey.DeleteSubKeyTree(@"PrinterList\" + PrinterId, false);
-            if (savedLanguage == null) appKey.DeleteValue("language", false); else appKey.SetValue("language", savedLanguage);
-            try { Directory.Delete(Dir, true); } catch { }
-        }
-    }
-
-    [Collection("UI")]
-    public class ResTests : IClassFixture<ResFixture>
-    {
-        readonly ResFixture f;
-
-        public ResTests(ResFixture f) { this.f = f; }
-
         [Fact]
         public void ChoosingALanguageInTheMenuRelabelsTheWindowAndIsKept()
         {
+            Translation before = f.Form.trans.active;
             f.Ui(() =>
             {
-                var menu = ResFixture.Get<ToolStripMenuItem>(f.Form, "languageToolStripMenuItem");
-                var file = ResFixture.Get<ToolStripMenuItem>(f.Form, "fileToolStripMenuItem");
+                var menu = Get<ToolStripMenuItem>(f.Form, "languageToolStripMenuItem");
+                var file = Get<ToolStripMenuItem>(f.Form, "fileToolStripMenuItem");
                 var items = menu.DropDownItems.OfType<ToolStripMenuItem>().ToList();
                 var en = items.Single(i => ((Translation)i.Tag).shortname == "en");
                 var ru = items.Single(i => ((Translation)i.Tag).shortname == "ru");
 
                 en.PerformClick();
                 Assert.Equal("&File", file.Text);
-                Assert.Equal("Select printer:", ResFixture.Get<Control>(f.Form, "printerSelectLabel").Text);
+                Assert.Equal("Select printer:", Get<Control>(f.Form, "printerSelectLabel").Text);
                 Assert.True(en.Checked);
                 Assert.False(ru.Checked);
 
                 ru.PerformClick();
                 Assert.Equal("&Файл", file.Text);
-                Assert.Equal("Выберите принтер:", ResFixture.Get<Control>(f.Form, "printerSelectLabel").Text);
+                Assert.Equal("Выберите принтер:", Get<Control>(f.Form, "printerSelectLabel").Text);
                 Assert.True(ru.Checked);
                 Assert.False(en.Checked);
             });
-            // The next start finds the language chosen last.
-            Assert.Equal("ru", new Trans().active.shortname);
+            try
+            {
+                // The next start finds the language chosen last.
+                Assert.Equal("ru", new Trans().active.shortname);
+            }
+            finally { f.Ui(() => f.Form.trans.selectLanguage(before)); }
         }
 
         [Fact]
         public void ALoadedFileIsInTheRecentFilesAndStaysThereWhenReadAgain()
         {
-            string file = Path.Combine(f.Dir, "recent.stl");
-            // A tetrahedron, 10 mm.
-            string[] corner = { "0 0 0", "10 0 0", "0 10 0", "0 0 10" };
-            int[][] faces = { new[] { 0, 2, 1 }, new[] { 0, 1, 3 }, new[] { 0, 3, 2 }, new[] { 1, 2, 3 } };
-            File.WriteAllText(file, "solid t\n" + string.Concat(faces.Select(t => " facet normal 0 0 0\n  outer loop\n"
-                + string.Concat(t.Select(i => "   vertex " + corner[i] + "\n")) + "  endloop\n endfacet\n")) + "endsolid t\n");
+            string file = Path.Combine(dir, "recent.gcode");
+            File.WriteAllText(file, ";POLYGON_X\n;POLYGON_LAYER_HEIGHT=0.2\n;POLYGON_END_PARAMS\nG28\nG1 Z0.2 F1200\nG1 X10 Y10 E1\n");
 
             // The window's own history (registry list id and length), put back afterwards.
-            string id = ResFixture.Get<string>(f.Form.fileHistory, "id");
-            int max = ResFixture.Get<int>(f.Form.fileHistory, "max");
-            RegistryKey key = RegMemory.GetKey(id);
+            RegistryKey key = Get<RegistryKey>(f.Form.fileHistory, "key");
+            string id = key.Name.Substring(key.Name.LastIndexOf('\\') + 1);
+            int max = Get<int>(f.Form.fileHistory, "max");
             var saved = key.GetValueNames().ToDictionary(n => n, n => key.GetValue(n));
             try
             {
-                f.Ui(() => f.Form.LoadGCodeOrSTL(file));
-                Assert.True(f.WaitFor(() => f.Form.stlComposer1.treeSTLObjects.Nodes.Count > 0), "model not loaded");
+                f.Ui(() =>
+                {
+                    f.Form.GCodeSaved = true;
+                    f.Form.LoadGCodeOrSTL(file);
+                });
+                Assert.True(WaitFor(() => f.Form.gCode_filename == file && f.Form.editor.getContentArray().Count > 0), "task not loaded");
 
                 f.Ui(() =>
                 {
-                    var fileMenu = ResFixture.Get<ToolStripMenuItem>(f.Form, "fileToolStripMenuItem");
+                    var fileMenu = Get<ToolStripMenuItem>(f.Form, "fileToolStripMenuItem");
                     Assert.Contains(fileMenu.DropDownItems.OfType<ToolStripItem>(),
                         i => i.Tag is RegMemory.HistoryFile && ((RegMemory.HistoryFile)i.Tag).file == file && i.Text == file);
                 });
@@ -144,7 +114,6 @@ namespace RalriFen.Tests
             {
                 foreach (string n in key.GetValueNames()) key.DeleteValue(n);
                 foreach (var v in saved) key.SetValue(v.Key, v.Value);
-                key.Close();
             }
         }
 

@@ -24,6 +24,8 @@ namespace RalriFen.Tests
     public class SerialFixture : IDisposable
     {
         public Main main;
+        private PrinterConnection conn;
+        private CoolFormPrinterSettings printerSettings;
         private Thread ui;
 
         public SerialFixture()
@@ -36,6 +38,8 @@ namespace RalriFen.Tests
                 try
                 {
                     main = new Main(new string[0]);
+                    conn = Main.conn;
+                    printerSettings = Main.printerSettings;
                     main.Show();
                 }
                 catch (Exception ex)
@@ -50,7 +54,6 @@ namespace RalriFen.Tests
             ui.Start();
             ready.WaitOne();
             if (error != null) throw new Exception(error.ToString());
-            if (!main.IsHandleCreated) throw new Exception("no handle: disposed=" + main.IsDisposed + " visible=" + main.Visible);
         }
 
         public void Run(Action body)
@@ -58,7 +61,10 @@ namespace RalriFen.Tests
             Exception error = null;
             main.Invoke((Action)(() =>
             {
+                // Other test classes may have made their own window since.
                 Main.main = main;
+                Main.conn = conn;
+                Main.printerSettings = printerSettings;
                 try { body(); }
                 catch (Exception ex) { error = ex; }
             }));
@@ -416,8 +422,8 @@ namespace RalriFen.Tests
                 Control inj = Field<Control>(sf, "inj_button");
                 using (DialogAnswerer answer = new DialogAnswerer())
                 {
-                    // Load filament on the second extruder: heat, park, feed until Stop.
-                    answer.answers["CoolABS_PLAForm"] = f => { AllControls(f).OfType<RadioButton>().Last().Checked = true; f.DialogResult = DialogResult.OK; };
+                    // Load PLA (second nozzle): heat, park, feed until Stop.
+                    answer.answers["CoolABS_PLAForm"] = f => Click(AllControls(f).OfType<Button>().First(b => b.Text == "PLA"));
                     EjectFilament ef = Field<EjectFilament>(sf, "ef");
                     System.Windows.Forms.Timer stopper = new System.Windows.Forms.Timer { Interval = 200 };
                     stopper.Tick += delegate { if (ef.Parent != null && a.activeExtruder.e > 5) { stopper.Stop(); Click(ef.Controls.OfType<Button>().First()); } };
@@ -430,7 +436,7 @@ namespace RalriFen.Tests
                     Assert.Equal(0f, a.activeExtruder.temperature);
 
                     // Unload: heat to 100, retract 99 mm in steps, heater off.
-                    answer.answers["CoolABS_PLAForm"] = f => f.DialogResult = DialogResult.OK;
+                    answer.answers["CoolABS_PLAForm"] = f => Click(AllControls(f).OfType<Button>().First(b => b.Text == "ABS"));
                     Click(Field<Control>(sf, "rej_button"));
                     Assert.True(WaitFor(() => Field<Control>(sf, "rej_button").Enabled, 30000), "unloading did not end");
                     Assert.True(WaitFor(() => Main.conn.injectCommands.Count == 0));
@@ -438,7 +444,7 @@ namespace RalriFen.Tests
                     Assert.Equal(0, Main.conn.activeTool);
 
                     // Nozzle service: heat to 230, park at Z150, clean, "Готово" switches it off.
-                    answer.answers["CoolABS_PLAForm"] = f => f.DialogResult = DialogResult.OK;
+                    answer.answers["CoolABS_PLAForm"] = f => Click(AllControls(f).OfType<Button>().First(b => b.Text == "ABS"));
                     Click(Field<Control>(sf, "nozzle_button"));
                     EndNozzleService ens = Field<EndNozzleService>(sf, "ens");
                     Assert.True(WaitFor(() => ens.Parent != null), "nozzle not heated");

@@ -16,41 +16,28 @@ using Xunit;
 namespace RalriFen.Tests
 {
     /// <summary>
-    /// The real main window on its own UI thread, its task queue in a folder of its own.
+    /// Helpers of the task tests over the shared main window (MainFixture); each test gets its
+    /// own queue folder, and the queue nodes it adds are taken out again afterwards.
     /// </summary>
     public class TaskFixture : IDisposable
     {
-        public Main Form;
+        readonly MainFixture fx;
+        public Main Form { get { return fx.Form; } }
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "ralrifen-task-" + Guid.NewGuid().ToString("N"));
-        readonly Thread ui;
+        readonly string oldTasksPath;
+        readonly List<TreeListViewNode> oldNodes;
 
-        public TaskFixture()
+        public TaskFixture(MainFixture fixture)
         {
+            fx = fixture;
             Directory.CreateDirectory(Path.Combine(Dir, "Tasks"));
-            var shown = new ManualResetEvent(false);
-            Exception error = null;
-            ui = new Thread(() =>
-            {
-                try
-                {
-                    Form = new Main(new string[0]);
-                    Form.tasksPath = Path.Combine(Dir, "Tasks");
-                    Form.Shown += (s, e) => shown.Set();
-                    Application.Run(Form);
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                    shown.Set();
-                }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Assert.True(shown.WaitOne(90000) && error == null, "main window did not start: " + error);
+            oldTasksPath = Ui(() => Form.tasksPath);
+            oldNodes = Ui(() => Queue.Nodes.Cast<TreeListViewNode>().ToList());
+            Ui(() => Form.tasksPath = Path.Combine(Dir, "Tasks"));
         }
 
-        public T Ui<T>(Func<T> f) { return (T)Form.Invoke(f); }
-        public void Ui(Action a) { Form.Invoke(a); }
+        public T Ui<T>(Func<T> f) { return fx.Ui(f); }
+        public void Ui(Action a) { fx.Ui(a); }
 
         public bool WaitFor(Func<bool> condition, int ms = 20000)
         {
@@ -76,7 +63,7 @@ namespace RalriFen.Tests
         {
             string file = Path.Combine(Dir, name);
             File.WriteAllText(file, string.Join("\n", new[] {
-                "; *** G-code Prefix ***", ";POLYGON_X_PRO", ";POLYGON_USER_TYPE=1", ";POLYGON_ACTIVE_SOPLO=3",
+                "; *** G-code Prefix ***", ";POLYGON_X_PRO", ";POLYGON_USER_TYPE=1", ";POLYGON_SOPLO1_TYPE=40", ";POLYGON_SOPLO2_TYPE=40", ";POLYGON_ACTIVE_SOPLO=3",
                 ";POLYGON_LAYER_HEIGHT=0.25", ";POLYGON_FIRST_LAYER_HEIGHT=0.3", ";POLYGON_INFILL_PERCENT=20",
                 ";POLYGON_SUPPORT=1", ";POLYGON_SUPPORT_DENSITY=0", ";POLYGON_END_PARAMS",
                 "G28", "G90", "G92 E0",
@@ -173,21 +160,35 @@ namespace RalriFen.Tests
 
         public void Dispose()
         {
-            try { Ui(() => { Form.GCodeSaved = true; Form.Close(); }); } catch { }
-            ui.Join(20000);
+            Ui(() =>
+            {
+                for (int i = Queue.Nodes.Count - 1; i >= 0; i--)
+                    if (!oldNodes.Contains(Queue.Nodes[i]))
+                    {
+                        Queue.Nodes.RemoveAt(i);
+                        NetQueue.Nodes.RemoveAt(i);
+                    }
+                Form.tasksPath = oldTasksPath;
+                Form.GCodeSaved = true;
+            });
             try { Directory.Delete(Dir, true); } catch { }
         }
     }
 
     [Collection("UI")]
-    public class TaskTests : IClassFixture<TaskFixture>
+    public class TaskTests : IDisposable
     {
         readonly TaskFixture f;
         const int Lines = 12;
 
-        public TaskTests(TaskFixture fixture)
+        public TaskTests(MainFixture fixture)
         {
-            f = fixture;
+            f = new TaskFixture(fixture);
+        }
+
+        public void Dispose()
+        {
+            f.Dispose();
         }
 
         [Theory]

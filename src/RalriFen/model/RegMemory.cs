@@ -9,11 +9,6 @@ namespace RalriFen.model
     /// </summary>
     public class RegMemory
     {
-        public static RegistryKey GetKey(string id)
-        {
-            return Registry.CurrentUser.CreateSubKey("SOFTWARE\\Renvera 3D\\Designer X PRO\\" + id);
-        }
-
         /// <summary>
         /// A recent file: its path and the task name it was loaded under (null for plain files).
         /// </summary>
@@ -43,22 +38,21 @@ namespace RalriFen.model
         public class FilesHistory
         {
             public List<HistoryFile> list = new List<HistoryFile>();
-            private string id;
             private int max;
+            // Stays open, as the program's other keys do: under Mono closing a key also
+            // invalidates every other open handle to it.
+            private RegistryKey key;
 
             public FilesHistory(string id, int max)
             {
-                this.id = id;
                 this.max = max;
-                using (RegistryKey key = GetKey(id))
+                key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Renvera 3D\\Designer X PRO\\" + id);
+                for (int i = 0; i < max; i++)
                 {
-                    for (int i = 0; i < max; i++)
-                    {
-                        string file = (string)key.GetValue("file" + i);
-                        if (file == null) break;
-                        string name = (string)key.GetValue("name" + i, "");
-                        list.Add(new HistoryFile(file, name == "" ? null : name));
-                    }
+                    string file = (string)key.GetValue("file" + i);
+                    if (file == null) break;
+                    string name = (string)key.GetValue("name" + i, "");
+                    list.Add(new HistoryFile(file, name == "" ? null : name));
                 }
             }
 
@@ -70,13 +64,10 @@ namespace RalriFen.model
                 list.RemoveAll(h => h.file == file);
                 list.Insert(0, new HistoryFile(file, name));
                 if (list.Count > max) list.RemoveRange(max, list.Count - max);
-                using (RegistryKey key = GetKey(id))
+                for (int i = 0; i < list.Count; i++)
                 {
-                    for (int i = 0; i < list.Count; i++)
-                    {
-                        key.SetValue("file" + i, list[i].file);
-                        key.SetValue("name" + i, list[i].name ?? "");
-                    }
+                    key.SetValue("file" + i, list[i].file);
+                    key.SetValue("name" + i, list[i].name ?? "");
                 }
             }
         }
