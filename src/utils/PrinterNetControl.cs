@@ -620,7 +620,8 @@ namespace RalriFen.view.utils
             var answer = (insert is PrintListInsertTaskItemEx) ? await Printer.PrintListInsertTaskEx(insert as PrintListInsertTaskItemEx) : await Printer.PrintListInsertTask(insert);
             if (row.IsDisposed)
                 return;
-            if (IsOK(answer))
+            // ERR_TASK_EXIST: задание уже в принтлисте (например, ответ на первую попытку потерялся).
+            if (IsOK(answer) || (answer.Item1 && answer.Item2 == IPCResult.IPC_RES_ERR_TASK_EXIST))
                 await RefreshTasks();
             else
             {
