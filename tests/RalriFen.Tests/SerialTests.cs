@@ -18,82 +18,23 @@ using Xunit;
 
 namespace RalriFen.Tests
 {
-    /// <summary>
-    /// The main window on its own UI thread; tests run their bodies there through Run.
-    /// </summary>
-    public class SerialFixture : IDisposable
-    {
-        public Main main;
-        private PrinterConnection conn;
-        private CoolFormPrinterSettings printerSettings;
-        private Thread ui;
-
-        public SerialFixture()
-        {
-            ManualResetEvent ready = new ManualResetEvent(false);
-            Exception error = null;
-            ui = new Thread(() =>
-            {
-                Application.ThreadException += (o, e) => { if (error == null) error = e.Exception; };
-                try
-                {
-                    main = new Main(new string[0]);
-                    conn = Main.conn;
-                    printerSettings = Main.printerSettings;
-                    main.Show();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-                ready.Set();
-                if (error == null) Application.Run();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            ready.WaitOne();
-            if (error != null) throw new Exception(error.ToString());
-        }
-
-        public void Run(Action body)
-        {
-            Exception error = null;
-            main.Invoke((Action)(() =>
-            {
-                // Other test classes may have made their own window since.
-                Main.main = main;
-                Main.conn = conn;
-                Main.printerSettings = printerSettings;
-                try { body(); }
-                catch (Exception ex) { error = ex; }
-            }));
-            if (error != null) throw new Exception("UI: " + error.Message, error);
-        }
-
-        public void Dispose()
-        {
-            try
-            {
-                main.Invoke((Action)(() =>
-                {
-                    Main.conn.close();
-                    Application.ExitThread();
-                }));
-            }
-            catch { }
-        }
-    }
-
     [Collection("UI")]
-    public class SerialTests : IClassFixture<SerialFixture>
+    public class SerialTests
     {
-        private readonly SerialFixture fx;
+        private readonly MainFixture fx;
         private const string AppKey = "SOFTWARE\\Renvera 3D\\Designer X PRO";
 
-        public SerialTests(SerialFixture fx)
+        public SerialTests(MainFixture fx)
         {
             this.fx = fx;
+        }
+
+        /// <summary>Runs a test body on the main window's UI thread.</summary>
+        private void Run(Action body)
+        {
+            Exception error = null;
+            fx.Ui(() => { try { body(); } catch (Exception ex) { error = ex; } });
+            if (error != null) throw new Exception("UI: " + error.Message, error);
         }
 
         #region helpers
@@ -234,9 +175,9 @@ namespace RalriFen.Tests
         [Fact]
         public void ChoosePortAndConnectToVirtualPrinter()
         {
-            fx.Run(() =>
+            Run(() =>
             {
-                Main m = fx.main;
+                Main m = fx.Form;
                 Main.conn.close();
                 ClickItem(m, "usbPortMenuItem");
                 CoolFormPrinterSettings ps = Main.printerSettings;
@@ -286,9 +227,9 @@ namespace RalriFen.Tests
         [Fact]
         public void PrintCurrentTaskWithProgress()
         {
-            fx.Run(() =>
+            Run(() =>
             {
-                Main m = fx.main;
+                Main m = fx.Form;
                 LoadTask(m, Layers(3, 40));
                 List<float> progress = new List<float>();
                 OnJobProgress p = v => progress.Add(v);
@@ -324,9 +265,9 @@ namespace RalriFen.Tests
         [Fact]
         public void PauseChangeFilamentServiceNozzleAndResume()
         {
-            fx.Run(() =>
+            Run(() =>
             {
-                Main m = fx.main;
+                Main m = fx.Form;
                 CultureInfo culture = Thread.CurrentThread.CurrentCulture;
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
                 try
@@ -382,9 +323,9 @@ namespace RalriFen.Tests
         [Fact]
         public void StopPrintFromProgressDialog()
         {
-            fx.Run(() =>
+            Run(() =>
             {
-                Main m = fx.main;
+                Main m = fx.Form;
                 // Each G4 P100 is a 0.1 s dwell, so the job runs long enough to be stopped.
                 LoadTask(m, "M104 S200\nM140 S60\n" + string.Concat(Enumerable.Repeat("G4 P100\nG1 X10 Y10\n", 50)));
                 m.StartPrintJob();
@@ -411,9 +352,9 @@ namespace RalriFen.Tests
         [Fact]
         public void ServiceFormSteps()
         {
-            fx.Run(() =>
+            Run(() =>
             {
-                Main m = fx.main;
+                Main m = fx.Form;
                 ClickItem(m, "usbServiceMenuItem");
                 CubeCoolServiceForm sf = OpenForm<CubeCoolServiceForm>();
                 Assert.NotNull(sf);
@@ -475,9 +416,9 @@ namespace RalriFen.Tests
         [Fact]
         public void ZOffsetCorrectionThroughEEPROM()
         {
-            fx.Run(() =>
+            Run(() =>
             {
-                Main m = fx.main;
+                Main m = fx.Form;
                 ClickItem(m, "usbServiceMenuItem");
                 CubeCoolServiceForm sf = OpenForm<CubeCoolServiceForm>();
                 EEPROMStorage eeprom = Main.conn.eeprom;
@@ -517,9 +458,9 @@ namespace RalriFen.Tests
         [Fact]
         public void PrintFromSDCard()
         {
-            fx.Run(() =>
+            Run(() =>
             {
-                Main m = fx.main;
+                Main m = fx.Form;
                 Directory.CreateDirectory(VirtualPrinter.SDFolder);
                 string file = Path.Combine(VirtualPrinter.SDFolder, "SERTEST.GCO");
                 File.WriteAllText(file, "G28\n" + string.Concat(Enumerable.Range(0, 3000).Select(i => "G1 X" + (i % 50) + " Y" + (i % 70) + " Z0.3\n")) + "G1 X77 Y66 Z12\n");
@@ -597,9 +538,9 @@ namespace RalriFen.Tests
                 key.SetValue("installPath", install);
                 key.DeleteValue("SilenceSW", false);
                 WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + serverPort);
-                fx.Run(() =>
+                Run(() =>
                 {
-                    Main m = fx.main;
+                    Main m = fx.Form;
                     using (DialogAnswerer answer = new DialogAnswerer())
                     {
                         answer.answers["MessageBoxWithCheckBoxForm"] = f => f.DialogResult = DialogResult.OK;

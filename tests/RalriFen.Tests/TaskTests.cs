@@ -267,7 +267,11 @@ namespace RalriFen.Tests
         [Fact]
         public void SaveAndReopenKeepsParamsAndPauses()
         {
-            f.Open(f.SlicedTask("save.gcode"), Lines);
+            // A fresh slicer result (in Temp) gets the model view as its icon.
+            string sliced = Path.Combine(Main.renveraPath, "Temp", "gcode-test-" + Guid.NewGuid().ToString("N") + ".gcode");
+            File.Copy(f.SlicedTask("save.gcode"), sliced);
+            f.Open(sliced, Lines);
+            f.Ui(() => f.Form.stlComposer1.ModelView = new System.Drawing.Bitmap(16, 12));
             string saved = Path.Combine(f.Dir, "saved.plgx");
             var done = new ManualResetEvent(false);
             int result = 0;
@@ -295,6 +299,7 @@ namespace RalriFen.Tests
             Assert.Equal(10, header.Time);
             Assert.True(header.Support);
             Assert.Equal(0.25f, header.LayerHeight);
+            Assert.Equal(16, header.Icon.Width);
 
             f.Ui(() => f.Form.pauseList.Clear());
             f.Open(saved, Lines);
