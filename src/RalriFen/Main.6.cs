@@ -544,6 +544,8 @@ namespace RalriFen
         {
             if (childForm != null && !childForm.IsDisposed && childForm.Visible)
                 childForm.BringToFront();
+            // Модели, изменённые на диске, пока окно было неактивно.
+            stlComposer1.recheckChangedFiles();
         }
 
         public void UpdateChildFormOffset()

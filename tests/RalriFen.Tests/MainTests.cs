@@ -50,7 +50,20 @@ namespace RalriFen.Tests
                     return;
                 }
                 ready.Set();
-                Application.Run();
+                // Mono's X11 driver can throw from inside the message loop (e.g. while another
+                // thread of the process pumps its own windows); the loop is started again so the
+                // run's windows keep their thread.
+                while (true)
+                {
+                    try
+                    {
+                        Application.Run();
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.Error.WriteLine("UiThread: " + ex.Message);
+                    }
+                }
             });
             Thread.SetApartmentState(ApartmentState.STA);
             Thread.IsBackground = true;
@@ -75,6 +88,27 @@ namespace RalriFen.Tests
         public MainFixture()
         {
             Start(out Form, out ui);
+            conn = Main.conn;
+            printerSettings = Main.printerSettings;
+            gcodeSettings = Main.gcodeSettings;
+            threeDSettings = Main.threeDSettings;
+        }
+
+        private PrinterConnection conn;
+        private CoolFormPrinterSettings printerSettings, gcodeSettings;
+        private ThreeDSettings threeDSettings;
+
+        /// <summary>
+        /// Puts back the statics of the fixture's window after a test started a second window
+        /// (its constructor replaces them); call it after that window is closed.
+        /// </summary>
+        public void Restore()
+        {
+            Main.main = Form;
+            Main.conn = conn;
+            Main.printerSettings = printerSettings;
+            Main.gcodeSettings = gcodeSettings;
+            Main.threeDSettings = threeDSettings;
         }
 
         public static void Start(out Main form, out Thread thread)
@@ -300,7 +334,7 @@ namespace RalriFen.Tests
             finally
             {
                 MainFixture.Close(m, mUi);
-                Main.main = fx.Form;
+                fx.Restore();
             }
         }
 
@@ -416,7 +450,7 @@ namespace RalriFen.Tests
             finally
             {
                 MainFixture.Close(second, secondUi);
-                Main.main = fx.Form;
+                fx.Restore();
             }
         }
     }

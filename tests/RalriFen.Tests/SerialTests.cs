@@ -29,11 +29,19 @@ namespace RalriFen.Tests
             this.fx = fx;
         }
 
-        /// <summary>Runs a test body on the main window's UI thread.</summary>
+        /// <summary>Runs a test body on the main window's UI thread; its mode and USB connection are left as they were found.</summary>
         private void Run(Action body)
         {
             Exception error = null;
-            fx.Ui(() => { try { body(); } catch (Exception ex) { error = ex; } });
+            fx.Ui(() =>
+            {
+                bool connected = Main.conn.connected;
+                PolygonMode mode = fx.Form.Mode;
+                try { body(); } catch (Exception ex) { error = ex; }
+                fx.Form.Mode = mode;
+                if (connected && !Main.conn.connected) Main.conn.open();
+                else if (!connected) Main.conn.close();
+            });
             if (error != null) throw new Exception("UI: " + error.Message, error);
         }
 
@@ -185,6 +193,7 @@ namespace RalriFen.Tests
                 ComboBox port = Field<ComboBox>(ps, "comboPort");
                 Assert.Equal("Virtual Printer", port.Items[0]);
                 string oldCurrent = (string)ps.repetierKey.GetValue("currentPrinter", "default");
+                string oldName = Main.conn.printerName, oldPort = Main.conn.port;
                 try
                 {
                     ps.comboPrinter.Text = "serialtest";
@@ -217,7 +226,11 @@ namespace RalriFen.Tests
                 }
                 finally
                 {
-                    Main.conn.port = "Virtual Printer";
+                    // The printer chosen before the test comes back, as if picked again.
+                    ps.comboPrinter.Items.Remove("serialtest");
+                    port.Text = oldPort;
+                    ps.load(oldName);
+                    ps.formToCon();
                     ps.printerKey.DeleteSubKeyTree("serialtest", false);
                     ps.repetierKey.SetValue("currentPrinter", oldCurrent);
                 }
