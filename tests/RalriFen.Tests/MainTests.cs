@@ -34,6 +34,8 @@ namespace RalriFen.Tests
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Start()
         {
+            // The run's task queue and user files go to a folder of its own, not the user's.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "ralrifen-tests-" + Guid.NewGuid().ToString("N")));
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread = new Thread(() =>
             {
