@@ -36,14 +36,24 @@ namespace RalriFen
             conn.eventConnectionChange += UpdateUsbConnectMenu;
             conn.eventJobProgress += ShowPrintProgress;
 
-            usbPrintMenuItem = new ToolStripMenuItem("Печать на принтере USB...", null, usbPrintMenuItem_Click);
+            usbPrintMenuItem = new ToolStripMenuItem("", null, usbPrintMenuItem_Click);
             fileToolStripMenuItem.DropDownItems.Insert(fileToolStripMenuItem.DropDownItems.IndexOf(loadGCodeToolStripMenuItem) + 1, usbPrintMenuItem);
-            usbPortMenuItem = new ToolStripMenuItem("Порт принтера USB...", null, usbPortMenuItem_Click);
-            usbConnectMenuItem = new ToolStripMenuItem("Подключить принтер USB", null, usbConnectMenuItem_Click);
-            usbServiceMenuItem = new ToolStripMenuItem("Сервис принтера USB...", null, usbServiceMenuItem_Click);
+            usbPortMenuItem = new ToolStripMenuItem("", null, usbPortMenuItem_Click);
+            usbConnectMenuItem = new ToolStripMenuItem("", null, usbConnectMenuItem_Click);
+            usbServiceMenuItem = new ToolStripMenuItem("", null, usbServiceMenuItem_Click);
             settingsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { usbPortMenuItem, usbConnectMenuItem, usbServiceMenuItem });
             foreach (ToolStripMenuItem item in new ToolStripMenuItem[] { usbPrintMenuItem, usbPortMenuItem, usbConnectMenuItem, usbServiceMenuItem })
                 item.ForeColor = Color.FromArgb(62, 62, 62);
+            languageChanged += TranslateUsbMenu;
+            TranslateUsbMenu();
+        }
+
+        private void TranslateUsbMenu()
+        {
+            usbPrintMenuItem.Text = Trans.T("M_USB_PRINT");
+            usbPortMenuItem.Text = Trans.T("M_USB_PORT");
+            usbServiceMenuItem.Text = Trans.T("M_USB_SERVICE");
+            UpdateUsbConnectMenu(null);
         }
 
         /// <summary>Opens the connection if needed; false (after the error message) if the printer is not reachable.</summary>
@@ -109,7 +119,7 @@ namespace RalriFen
 
         private void UpdateUsbConnectMenu(string msg)
         {
-            usbConnectMenuItem.Text = conn.connected ? "Отключить принтер USB" : "Подключить принтер USB";
+            usbConnectMenuItem.Text = Trans.T(conn.connected ? "M_USB_DISCONNECT" : "M_USB_CONNECT");
             if (!conn.connected)
                 ClosePrintInfo();
         }

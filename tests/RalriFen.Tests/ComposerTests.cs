@@ -61,33 +61,12 @@ namespace RalriFen.Tests
 
         STLComposer Composer { get { return f.Form.stlComposer1; } }
 
-        bool WaitFor(Func<bool> condition, int ms = 30000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                if (f.Ui(condition)) return true;
-                Thread.Sleep(100);
-            }
-            return false;
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return MainFixture.Call(o, name, args);
-        }
-
-        static object Get(object o, string name)
-        {
-            return MainFixture.Get(o, name);
-        }
-
         /// <summary> Loads a file as the program does (File → load, drop) and waits for its row </summary>
         STL Load(string file)
         {
             int before = f.Ui(() => Composer.treeSTLObjects.Nodes.Count);
             f.Ui(() => f.Form.LoadGCodeOrSTL(file));
-            Assert.True(WaitFor(() => Composer.treeSTLObjects.Nodes.Count == before + 1 && !((System.ComponentModel.BackgroundWorker)Get(Composer, "model_loader")).IsBusy), "model not loaded: " + file);
+            Assert.True(f.WaitFor(() => Composer.treeSTLObjects.Nodes.Count == before + 1 && !((System.ComponentModel.BackgroundWorker)MainFixture.Get(Composer, "model_loader")).IsBusy, 30000), "model not loaded: " + file);
             return f.Ui(() => (STL)Composer.treeSTLObjects.Nodes[before].Tag);
         }
 
@@ -162,7 +141,7 @@ namespace RalriFen.Tests
                 Assert.Equal(0, m.zMin, 3);
                 Assert.Equal(Main.printerSettings.BedLeft + Main.printerSettings.PrintAreaWidth / 2, (m.xMin + m.xMax) / 2, 2);
                 Assert.Contains(m, Composer.cont.models);
-                Assert.Equal("20.0", ((Label)Get(Composer, "sh")).Text.Split(' ').Last());
+                Assert.Equal("20.0", ((Label)MainFixture.Get(Composer, "sh")).Text.Split(' ').Last());
             });
         }
 
@@ -173,12 +152,12 @@ namespace RalriFen.Tests
             float[] before = f.Ui(() => new[] { m.xMin, m.xMax, m.yMin, m.yMax, m.zMin, m.zMax });
             f.Ui(() =>
             {
-                Call(Composer, "rotate_button_Click", null, EventArgs.Empty);
+                MainFixture.Call(Composer, "rotate_button_Click", null, EventArgs.Empty);
                 RotateControl rc = f.Form.stcForm.Controls[0].Controls.OfType<RotateControl>().Single();
-                ((NumericUpDown)Get(rc, "axis_val")).Value = 90;
-                Call(rc, "startSliceBtn_Click", null, EventArgs.Empty);
+                ((NumericUpDown)MainFixture.Get(rc, "axis_val")).Value = 90;
+                MainFixture.Call(rc, "startSliceBtn_Click", null, EventArgs.Empty);
             });
-            Assert.True(WaitFor(() => f.Form.stcForm.IsDisposed), "rotate page not closed");
+            Assert.True(f.WaitFor(() => f.Form.stcForm.IsDisposed, 30000), "rotate page not closed");
             f.Ui(() => Size(m, 20, 5, 10));   // 90° about X swaps depth and height
             f.Ui(() => f.Form.history.Undo());
             f.Ui(() =>
@@ -200,7 +179,7 @@ namespace RalriFen.Tests
                 b.Position.x = a.Position.x;
                 b.Position.y = a.Position.y;
                 Composer.updateSTLState(b);
-                Call(Composer, "buttonAutoplace_Click", null, EventArgs.Empty);
+                MainFixture.Call(Composer, "buttonAutoplace_Click", null, EventArgs.Empty);
                 CoolFormPrinterSettings ps = Main.printerSettings;
                 foreach (STL m in new[] { a, b })
                 {
@@ -223,7 +202,7 @@ namespace RalriFen.Tests
                 Assert.Equal(2, m.nShells);
                 Assert.Equal(2, m.node.Nodes.Count);
                 Composer.treeSTLObjects.SelectedNode = m.node;
-                Call(Composer, "buttonLand_Click", null, EventArgs.Empty);
+                MainFixture.Call(Composer, "buttonLand_Click", null, EventArgs.Empty);
                 var parts = Composer.treeSTLObjects.Nodes.Cast<TreeListViewNode>().Select(n => (STL)n.Tag).ToList();
                 Assert.Equal(2, parts.Count);
                 Assert.DoesNotContain(m, Composer.cont.models);
@@ -264,7 +243,7 @@ namespace RalriFen.Tests
             {
                 float ax = a.Position.x, ay = a.Position.y, bx = b.Position.x, by = b.Position.y;
                 Composer.treeSTLObjects.SelectedNode = b.node.Nodes[0];
-                Call(Composer, "buttonCenter_Click", null, EventArgs.Empty);
+                MainFixture.Call(Composer, "buttonCenter_Click", null, EventArgs.Empty);
                 Assert.NotEqual(by, b.Position.y, 2);
                 f.Form.history.Undo();
                 Assert.Equal(bx, b.Position.x, 2);

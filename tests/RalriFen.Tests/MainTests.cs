@@ -177,6 +177,20 @@ namespace RalriFen.Tests
         }
 
         /// <summary>
+        /// Checks the condition on the UI thread every 100 ms until it holds or the time is over.
+        /// </summary>
+        public bool WaitFor(Func<bool> condition, int ms = 20000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (Ui(condition)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Runs an action that opens modal dialogs (posted to the UI thread) while the driver
         /// answers them; waits until the action returns.
         /// </summary>

@@ -39,6 +39,7 @@ namespace RalriFen.Tests
         public const int TftpPort = 6969;
         public readonly StandInPrinter StandIn = new StandInPrinter("Stand-in", Mac, TftpPort, 20);
         public Main Form;
+        MainFixture main;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "ralrifen-net-" + Guid.NewGuid().ToString("N"));
         readonly RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D\Designer X PRO\NetPrintersList");
 
@@ -69,15 +70,16 @@ namespace RalriFen.Tests
         /// Joins the shared main window once: the search that runs at start (UDPServerTimer_Tick)
         /// loads the saved printers and finds the stand-in.
         /// </summary>
-        public void Attach(Main form)
+        public void Attach(MainFixture main)
         {
             if (Form != null)
                 return;
-            Form = form;
+            this.main = main;
+            Form = main.Form;
             Ui(() =>
             {
                 Form.Mode = PolygonMode.pmPrint;
-                Call(Form, "UDPServerTimer_Tick", null, EventArgs.Empty);
+                MainFixture.Call(Form, "UDPServerTimer_Tick", null, EventArgs.Empty);
             });
         }
 
@@ -86,41 +88,14 @@ namespace RalriFen.Tests
 
         public bool WaitFor(Func<bool> condition, int ms = 20000, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
         {
-            if (Poll(condition, ms))
+            if (main.WaitFor(condition, ms))
                 return true;
             throw new Xunit.Sdk.XunitException("condition not met in " + ms + " ms (NetTests.cs line " + line + ")");
         }
 
-        public bool Poll(Func<bool> condition, int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                if (Ui(condition))
-                    return true;
-                Thread.Sleep(100);
-            }
-            return false;
-        }
-
-        public static object Get(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        public static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
         public IEnumerable<PrinterNetControl> Tiles
         {
-            get { return ((Control)Get(Form, "netLayoutPanel")).Controls.OfType<PrinterNetControl>(); }
+            get { return ((Control)MainFixture.Get(Form, "netLayoutPanel")).Controls.OfType<PrinterNetControl>(); }
         }
 
         /// <summary>
@@ -129,13 +104,13 @@ namespace RalriFen.Tests
         public PrinterNetControl Tile()
         {
             // The search at start answers within a few seconds.
-            if (!Poll(() => Tiles.Any(), 10000))
+            if (!main.WaitFor(() => Tiles.Any(), 10000))
             {
                 Ui(() =>
                 {
                     Form.NetPrintersList.Remove(Mac);
                     new Printer(key) { Enabled = true, IP = IPAddress.Loopback, MAC = Mac, Name = "saved", Type = PrinterType.DesignerXPro }.SaveParams(0);
-                    Call(Form, "UDPServerTimer_Tick", null, EventArgs.Empty);
+                    MainFixture.Call(Form, "UDPServerTimer_Tick", null, EventArgs.Empty);
                 });
                 Assert.True(WaitFor(() => Tiles.Any()), "no tile for the stand-in");
             }
@@ -160,7 +135,7 @@ namespace RalriFen.Tests
             Ui(() =>
             {
                 var p = tile.PointToScreen(new System.Drawing.Point(tile.Width / 2, tile.Height / 2));
-                Call(Form, "netLayoutPanel_DragDrop", Get(Form, "netLayoutPanel"), new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                MainFixture.Call(Form, "netLayoutPanel_DragDrop", MainFixture.Get(Form, "netLayoutPanel"), new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy));
             });
         }
 
@@ -192,7 +167,7 @@ namespace RalriFen.Tests
 
         public PrinterQueueItem Row(PrinterNetControl tile, Guid guid)
         {
-            return ((Control)Get(tile, "queuePanel")).Controls.OfType<PrinterQueueItem>().FirstOrDefault(r => r.Guid == guid);
+            return ((Control)MainFixture.Get(tile, "queuePanel")).Controls.OfType<PrinterQueueItem>().FirstOrDefault(r => r.Guid == guid);
         }
 
         public void Dispose()
@@ -203,7 +178,7 @@ namespace RalriFen.Tests
                 Ui(() =>
                 {
                     foreach (PrinterNetControl tile in Tiles.ToList())
-                        Call(Form, "Pnc_Closing", tile, EventArgs.Empty);
+                        MainFixture.Call(Form, "Pnc_Closing", tile, EventArgs.Empty);
                     Form.NetPrintersList.Remove(Mac);
                 });
             }
@@ -220,11 +195,13 @@ namespace RalriFen.Tests
     public class NetTests : IClassFixture<NetFixture>
     {
         readonly NetFixture f;
+        readonly MainFixture main;
 
         public NetTests(MainFixture main, NetFixture fixture)
         {
+            this.main = main;
             f = fixture;
-            f.Attach(main.Form);
+            f.Attach(main);
         }
 
         [Fact]
@@ -242,8 +219,8 @@ namespace RalriFen.Tests
         {
             var list = new Dictionary<string, Printer>();
             NetworkSettingsUC page = f.SettingsPage(list);
-            f.Ui(() => NetFixture.Call(page, "printerSearchButton_Click", null, EventArgs.Empty));
-            Assert.True(f.WaitFor(() => list.ContainsKey(NetFixture.Mac) && ((ListView)NetFixture.Get(page, "listFilaments")).Items.Count == 1, 15000));
+            f.Ui(() => MainFixture.Call(page, "printerSearchButton_Click", null, EventArgs.Empty));
+            Assert.True(f.WaitFor(() => list.ContainsKey(NetFixture.Mac) && ((ListView)MainFixture.Get(page, "listFilaments")).Items.Count == 1, 15000));
             Printer found = list[NetFixture.Mac];
             Assert.Equal(IPAddress.Loopback, found.IP);
             Assert.Equal(PrinterType.DesignerXPro, found.Type);
@@ -258,16 +235,16 @@ namespace RalriFen.Tests
             NetworkSettingsUC page = f.SettingsPage(f.Form.NetPrintersList);
             f.Ui(() =>
             {
-                var lv = (ListView)NetFixture.Get(page, "listFilaments");
+                var lv = (ListView)MainFixture.Get(page, "listFilaments");
                 lv.Items.Cast<ListViewItem>().First(i => ((Printer)i.Tag).MAC == NetFixture.Mac).Selected = true;
-                ((MyTextBox)NetFixture.Get(page, "nameLabel")).TextString = "Workshop";
-                NetFixture.Call(page, "nameLabel_KeyUp", null, new KeyEventArgs(Keys.Return));
+                ((MyTextBox)MainFixture.Get(page, "nameLabel")).TextString = "Workshop";
+                MainFixture.Call(page, "nameLabel_KeyUp", null, new KeyEventArgs(Keys.Return));
             });
-            Assert.True(f.WaitFor(() => f.StandIn.Name == "Workshop" && tile.PrinterName == "Workshop" && ((Label)NetFixture.Get(tile, "nameLabel")).Text == "Workshop"));
+            Assert.True(f.WaitFor(() => f.StandIn.Name == "Workshop" && tile.PrinterName == "Workshop" && ((Label)MainFixture.Get(tile, "nameLabel")).Text == "Workshop"));
 
-            f.Ui(() => NetFixture.Call(page, "searchButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(page, "searchButton_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => f.StandIn.Searching && tile.Printer.Searching));
-            f.Ui(() => NetFixture.Call(page, "searchButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(page, "searchButton_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => !f.StandIn.Searching && !tile.Printer.Searching));
             f.Close(page);
         }
@@ -277,7 +254,7 @@ namespace RalriFen.Tests
         {
             PrinterNetControl tile = f.Tile();
             // The tile's close button disables the printer and takes the tile away.
-            f.Ui(() => ((Control)NetFixture.Get(tile, "closeButton")).GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(NetFixture.Get(tile, "closeButton"), new object[] { EventArgs.Empty }));
+            f.Ui(() => ((Control)MainFixture.Get(tile, "closeButton")).GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(MainFixture.Get(tile, "closeButton"), new object[] { EventArgs.Empty }));
             Assert.True(f.WaitFor(() => !f.Tiles.Any() && tile.IsDisposed));
             Printer printer = f.Form.NetPrintersList[NetFixture.Mac];
             Assert.False(printer.Enabled);
@@ -287,7 +264,7 @@ namespace RalriFen.Tests
             f.Ui(() =>
             {
                 printer.Enabled = true;
-                NetFixture.Call(f.Form, "UDPServerTimer_Tick", null, EventArgs.Empty);
+                MainFixture.Call(f.Form, "UDPServerTimer_Tick", null, EventArgs.Empty);
             });
             Assert.True(f.WaitFor(() => f.Tiles.Any(t => t.Printer == printer)));
 
@@ -295,9 +272,9 @@ namespace RalriFen.Tests
             NetworkSettingsUC page = f.SettingsPage(f.Form.NetPrintersList);
             f.Ui(() =>
             {
-                var lv = (ListView)NetFixture.Get(page, "listFilaments");
+                var lv = (ListView)MainFixture.Get(page, "listFilaments");
                 lv.Items.Cast<ListViewItem>().First(i => i.Tag == printer).Selected = true;
-                NetFixture.Call(page, "removeButton_Click", null, EventArgs.Empty);
+                MainFixture.Call(page, "removeButton_Click", null, EventArgs.Empty);
             });
             Assert.True(f.WaitFor(() => !f.Tiles.Any() && !f.Form.NetPrintersList.ContainsKey(NetFixture.Mac)));
             f.Close(page);
@@ -317,7 +294,7 @@ namespace RalriFen.Tests
             Assert.Equal(2, task.Qty);
             lock (f.StandIn.Sync)
                 Assert.Equal(content, System.Text.Encoding.ASCII.GetString(f.StandIn.Files[guid + ".gcode"]));
-            Assert.True(f.Poll(() => f.Row(tile, guid) != null && f.Row(tile, guid).Type == PQIType.pqitPrinterQueueItem, 20000),
+            Assert.True(main.WaitFor(() => f.Row(tile, guid) != null && f.Row(tile, guid).Type == PQIType.pqitPrinterQueueItem, 20000),
                 f.Ui(() => f.Row(tile, guid) == null ? "no row" : f.Row(tile, guid).TaskState + " inserted " + f.Row(tile, guid).IsInsertedItem + " disposed " + tile.IsDisposed + " tiles " + f.Tiles.Count()));
         }
 
@@ -334,23 +311,23 @@ namespace RalriFen.Tests
             Assert.Equal("bracket", f.Ui(() => row.TaskName));
             f.Ui(() => f.Form.netControl.IsPolygonTasks = false);
             f.Ui(() => tile.Selected = true);
-            Assert.True(f.Ui(() => row.Parent.Parent == NetFixture.Get(f.Form.netControl.ncPrinterTasks, "netQueueTaskPanel")));
+            Assert.True(f.Ui(() => row.Parent.Parent == MainFixture.Get(f.Form.netControl.ncPrinterTasks, "netQueueTaskPanel")));
 
             f.Ui(() =>
             {
-                ((TextBox)NetFixture.Get(row, "textEditor")).Text = "bracket-2";
-                NetFixture.Call(row, "TextEditor_KeyUp", null, new KeyEventArgs(Keys.Return));
+                ((TextBox)MainFixture.Get(row, "textEditor")).Text = "bracket-2";
+                MainFixture.Call(row, "TextEditor_KeyUp", null, new KeyEventArgs(Keys.Return));
             });
             Assert.True(f.WaitFor(() => row.TaskName == "bracket-2" && f.StandInTask(guid).Name == "bracket-2"));
 
             f.Ui(() =>
             {
-                ((NumericUpDown)NetFixture.Get(row, "upDownEditor")).Value = 3;
-                NetFixture.Call(row, "UpDownEditor_KeyUp", null, new KeyEventArgs(Keys.Return));
+                ((NumericUpDown)MainFixture.Get(row, "upDownEditor")).Value = 3;
+                MainFixture.Call(row, "UpDownEditor_KeyUp", null, new KeyEventArgs(Keys.Return));
             });
             Assert.True(f.WaitFor(() => row.Qty == 3 && f.StandInTask(guid).Qty == 3));
 
-            f.Ui(() => NetFixture.Call(row, "closeButtonPanel_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(row, "closeButtonPanel_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => f.Row(tile, guid) == null && f.StandInTask(guid) == null));
         }
 
@@ -363,15 +340,15 @@ namespace RalriFen.Tests
                 f.StandIn.Lists[0].Tasks.Insert(0, new StandInPrinter.TaskEntry { Guid = guid, Name = "gear", Qty = 50 });
             Assert.True(f.WaitFor(() => f.Row(tile, guid) != null));
             f.Ui(() => f.Row(tile, guid).IsSelected = true);
-            f.Ui(() => NetFixture.Call(tile, "startButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(tile, "startButton_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => f.StandIn.Printing != null && f.StandIn.Printing.Guid == guid && tile.State == NetPrinterState.npstPrinting));
 
-            f.Ui(() => NetFixture.Call(tile, "pauseButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(tile, "pauseButton_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => tile.State == NetPrinterState.npstPaused && tile.Status == NetPrinterStatus.npsPrintPaused));
-            f.Ui(() => NetFixture.Call(tile, "pauseButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(tile, "pauseButton_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => tile.State == NetPrinterState.npstPrinting && tile.Status == NetPrinterStatus.npsMainPrint));
 
-            f.Ui(() => NetFixture.Call(tile, "stopButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(tile, "stopButton_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => f.StandIn.Printing == null && tile.State == NetPrinterState.npstIdle));
             lock (f.StandIn.Sync)
                 f.StandIn.Lists[0].Tasks.RemoveAll(t => t.Guid == guid);
@@ -416,15 +393,15 @@ namespace RalriFen.Tests
             Assert.Equal("batch", onPrinter().Name);
             Assert.Equal(4, onPrinter().Tasks[0].Qty);
 
-            f.Ui(() => NetFixture.Call(f.Form, "listsModeButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(f.Form, "listsModeButton_Click", null, EventArgs.Empty));
             Assert.Equal(PrinterNetControlMode.pncLists, f.Ui(() => tile.Mode));
-            var rows = (Control)NetFixture.Get(tile, "listsFlow");
+            var rows = (Control)MainFixture.Get(tile, "listsFlow");
             Assert.True(f.WaitFor(() => rows.Controls.Cast<Control>().Any(r => ((PrintListItem)r.Tag).Guid == listGuid)));
             f.Ui(() =>
             {
                 Control row = rows.Controls.Cast<Control>().First(r => ((PrintListItem)r.Tag).Guid == listGuid);
-                NetFixture.Call(tile, "listRow_MouseDown", row, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                NetFixture.Call(tile, "activateListButton_Click", null, EventArgs.Empty);
+                MainFixture.Call(tile, "listRow_MouseDown", row, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                MainFixture.Call(tile, "activateListButton_Click", null, EventArgs.Empty);
             });
             Assert.True(f.WaitFor(() => f.StandIn.ActiveList == listGuid));
             Guid pin = ((FileQueueNodeParams)item.Tag).TaskParams.Guid;
@@ -432,15 +409,15 @@ namespace RalriFen.Tests
 
             f.Ui(() =>
             {
-                ((TextBox)NetFixture.Get(tile, "listNameBox")).Text = "batch-2";
-                NetFixture.Call(tile, "listNameBox_KeyUp", null, new KeyEventArgs(Keys.Return));
+                ((TextBox)MainFixture.Get(tile, "listNameBox")).Text = "batch-2";
+                MainFixture.Call(tile, "listNameBox_KeyUp", null, new KeyEventArgs(Keys.Return));
             });
             Assert.True(f.WaitFor(() => onPrinter().Name == "batch-2"));
 
-            f.Ui(() => NetFixture.Call(tile, "deleteListButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(tile, "deleteListButton_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => onPrinter() == null && f.StandIn.ActiveList == Guid.Empty));
             Assert.True(f.WaitFor(() => f.Row(tile, pin) == null));
-            f.Ui(() => NetFixture.Call(f.Form, "infoModeButton_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(f.Form, "infoModeButton_Click", null, EventArgs.Empty));
         }
         [Fact]
         public void InsertRefusedByAFullListLeavesTheRowInErrorForARetry()
@@ -458,7 +435,7 @@ namespace RalriFen.Tests
             // Room again: the row's retry uploads and inserts the task.
             lock (f.StandIn.Sync)
                 f.StandIn.Lists[0].Tasks.RemoveAll(t => filler.Contains(t));
-            f.Ui(() => NetFixture.Call(f.Row(tile, guid), "refreshPanel_Click", null, EventArgs.Empty));
+            f.Ui(() => MainFixture.Call(f.Row(tile, guid), "refreshPanel_Click", null, EventArgs.Empty));
             Assert.True(f.WaitFor(() => f.StandInTask(guid) != null));
         }
     }

@@ -38,17 +38,6 @@ namespace RalriFen.Tests
             return (T)MainFixture.Get(o, name);
         }
 
-        bool WaitFor(Func<bool> condition, int ms = 30000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                if (f.Ui(condition)) return true;
-                Thread.Sleep(100);
-            }
-            return false;
-        }
-
         [Fact]
         public void ChoosingALanguageInTheMenuRelabelsTheWindowAndIsKept()
         {
@@ -99,7 +88,7 @@ namespace RalriFen.Tests
                     f.Form.GCodeSaved = true;
                     f.Form.LoadGCodeOrSTL(file);
                 });
-                Assert.True(WaitFor(() => f.Form.gCode_filename == file && f.Form.editor.getContentArray().Count > 0), "task not loaded");
+                Assert.True(f.WaitFor(() => f.Form.gCode_filename == file && f.Form.editor.getContentArray().Count > 0, 30000), "task not loaded");
 
                 f.Ui(() =>
                 {

@@ -209,14 +209,14 @@ namespace RalriFen.Tests
                     ToolStripMenuItem connect = MenuItem(m, "usbConnectMenuItem");
                     ClickItem(m, "usbConnectMenuItem");
                     Assert.True(Main.conn.connected);
-                    Assert.True(WaitFor(() => replies.Contains("start") && connect.Text.StartsWith("Отключить")));
+                    Assert.True(WaitFor(() => replies.Contains("start") && connect.Text == Trans.T("M_USB_DISCONNECT")));
                     Main.conn.injectManualCommand("M115", true);
                     Assert.True(WaitFor(() => replies.Any(s => s.StartsWith("FIRMWARE_NAME:"))));
                     Main.conn.eventResponse -= r;
 
                     ClickItem(m, "usbConnectMenuItem");
                     Assert.False(Main.conn.connected);
-                    Assert.True(WaitFor(() => connect.Text.StartsWith("Подключить")));
+                    Assert.True(WaitFor(() => connect.Text == Trans.T("M_USB_CONNECT")));
 
                     // A port that does not exist: the connection reports the error and stays closed.
                     Main.conn.port = "/dev/serialtest-none";

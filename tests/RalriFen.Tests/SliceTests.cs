@@ -74,8 +74,8 @@ namespace RalriFen.Tests
                 Form.stlComposer1.STLsClear();
                 Form.LoadGCodeOrSTL(stl);
             });
-            Assert.True(WaitFor(() => Form.stlComposer1.treeSTLObjects.Nodes.Count == 1
-                && !((System.ComponentModel.BackgroundWorker)Get<object>(Form.stlComposer1, "model_loader")).IsBusy), "cube not loaded");
+            Assert.True(fx.WaitFor(() => Form.stlComposer1.treeSTLObjects.Nodes.Count == 1
+                && !((System.ComponentModel.BackgroundWorker)MainFixture.Get(Form.stlComposer1, "model_loader")).IsBusy, 60000), "cube not loaded");
             lock (Boxes) Boxes.Clear();
         }
 
@@ -126,30 +126,9 @@ namespace RalriFen.Tests
         public T Ui<T>(Func<T> f) { return fx.Ui(f); }
         public void Ui(Action a) { fx.Ui(a); }
 
-        public bool WaitFor(Func<bool> condition, int ms = 60000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                if (Ui(condition)) return true;
-                Thread.Sleep(100);
-            }
-            return false;
-        }
-
-        public static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        public static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         public static void Click(object o, string handler)
         {
-            Call(o, handler, null, EventArgs.Empty);
+            MainFixture.Call(o, handler, null, EventArgs.Empty);
         }
 
         readonly Dictionary<PrinterType, RegistryKey> modelKeys = new Dictionary<PrinterType, RegistryKey>();
@@ -184,20 +163,20 @@ namespace RalriFen.Tests
                     if (((PrinterItem)item).Type == type) Form.printerTypeCombo.SelectedItem = item;
                 Click(Form.stlComposer1, "buttonSlice_Click");
             });
-            Assert.True(WaitFor(() => OpenForm() != null), "slicer panel not opened: " + string.Join("; ", Boxes));
+            Assert.True(fx.WaitFor(() => OpenForm() != null, 60000), "slicer panel not opened: " + string.Join("; ", Boxes));
             return Panel();
         }
 
         /// <summary> The panel inside the open host form </summary>
         public Control Panel()
         {
-            return Ui(() => Get<Control>(OpenForm(), "containerPanel").Controls[0]);
+            return Ui(() => ((Control)MainFixture.Get(OpenForm(), "containerPanel")).Controls[0]);
         }
 
         public void ClosePanel(Control panel)
         {
             Ui(() => Click(panel, "closeBtn_Click"));
-            Assert.True(WaitFor(() => OpenForm() == null && (Form.shadowForm == null || !Form.shadowForm.Visible)), "panel not closed");
+            Assert.True(fx.WaitFor(() => OpenForm() == null && (Form.shadowForm == null || !Form.shadowForm.Visible), 60000), "panel not closed");
         }
 
         /// <summary>
@@ -208,7 +187,7 @@ namespace RalriFen.Tests
         {
             string before = Form.gCode_filename;
             Ui(() => { Form.GCodeSaved = true; Click(panel, "startSliceBtn_Click"); });
-            Assert.True(WaitFor(() => !STLSliceClass_X_PRO.IsBusy() && Form.gCode_filename != before
+            Assert.True(fx.WaitFor(() => !STLSliceClass_X_PRO.IsBusy() && Form.gCode_filename != before
                 && Form.editor.getContentArray().Count > 0 && Form.Mode == PolygonMode.pmGCode, 90000),
                 "task not loaded: busy " + STLSliceClass_X_PRO.IsBusy() + ", file " + Form.gCode_filename + "; " + string.Join("; ", Boxes));
             return Form.gCode_filename;
@@ -219,9 +198,11 @@ namespace RalriFen.Tests
     public class SliceTests : IDisposable
     {
         readonly SliceFixture F;
+        readonly MainFixture fx;
 
         public SliceTests(MainFixture main)
         {
+            fx = main;
             F = new SliceFixture(main);
         }
 
@@ -230,7 +211,7 @@ namespace RalriFen.Tests
             F.Dispose();
         }
 
-        static T Get<T>(object o, string name) { return SliceFixture.Get<T>(o, name); }
+        static T Get<T>(object o, string name) { return (T)MainFixture.Get(o, name); }
 
         [Fact]
         public void ThePrinterChoosesThePanelAndTheSwitchReopensTheOther()
@@ -239,7 +220,7 @@ namespace RalriFen.Tests
             Assert.IsType<STLSlicerXPRO_USER>(basic);
             // basic -> advanced: the host closes and the composer opens it again in the other mode
             F.Ui(() => Get<ComboBox>(basic, "settingsType").SelectedIndex = (int)TaskSettings.Pro);
-            Assert.True(F.WaitFor(() => F.Panel() is STLSlicerXPRO_PRO), "advanced panel not reopened");
+            Assert.True(fx.WaitFor(() => F.Panel() is STLSlicerXPRO_PRO, 60000), "advanced panel not reopened");
             Assert.Equal(1, (int)F.ModelKey(PrinterType.DesignerXPro).GetValue("stype"));
             F.ClosePanel(F.Panel());
 
@@ -292,7 +273,7 @@ namespace RalriFen.Tests
             // the profile dialog is modal: pick PLA in it from another thread
             var pick = new Thread(() =>
             {
-                F.WaitFor(() => Application.OpenForms.OfType<FilamentProfileSelector>().Any(f => f.Visible));
+                fx.WaitFor(() => Application.OpenForms.OfType<FilamentProfileSelector>().Any(f => f.Visible), 60000);
                 F.Ui(() =>
                 {
                     FilamentProfileSelector s = Application.OpenForms.OfType<FilamentProfileSelector>().First();
@@ -404,7 +385,7 @@ namespace RalriFen.Tests
                 Assert.True(F.Form.stlComposer1.cancelButton.Visible);
                 SliceFixture.Click(F.Form.stlComposer1, "cancelButton_Click");
             });
-            Assert.True(F.WaitFor(() => !STLSliceClass_X_PRO.IsBusy()), "run not stopped");
+            Assert.True(fx.WaitFor(() => !STLSliceClass_X_PRO.IsBusy(), 60000), "run not stopped");
             F.Ui(() =>
             {
                 Assert.True(F.Form.stlComposer1.buttonSlice.Visible);

@@ -39,22 +39,6 @@ namespace RalriFen.Tests
         public T Ui<T>(Func<T> f) { return fx.Ui(f); }
         public void Ui(Action a) { fx.Ui(a); }
 
-        public bool WaitFor(Func<bool> condition, int ms = 20000)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                if (Ui(condition)) return true;
-                Thread.Sleep(100);
-            }
-            return false;
-        }
-
-        public static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
         /// <summary>
         /// A slicer result in the free header form: printer marker, PRO parameters, support with
         /// its density after it, three layers, and the statistics footer.
@@ -86,8 +70,8 @@ namespace RalriFen.Tests
                 Form.GCodeSaved = true;
                 Form.LoadGCodeOrSTL(file);
             });
-            Assert.True(WaitFor(() => Form.gCode_filename == file && Form.editor.getContentArray().Count == lines && Form.jobVisual != old
-                && Form.jobPreview.models.Contains(Form.jobVisual) && Form.jobVisual.maxLayer == Form.editor.ShowMaxLayer && Form.previewThread == null),
+            Assert.True(fx.WaitFor(() => Form.gCode_filename == file && Form.editor.getContentArray().Count == lines && Form.jobVisual != old
+                && Form.jobPreview.models.Contains(Form.jobVisual) && Form.jobVisual.maxLayer == Form.editor.ShowMaxLayer && Form.previewThread == null, 20000),
                 "task not loaded and previewed");
         }
 
@@ -121,9 +105,9 @@ namespace RalriFen.Tests
                 // The queue is on the task page.
                 Form.Mode = PolygonMode.pmGCode;
                 var p = Queue.PointToScreen(new System.Drawing.Point(5, 5));
-                Call(Form.editor, "treeTaskQueue_DragDrop", Queue, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                MainFixture.Call(Form.editor, "treeTaskQueue_DragDrop", Queue, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy));
             });
-            Assert.True(WaitFor(() => Queue.Nodes.Count == n + files.Length && NetQueue.Nodes.Count == n + files.Length), "files not queued");
+            Assert.True(fx.WaitFor(() => Queue.Nodes.Count == n + files.Length && NetQueue.Nodes.Count == n + files.Length, 20000), "files not queued");
         }
 
         /// <summary>
@@ -179,10 +163,12 @@ namespace RalriFen.Tests
     public class TaskTests : IDisposable
     {
         readonly TaskFixture f;
+        readonly MainFixture fx;
         const int Lines = 12;
 
         public TaskTests(MainFixture fixture)
         {
+            fx = fixture;
             f = new TaskFixture(fixture);
         }
 
@@ -217,7 +203,7 @@ namespace RalriFen.Tests
         {
             f.Open(f.SlicedTask("slider.gcode"), Lines);
             f.Ui(() => f.Form.slider.Value = 1);
-            Assert.True(f.WaitFor(() => f.Form.jobVisual.maxLayer == 1 && f.Form.previewThread == null));
+            Assert.True(fx.WaitFor(() => f.Form.jobVisual.maxLayer == 1 && f.Form.previewThread == null, 20000));
             f.Ui(() =>
             {
                 Assert.Equal(1, f.Form.editor.ShowMaxLayer);
@@ -227,7 +213,7 @@ namespace RalriFen.Tests
                 f.Form.editor.editorVUC.showMode.Checked = true;
                 f.Form.slider.Value = 2;
             });
-            Assert.True(f.WaitFor(() => f.Form.jobVisual.minLayer == 2 && f.Form.jobVisual.maxLayer == 2 && f.Form.previewThread == null));
+            Assert.True(fx.WaitFor(() => f.Form.jobVisual.minLayer == 2 && f.Form.jobVisual.maxLayer == 2 && f.Form.previewThread == null, 20000));
             f.Ui(() =>
             {
                 // Layer 2 alone: its moves lie between x 20 and 25.
@@ -261,7 +247,7 @@ namespace RalriFen.Tests
 
         static void FixtureClick(Button b)
         {
-            TaskFixture.Call(b, "OnClick", EventArgs.Empty);
+            MainFixture.Call(b, "OnClick", EventArgs.Empty);
         }
 
         [Fact]
@@ -331,9 +317,9 @@ namespace RalriFen.Tests
             f.Ui(() =>
             {
                 f.Form.pauseList.Add(3);
-                TaskFixture.Call(f.Form.editor, "buttonAddQueue_Click", null, EventArgs.Empty);
+                MainFixture.Call(f.Form.editor, "buttonAddQueue_Click", null, EventArgs.Empty);
             });
-            Assert.True(f.WaitFor(() => f.Queue.Nodes.Count == n + 1 && f.NetQueue.Nodes.Count == n + 1));
+            Assert.True(fx.WaitFor(() => f.Queue.Nodes.Count == n + 1 && f.NetQueue.Nodes.Count == n + 1, 20000));
             f.Ui(() =>
             {
                 var local = (FileQueueNodeParams)f.Queue.Nodes[0].Tag;
@@ -354,7 +340,7 @@ namespace RalriFen.Tests
             {
                 TreeListViewNode node = f.Queue.Nodes.Cast<TreeListViewNode>().First(nd => ((FileQueueNodeParams)nd.Tag).FileName == "rename.plgx");
                 int i = node.Index;
-                TaskFixture.Call(f.Form.editor, "treeTaskQueue_AfterLabelEdit", f.Queue, new ObjectEditEventArgs(node.SubItems[0], "Renamed task"));
+                MainFixture.Call(f.Form.editor, "treeTaskQueue_AfterLabelEdit", f.Queue, new ObjectEditEventArgs(node.SubItems[0], "Renamed task"));
                 Assert.Equal("Renamed task", ((FileQueueNodeParams)node.Tag).TaskName);
                 Assert.Equal("Renamed task", f.NetQueue.Nodes[i].SubItems[0].Text);
                 Assert.Equal("Renamed task", ((FileQueueNodeParams)f.NetQueue.Nodes[i].Tag).TaskName);
@@ -374,9 +360,9 @@ namespace RalriFen.Tests
                 TreeListViewNode node = f.Queue.Nodes[0];
                 Assert.Equal("delete.plgx", ((FileQueueNodeParams)node.Tag).FileName);
                 var r = node.SubItems[2].Bounds;
-                TaskFixture.Call(f.Form.editor, "treeTaskQueue_MouseClick", f.Queue, new MouseEventArgs(MouseButtons.Left, 1, r.X + 3, r.Y + r.Height / 2, 0));
+                MainFixture.Call(f.Form.editor, "treeTaskQueue_MouseClick", f.Queue, new MouseEventArgs(MouseButtons.Left, 1, r.X + 3, r.Y + r.Height / 2, 0));
             });
-            Assert.True(f.WaitFor(() => f.Queue.Nodes.Count == n - 1 && f.NetQueue.Nodes.Count == n - 1));
+            Assert.True(fx.WaitFor(() => f.Queue.Nodes.Count == n - 1 && f.NetQueue.Nodes.Count == n - 1, 20000));
             f.Ui(() => Assert.DoesNotContain(f.NetQueue.Nodes.Cast<TreeListViewNode>(), nd => ((FileQueueNodeParams)nd.Tag).FileName == "delete.plgx"));
             Assert.False(File.Exists(file));
         }
@@ -391,7 +377,7 @@ namespace RalriFen.Tests
                 // Newest on top: second, first. Ctrl-drag "second" onto the upper half of "first".
                 TreeListViewNode drag = f.Queue.Nodes[0], drop = f.Queue.Nodes[1];
                 var p = f.Queue.PointToScreen(new System.Drawing.Point(drop.Bounds.X + 5, drop.Bounds.Y + 2));
-                TaskFixture.Call(f.Form.editor, "treeTaskQueue_DragDrop", f.Queue, new DragEventArgs(new DataObject(drag), 8, p.X, p.Y, DragDropEffects.All, DragDropEffects.Move));
+                MainFixture.Call(f.Form.editor, "treeTaskQueue_DragDrop", f.Queue, new DragEventArgs(new DataObject(drag), 8, p.X, p.Y, DragDropEffects.All, DragDropEffects.Move));
                 Assert.Equal("first.plgx", ((FileQueueNodeParams)f.Queue.Nodes[0].Tag).FileName);
                 Assert.Equal("second.plgx", ((FileQueueNodeParams)f.Queue.Nodes[1].Tag).FileName);
                 Assert.Equal("first.plgx", ((FileQueueNodeParams)f.NetQueue.Nodes[0].Tag).FileName);
@@ -405,7 +391,7 @@ namespace RalriFen.Tests
             f.DropOnQueue(f.QueueFile("listed.plgx"));
             f.Ui(() =>
             {
-                TaskFixture.Call(f.Form.editor, "printListCreateToolStripMenuItem_Click", null, EventArgs.Empty);
+                MainFixture.Call(f.Form.editor, "printListCreateToolStripMenuItem_Click", null, EventArgs.Empty);
                 TreeListViewNode list = f.LastList();
                 Assert.Equal(FileQueueNodeType.PrintListNode, ((FileQueueNodeParams)list.Tag).NodeType);
                 Assert.Equal(FileQueueNodeType.PrintListNode, ((FileQueueNodeParams)f.NetQueue.Nodes[list.Index].Tag).NodeType);
@@ -413,7 +399,7 @@ namespace RalriFen.Tests
                 // A plain drag of the task onto the list adds it to the list.
                 TreeListViewNode task = f.Queue.Nodes.Cast<TreeListViewNode>().First(nd => ((FileQueueNodeParams)nd.Tag).FileName == "listed.plgx");
                 var p = f.Queue.PointToScreen(new System.Drawing.Point(list.Bounds.X + 5, list.Bounds.Y + 2));
-                TaskFixture.Call(f.Form.editor, "treeTaskQueue_DragDrop", f.Queue, new DragEventArgs(new DataObject(task), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+                MainFixture.Call(f.Form.editor, "treeTaskQueue_DragDrop", f.Queue, new DragEventArgs(new DataObject(task), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
                 list = f.LastList();
                 TreeListViewNode netList = f.NetQueue.Nodes[list.Index];
                 Assert.Single(list.Nodes);
