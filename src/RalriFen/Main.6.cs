@@ -295,8 +295,10 @@ namespace RalriFen
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
                     FillPrinterTypeCombo();
-                    // Плитки следуют списку сетевых принтеров, который правила страница настроек.
+                    // Плитки следуют списку сетевых принтеров, который правила страница настроек;
+                    // новые включённые принтеры получают плитку при повторном поиске.
                     StateTimer_Tick(this, EventArgs.Empty);
+                    UDPServerTimer.Start();
                 }
             }
         }
