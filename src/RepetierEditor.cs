@@ -747,30 +747,7 @@ namespace RalriFen.view
 
             SetButtonState(Main.conn.connected);
 
-            // XL types get a 360 by 360 by 610 area. Every other type, including None, gets 200 by
-            // 200 by 210.
-            if (TaskTime.TaskParams.PrinterType == PrinterType.DesignerXL || TaskTime.TaskParams.PrinterType == PrinterType.DesignerXLPro)
-            {
-                Main.printerSettings.XMax = 360;
-                Main.printerSettings.YMax = 360;
-
-                Main.printerSettings.BedLeft = 0;
-                Main.printerSettings.BedFront = 0;
-
-                Main.printerSettings.PrintAreaDepth = 360.001f;
-                Main.printerSettings.PrintAreaWidth = 360.001f;
-                Main.printerSettings.PrintAreaHeight = 610.001f;
-            } else {
-                Main.printerSettings.XMax = 200;
-                Main.printerSettings.YMax = 200;
-
-                Main.printerSettings.BedLeft = 0;
-                Main.printerSettings.BedFront = 0;
-
-                Main.printerSettings.PrintAreaDepth = 200.001f;
-                Main.printerSettings.PrintAreaWidth = 200.001f;
-                Main.printerSettings.PrintAreaHeight = 210.001f;
-            }
+            Main.SetPrintVolume(TaskTime.TaskParams.PrinterType);
             if (Main.main.jobPreview != null)
             {
                 var printerSettings = Main.printerSettings;

@@ -256,26 +256,7 @@ namespace RalriFen
             PrinterItem item = printerTypeCombo.SelectedItem as PrinterItem;
             if (item == null)
                 return;
-            if (item.Type == PrinterType.DesignerXL || item.Type == PrinterType.DesignerXLPro)
-            {
-                printerSettings.XMax = 360;
-                printerSettings.YMax = 360;
-                printerSettings.BedLeft = 0;
-                printerSettings.BedFront = 0;
-                printerSettings.PrintAreaDepth = 360.001f;
-                printerSettings.PrintAreaWidth = 360.001f;
-                printerSettings.PrintAreaHeight = 610.001f;
-            }
-            else
-            {
-                printerSettings.XMax = 200;
-                printerSettings.YMax = 200;
-                printerSettings.BedLeft = 0;
-                printerSettings.BedFront = 0;
-                printerSettings.PrintAreaDepth = 200.001f;
-                printerSettings.PrintAreaWidth = 200.001f;
-                printerSettings.PrintAreaHeight = 210.001f;
-            }
+            SetPrintVolume(item.Type);
             Update3D();
             stlComposer1.ChangeNodesAndSTL(item.Type == PrinterType.Designer || item.Type == PrinterType.DesignerClassic
                                            || item.Type == PrinterType.DesignerX || item.Type == PrinterType.DesignerXL);
@@ -283,6 +264,22 @@ namespace RalriFen
                 stlComposer1.updateSTLState((STL)node.Tag);
             threedview.UpdateChanges();
             repetierKey.SetValue("SelectedPrinter", (int)item.Type);
+        }
+
+        /// <summary>
+        /// The print area of a printer type: XL types get 360 by 360 by 610, every other type
+        /// (including None) 200 by 200 by 210.
+        /// </summary>
+        public static void SetPrintVolume(PrinterType type)
+        {
+            bool xl = type == PrinterType.DesignerXL || type == PrinterType.DesignerXLPro;
+            printerSettings.XMax = xl ? 360 : 200;
+            printerSettings.YMax = xl ? 360 : 200;
+            printerSettings.BedLeft = 0;
+            printerSettings.BedFront = 0;
+            printerSettings.PrintAreaDepth = xl ? 360.001f : 200.001f;
+            printerSettings.PrintAreaWidth = xl ? 360.001f : 200.001f;
+            printerSettings.PrintAreaHeight = xl ? 610.001f : 210.001f;
         }
 
         /// <summary>
