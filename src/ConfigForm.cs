@@ -61,7 +61,6 @@ namespace RalriFen.view
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(1320, 700);
-            AcceptButton = okButton;
             CancelButton = cancelButton;
             Controls.Add(tabs);
             Controls.Add(buttons);

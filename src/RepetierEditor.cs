@@ -1605,9 +1605,10 @@ namespace RalriFen.view
 
             if (e.Data.GetDataPresent(typeof(TreeListViewNode)))
             {
-                // Bit 8 of KeyState is the Ctrl key. A Ctrl-drag moves nodes; a plain drag copies,
-                // which adds an item to a print list or lifts it out as a task.
-                if ((e.KeyState & 8) == 8 && ((e.AllowedEffect & DragDropEffects.Move) == DragDropEffects.Move))
+                // Bit 8 of KeyState is the Ctrl key (Mono leaves it out, so the modifier keys count
+                // too). A Ctrl-drag moves nodes; a plain drag copies, which adds an item to a print
+                // list or lifts it out as a task.
+                if (((e.KeyState & 8) == 8 || (Control.ModifierKeys & Keys.Control) == Keys.Control) && ((e.AllowedEffect & DragDropEffects.Move) == DragDropEffects.Move))
                     e.Effect = DragDropEffects.Move;
                 else
                     e.Effect = DragDropEffects.Copy;

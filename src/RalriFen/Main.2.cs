@@ -493,13 +493,17 @@ namespace RalriFen
                             QueueBinding(),
                             new EndpointAddress(QueueAddress(proc.Id))))
                         {
-                            IQueueNodeChanger pipeProxy = pipeFactory.CreateChannel();
-                            // A copy whose service is not open (still starting, or closing) is skipped.
+                            // A copy whose service is not open (still starting, or closing) is skipped;
+                            // under Mono CreateChannel already connects.
                             try
                             {
+                                IQueueNodeChanger pipeProxy = pipeFactory.CreateChannel();
                                 pipeProxy.SendQueueNode(mode, taskInfo, oldIndex, newIndex, parentIndex, level);
                             }
                             catch (CommunicationException)
+                            {
+                            }
+                            catch (System.Net.Sockets.SocketException)
                             {
                             }
                         }

@@ -292,6 +292,9 @@ namespace RalriFen
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
                     FillPrinterTypeCombo();
+                    // Printers unticked on the page lose their tile, as with the tile's close button.
+                    foreach (PrinterNetControl pnc in netLayoutPanel.Controls.OfType<PrinterNetControl>().Where(p => !p.Printer.Enabled).ToList())
+                        Pnc_Closing(pnc, EventArgs.Empty);
                     // Плитки следуют списку сетевых принтеров, который правила страница настроек;
                     // новые включённые принтеры получают плитку при повторном поиске.
                     StateTimer_Tick(this, EventArgs.Empty);
@@ -617,8 +620,6 @@ namespace RalriFen
 
             editor.LoadFromReg();
             UDPServerTimer.Start();
-            if (startFile != null)
-                LoadGCodeOrSTL(startFile);
         }
 
         /// <summary>
@@ -646,7 +647,8 @@ namespace RalriFen
         /// <summary>
         /// Name of the program a process runs. Under Mono other processes are seen as mono-sgen
         /// (only the own process gets its assembly name), so there the name is the .exe on the
-        /// process's command line.
+        /// process's command line, when the process is the Mono runtime (a launcher such as a shell
+        /// that only names the .exe is not a copy).
         /// </summary>
         public static string ProcessProgramName(Process proc)
         {
@@ -654,9 +656,11 @@ namespace RalriFen
             {
                 try
                 {
-                    foreach (string arg in File.ReadAllText("/proc/" + proc.Id.ToString() + "/cmdline").Split('\0'))
-                        if (arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
-                            return Path.GetFileNameWithoutExtension(arg);
+                    string[] args = File.ReadAllText("/proc/" + proc.Id.ToString() + "/cmdline").Split('\0');
+                    if (Path.GetFileName(args[0]).StartsWith("mono"))
+                        foreach (string arg in args)
+                            if (arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
+                                return Path.GetFileNameWithoutExtension(arg);
                 }
                 catch
                 {
@@ -669,6 +673,10 @@ namespace RalriFen
         private void Main_Shown(object sender, EventArgs e)
         {
             Update3D();
+            // Under Mono InvokeRequired is false on other threads until Load has returned, so the
+            // start file is loaded once the window is shown.
+            if (startFile != null)
+                LoadGCodeOrSTL(startFile);
         }
 
         private void Main_FormClosing(object sender, FormClosingEventArgs e)

@@ -709,7 +709,8 @@ namespace RalriFen.view.utils
             var args = new ToolTipDataEventArgs();
             PrinterQueueListGetToolTipData?.Invoke(row, args);
             taskToolTipParams = args.TaskParams;
-            if (taskToolTipParams != null)
+            // As in the queue tree: only a task with a picture gets the drawn tooltip.
+            if (taskToolTipParams != null && taskToolTipParams.Icon != null)
                 taskToolTip.Show(row.TaskName, row, 0, row.Height);
         }
 
@@ -759,10 +760,14 @@ namespace RalriFen.view.utils
         private void listRow_MouseDown(object sender, MouseEventArgs e)
         {
             Selected = true;
-            selectedList = (sender as Control).Tag as PrintListItem;
+            // The row's MouseDown comes from its child controls too; the list is the row's Tag.
+            Control clicked = sender as Control;
+            while (!(clicked is PrinterQueueSimpleItem))
+                clicked = clicked.Parent;
+            selectedList = clicked.Tag as PrintListItem;
             listNameBox.Text = selectedList.PrintListName;
             foreach (Control row in listsFlow.Controls)
-                row.BackColor = (row == sender) ? Color.FromArgb(131, 147, 201) : ((row.Tag as PrintListItem).Guid == activeListGuid) ? Color.FromArgb(200, 199, 207) : Color.FromArgb(235, 235, 235);
+                row.BackColor = (row == clicked) ? Color.FromArgb(131, 147, 201) : ((row.Tag as PrintListItem).Guid == activeListGuid) ? Color.FromArgb(200, 199, 207) : Color.FromArgb(235, 235, 235);
             if (e.Clicks == 2)
                 activateListButton_Click(sender, e);
         }

@@ -299,6 +299,34 @@ namespace RalriFen.Tests
         }
 
         [Fact]
+        public void QueueRowOfATaskWithoutPictureGetsNoDrawnToolTip()
+        {
+            PrinterNetControl tile = f.Tile();
+            TreeListViewNode node = f.TaskNode("plain", 1);
+            Guid guid = ((FileQueueNodeParams)node.Tag).TaskParams.Guid;
+            // The task is in the local queue too, where the tooltip's details come from.
+            f.Ui(() => f.Form.editor.treeTaskQueue.Nodes.Add(node));
+            try
+            {
+                lock (f.StandIn.Sync)
+                    f.StandIn.Lists[0].Tasks.Add(new StandInPrinter.TaskEntry { Guid = guid, Name = "plain", Qty = 1 });
+                Assert.True(f.WaitFor(() => f.Row(tile, guid) != null));
+                // The printer's queue is shown when its tile is selected.
+                f.Ui(() => f.Form.netControl.IsPolygonTasks = false);
+                f.Ui(() => tile.Selected = true);
+                f.Ui(() => MainFixture.Call(tile, "Row_MouseHover", f.Row(tile, guid), EventArgs.Empty));
+                // The drawn tooltip needs the picture; its window must not come up.
+                Assert.False(f.Ui(() => ((Control)MainFixture.Get(MainFixture.Get(tile, "taskToolTip"), "tooltip_window")).Visible));
+            }
+            finally
+            {
+                f.Ui(() => f.Form.editor.treeTaskQueue.Nodes.Remove(node));
+                lock (f.StandIn.Sync)
+                    f.StandIn.Lists[0].Tasks.RemoveAll(t => t.Guid == guid);
+            }
+        }
+
+        [Fact]
         public void PrinterQueueIsShownRenamedCopiedAndDeleted()
         {
             PrinterNetControl tile = f.Tile();
@@ -399,8 +427,9 @@ namespace RalriFen.Tests
             Assert.True(f.WaitFor(() => rows.Controls.Cast<Control>().Any(r => ((PrintListItem)r.Tag).Guid == listGuid)));
             f.Ui(() =>
             {
+                // A click on the list's name: the row's MouseDown comes from its child control.
                 Control row = rows.Controls.Cast<Control>().First(r => ((PrintListItem)r.Tag).Guid == listGuid);
-                MainFixture.Call(tile, "listRow_MouseDown", row, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                MainFixture.Call(tile, "listRow_MouseDown", MainFixture.Get(row, "taskName"), new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                 MainFixture.Call(tile, "activateListButton_Click", null, EventArgs.Empty);
             });
             Assert.True(f.WaitFor(() => f.StandIn.ActiveList == listGuid));

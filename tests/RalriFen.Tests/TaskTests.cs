@@ -348,6 +348,32 @@ namespace RalriFen.Tests
         }
 
         [Fact]
+        public void QueueChangeSkipsLauncherThatOnlyNamesTheProgram()
+        {
+            // A shell whose command line names this program's .exe (as xvfb-run's does) is no copy
+            // with a queue service: the change is not sent to it, and nothing throws.
+            string exe = System.Diagnostics.Process.GetCurrentProcess().ProcessName + ".exe";
+            using (var shell = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/bin/sh", "-c \"sleep 30; true\" sh " + exe) { UseShellExecute = false }))
+            {
+                try
+                {
+                    Thread.Sleep(300);
+                    f.DropOnQueue(f.QueueFile("launcher.plgx"));
+                    f.Ui(() =>
+                    {
+                        TreeListViewNode node = f.Queue.Nodes.Cast<TreeListViewNode>().First(nd => ((FileQueueNodeParams)nd.Tag).FileName == "launcher.plgx");
+                        MainFixture.Call(f.Form.editor, "treeTaskQueue_AfterLabelEdit", f.Queue, new ObjectEditEventArgs(node.SubItems[0], "Still running"));
+                        Assert.Equal("Still running", ((FileQueueNodeParams)node.Tag).TaskName);
+                    });
+                }
+                finally
+                {
+                    shell.Kill();
+                }
+            }
+        }
+
+        [Fact]
         public void DeleteQueueTaskRemovesBothNodesAndFile()
         {
             f.DropOnQueue(f.QueueFile("delete.plgx"));
