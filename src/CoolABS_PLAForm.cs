@@ -29,7 +29,7 @@ namespace RalriFen.view
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = Trans.T("N_FILAMENT");
+            Text = Trans.T("L_CHOOSE_FILAMENT");
         }
 
         /// <summary>

@@ -142,11 +142,11 @@ namespace RalriFen.view
             nameBox.Text = Trans.T("S_PROFILE_NEW");
             addButton.Location = new Point(280, 10);
             addButton.Size = new Size(110, 26);
-            addButton.Text = Trans.T("B_CONFIG_ADD");
+            addButton.Text = Trans.T("B_PROFILE_ADD");
             addButton.Click += addButton_Click;
             deleteButton.Location = new Point(396, 10);
             deleteButton.Size = new Size(110, 26);
-            deleteButton.Text = Trans.T("B_CONFIG_DELETE");
+            deleteButton.Text = Trans.T("B_PROFILE_DELETE");
             deleteButton.Click += deleteButton_Click;
             paramsTabs.Location = new Point(280, 40);
             paramsTabs.Size = new Size(400, 290);

@@ -183,6 +183,8 @@ namespace RalriFen
             conn.eventJobProgress += OnJobProgress;
             InitPrinterConnection();
             languageChanged += translate;
+            languageChanged += editor.translate;
+            languageChanged += netControl.translate;
             активацияПОToolStripMenuItem.Click += активацияПОToolStripMenuItem_Click;
 
             LoadPrinterList();
@@ -347,6 +349,9 @@ namespace RalriFen
                 slider.Visible = value == PolygonMode.pmGCode && editor.getContentArray().Count > 0;
 
                 StateTimer.Enabled = value == PolygonMode.pmPrint;
+                // A loaded task sets its own printer's volume: in model mode the combo's printer counts.
+                if (value == PolygonMode.pmModel)
+                    printerTypeCombo_SelectedIndexChanged(printerTypeCombo, EventArgs.Empty);
                 threedview.UpdateChanges();
             }
         }

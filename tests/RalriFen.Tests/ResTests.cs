@@ -53,12 +53,17 @@ namespace RalriFen.Tests
                 en.PerformClick();
                 Assert.Equal("&File", file.Text);
                 Assert.Equal("Select printer:", Get<Control>(f.Form, "printerSelectLabel").Text);
+                // The task editor and the printers panel follow too.
+                Assert.Equal("Task overview", Get<Control>(f.Form.editor, "taskButton").Text);
+                Assert.Equal("Task queue", Get<Control>(f.Form.netControl, "taskButton").Text);
                 Assert.True(en.Checked);
                 Assert.False(ru.Checked);
 
                 ru.PerformClick();
                 Assert.Equal("&Файл", file.Text);
                 Assert.Equal("Выберите принтер:", Get<Control>(f.Form, "printerSelectLabel").Text);
+                Assert.Equal("Обзор задания", Get<Control>(f.Form.editor, "taskButton").Text);
+                Assert.Equal("Очередь заданий", Get<Control>(f.Form.netControl, "taskButton").Text);
                 Assert.True(ru.Checked);
                 Assert.False(en.Checked);
             });

@@ -199,6 +199,36 @@ namespace RalriFen.Tests
         }
 
         [Fact]
+        public void BackInModelModeTheChosenPrinterSetsTheVolume()
+        {
+            ComboBox combo = f.Form.printerTypeCombo;
+            object old = f.Ui(() => combo.SelectedItem);
+            var xl = new PrinterItem { Type = PrinterType.DesignerXL };
+            f.Ui(() =>
+            {
+                combo.Items.Add(xl);
+                combo.SelectedItem = xl;
+            });
+            try
+            {
+                // The task is made for a 200 mm printer; its preview takes that volume.
+                f.Open(f.SlicedTask("small.gcode"), Lines);
+                Assert.Equal(200f, f.Ui(() => Main.printerSettings.XMax));
+                f.Ui(() => f.Form.Mode = PolygonMode.pmModel);
+                Assert.Equal(360f, f.Ui(() => Main.printerSettings.XMax));
+                Assert.Equal(610.001f, f.Ui(() => Main.printerSettings.PrintAreaHeight));
+            }
+            finally
+            {
+                f.Ui(() =>
+                {
+                    combo.Items.Remove(xl);
+                    combo.SelectedItem = old;
+                });
+            }
+        }
+
+        [Fact]
         public void LayerSliderLimitsThePreview()
         {
             f.Open(f.SlicedTask("slider.gcode"), Lines);
