@@ -401,7 +401,7 @@ namespace RalriFen.view
                         if (deleteRectangle.Contains(e.Location) && node.Tag != null)
                         {
                             var param = node.Tag as FileQueueNodeParams;
-                            if (param.NodeType == FileQueueNodeType.PrintListItemNode)
+                            if (param.NodeType == FileQueueNodeType.PrintListNode)
                             {
                                 DialogResult dr = DialogResult.Yes;
                                 if (node.Nodes.Count > 0)
@@ -515,7 +515,7 @@ namespace RalriFen.view
                 DoubleClickTimer.Stop();
                 SelectedNode = null;
                 var param = node.Tag as FileQueueNodeParams;
-                if (param.NodeType != FileQueueNodeType.PrintListItemNode)
+                if (param.NodeType != FileQueueNodeType.PrintListNode)
                 {
                     string file = Path.Combine(Main.main.tasksPath, param.FileName);
                     if (!File.Exists(file))
@@ -811,7 +811,7 @@ namespace RalriFen.view
             canExpand = false;
             if (e.Data.GetDataPresent(typeof(TreeListViewNode)))
             {
-                if (((e.KeyState & 8) == 8) && ((e.AllowedEffect & DragDropEffects.Move) == DragDropEffects.Move))
+                if (((e.KeyState & 8) == 8 || (Control.ModifierKeys & Keys.Control) == Keys.Control) && ((e.AllowedEffect & DragDropEffects.Move) == DragDropEffects.Move))
                 {
                     e.Effect = DragDropEffects.Move;
                 }

@@ -10,6 +10,19 @@ namespace RalriFen.view.utils
     {
         private bool _canChangeValueByMouseWheel = true;
 
+        public MyNumericUpDownCompact()
+        {
+            // Under Mono a key's KeyUp is raised only by the inner edit box, so it is passed on;
+            // on Windows the box hands it to this control itself and raises no KeyUp of its own.
+            foreach (Control control in Controls)
+            {
+                if (control is TextBox)
+                {
+                    control.KeyUp += (s, e) => OnKeyUp(e);
+                }
+            }
+        }
+
         public bool CanChangeValueByMouseWheel
         {
             get { return _canChangeValueByMouseWheel; }

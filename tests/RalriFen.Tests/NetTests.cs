@@ -350,8 +350,10 @@ namespace RalriFen.Tests
 
             f.Ui(() =>
             {
-                ((NumericUpDown)MainFixture.Get(row, "upDownEditor")).Value = 3;
-                MainFixture.Call(row, "UpDownEditor_KeyUp", null, new KeyEventArgs(Keys.Return));
+                var copies = (NumericUpDown)MainFixture.Get(row, "upDownEditor");
+                copies.Value = 3;
+                // Return typed in the editor's edit box.
+                MainFixture.Call(copies.Controls.OfType<TextBox>().First(), "OnKeyUp", new KeyEventArgs(Keys.Return));
             });
             Assert.True(f.WaitFor(() => row.Qty == 3 && f.StandInTask(guid).Qty == 3));
 

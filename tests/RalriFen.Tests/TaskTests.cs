@@ -469,5 +469,72 @@ namespace RalriFen.Tests
                 Assert.Equal(3, ((FileQueueNodeParams)netList.Nodes[0].Tag).TaskCopiesCount);
             });
         }
+
+        [Fact]
+        public void PrintersPageQueueDeletesAndOpensTheClickedListOrItem()
+        {
+            f.DropOnQueue(f.QueueFile("alpha.plgx"));
+            f.DropOnQueue(f.QueueFile("beta.plgx"));
+            f.DropOnQueue(f.QueueFile("gamma.plgx"));
+            var page = f.Form.netControl.ncPolygonTasks;
+            Func<TreeListViewNode, string> name = nd => ((FileQueueNodeParams)nd.Tag).FileName;
+            Func<TreeListViewNode> list = () => f.NetQueue.Nodes.Cast<TreeListViewNode>().First(nd => nd.Nodes.Cast<TreeListViewNode>().Any(c => name(c) == "gamma.plgx"));
+            Action<string, TreeListViewNode, int, int> mouse = (handler, nd, subItem, clicks) =>
+            {
+                var r = nd.SubItems[subItem].Bounds;
+                MainFixture.Call(page, handler, f.NetQueue, new MouseEventArgs(MouseButtons.Left, clicks, r.X + 3, r.Y + r.Height / 2, 0));
+            };
+            f.Ui(() =>
+            {
+                f.Form.Mode = PolygonMode.pmPrint;
+                f.Form.netControl.IsPolygonTasks = true;
+                // Newest on top: gamma, beta, alpha. A plain drag of alpha onto gamma makes a list
+                // of both, and one of beta onto that list adds beta to it.
+                foreach (string source in new[] { "alpha.plgx", "beta.plgx" })
+                {
+                    TreeListViewNode target = source == "alpha.plgx" ? f.NetQueue.Nodes[0] : list();
+                    var p = f.NetQueue.PointToScreen(new System.Drawing.Point(target.Bounds.X + 5, target.Bounds.Y + 2));
+                    TreeListViewNode drag = f.NetQueue.Nodes.Cast<TreeListViewNode>().First(nd => name(nd) == source);
+                    MainFixture.Call(page, "treeNetTaskQueue_DragDrop", f.NetQueue, new DragEventArgs(new DataObject(drag), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+                }
+                Assert.Equal(new[] { "gamma.plgx", "alpha.plgx", "beta.plgx" }, list().Nodes.Cast<TreeListViewNode>().Select(name));
+                list().Expand();
+            });
+
+            // A double-click on the list changes nothing; one on its item alpha opens alpha.
+            int n = f.Ui(() => f.NetQueue.Nodes.Count);
+            DialogDriver driver = f.Ui(() => new DialogDriver());
+            try
+            {
+                f.Ui(() => mouse("treeNetTaskQueue_MouseDoubleClick", list(), 0, 2));
+                Assert.Empty(driver.Messages);
+            }
+            finally
+            {
+                f.Ui(() => driver.Dispose());
+            }
+            Assert.Equal(n, f.Ui(() => f.NetQueue.Nodes.Count));
+            f.Ui(() =>
+            {
+                f.Form.GCodeSaved = true;
+                mouse("treeNetTaskQueue_MouseDoubleClick", list().Nodes[1], 0, 2);
+            });
+            Assert.True(fx.WaitFor(() => f.Form.gCode_filename == Path.Combine(f.Form.tasksPath, "alpha.plgx"), 20000), "list item not opened");
+
+            // The cross of item alpha asks, then takes that item only out of both lists.
+            f.AnswerYes();
+            f.Ui(() => mouse("treeNetTaskQueue_MouseClick", list().Nodes[1], 2, 1));
+            Assert.True(fx.WaitFor(() => list().Nodes.Count == 2, 20000), "list item not deleted");
+            f.Ui(() =>
+            {
+                Assert.Equal(n, f.NetQueue.Nodes.Count);
+                Assert.Equal(new[] { "gamma.plgx", "beta.plgx" }, f.Queue.Nodes[list().Index].Nodes.Cast<TreeListViewNode>().Select(name));
+            });
+
+            // The cross of the list asks, then takes the list out of both queues.
+            f.AnswerYes();
+            f.Ui(() => mouse("treeNetTaskQueue_MouseClick", list(), 2, 1));
+            Assert.True(fx.WaitFor(() => f.NetQueue.Nodes.Count == n - 1 && f.Queue.Nodes.Count == n - 1, 20000), "list not deleted");
+        }
     }
 }
