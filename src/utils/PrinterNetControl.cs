@@ -617,6 +617,8 @@ namespace RalriFen.view.utils
             PrintListInsertTaskItem insert = row.Tag as PrintListInsertTaskItem;
             if (insert == null)
                 return;
+            // The row raises this before it takes its finished state: the answer is applied after that.
+            await Task.Yield();
             var answer = (insert is PrintListInsertTaskItemEx) ? await Printer.PrintListInsertTaskEx(insert as PrintListInsertTaskItemEx) : await Printer.PrintListInsertTask(insert);
             if (row.IsDisposed)
                 return;
