@@ -330,8 +330,8 @@ namespace RalriFen.view
             if (MessageBox.Show(model.Trans.T1("L_REALLY_DELETE_PRINTER",comboPrinter.Text), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 String printerToDelete = (string)this.comboPrinter.Text;
-                // DeleteSubKeyTree throws if no profile exists under this name.
-                printerKey.DeleteSubKeyTree(this.comboPrinter.Text);
+                // A name with no saved profile (typed into the box) has nothing to delete.
+                printerKey.DeleteSubKeyTree(this.comboPrinter.Text, false);
                 comboPrinter.Items.Remove(printerToDelete);
                 comboPrinter.Text = "";
                 // When the list becomes empty, the connection keeps the deleted printer's name.

@@ -223,6 +223,12 @@ namespace RalriFen.Tests
                     Main.conn.open();
                     Assert.False(Main.conn.connected);
                     Assert.True(Main.conn.conn_error);
+
+                    // Deleting a name that was typed but never saved deletes no saved profile.
+                    ps.comboPrinter.Text = "serialtest-unsaved";
+                    using (new DialogAnswerer())
+                        Click(Field<Control>(ps, "buttonDelete"));
+                    Assert.NotNull(ps.printerKey.OpenSubKey("serialtest"));
                 }
                 finally
                 {
