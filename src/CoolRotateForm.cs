@@ -58,10 +58,13 @@ namespace RalriFen.view
         }
 
         /// <summary>
-        /// Runs on uncheck as well as check. Transformation 1, 2 and 3 go with X, Y and Z.
+        /// Runs on uncheck as well as check; only the checked axis loads its angle. Transformation 1,
+        /// 2 and 3 go with X, Y and Z.
         /// </summary>
         private void XAxis_CheckedChanged(object sender, EventArgs e)
         {
+            if (!XAxis.Checked)
+                return;
                 this.axis_val.Value = (decimal)this._stl.Rotation.x;
             
             Main.Transformation = 1;
@@ -70,6 +73,8 @@ namespace RalriFen.view
 
         private void YAxis_CheckedChanged(object sender, EventArgs e)
         {
+            if (!YAxis.Checked)
+                return;
             this.axis_val.Value = (decimal)this._stl.Rotation.y;
             
             Main.Transformation = 2;
@@ -78,6 +83,8 @@ namespace RalriFen.view
 
         private void ZAxis_CheckedChanged(object sender, EventArgs e)
         {
+            if (!ZAxis.Checked)
+                return;
             this.axis_val.Value = (decimal)this._stl.Rotation.z;
             
             Main.Transformation = 3;
