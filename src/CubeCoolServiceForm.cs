@@ -11,6 +11,7 @@ namespace RalriFen.view
     int[] filament_rej_speeds = { 1000, 200 };
 
     bool IsPlasticChange = false;
+    bool serviceClosing = false;
 
     Panel panel;
     Label caption;
@@ -199,7 +200,8 @@ namespace RalriFen.view
           for (int m = 0; m > -100; m--)
           {
             Main.conn.injectManualCommand("G1 E" + m.ToString() + " F400", true);       // Retract 1mm of filament
-            while (Main.conn.injectCommands.Count > 0) Application.DoEvents();
+            while (Main.conn.injectCommands.Count > 0 && !serviceClosing) Application.DoEvents();
+            if (serviceClosing) return;
           }
 
           Main.conn.injectManualCommand("M104 S0", true);
@@ -438,6 +440,7 @@ namespace RalriFen.view
         Main.conn.injectManualCommand("M104 T0 S0", true);
         Main.conn.injectManualCommand("M104 T1 S0", true);
       }
+      serviceClosing = true;
 
       // Manual control also turns the bed heater off. The print panel belongs to the main window,
       // so it is removed here rather than being disposed along with this form.
