@@ -110,9 +110,16 @@ namespace RalriFen.view
                 // Killing the process raises Exited, which closes the dialog through FinishUpdate.
                 if (outLine.Data.Contains("timeout")) // произошла ошибка записи
                 {
-                    if (avrdude != null)
+                    var p = avrdude;
+                    if (p != null)
                     {
-                        avrdude.Kill();
+                        try
+                        {
+                            p.Kill();
+                        }
+                        catch
+                        {
+                        }
                     }
                 }
                 else
