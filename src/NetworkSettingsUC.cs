@@ -180,12 +180,14 @@ namespace RalriFen.view
             hg = new HourGlass();
             IPHostEntry host;
             host = Dns.GetHostEntry(Dns.GetHostName());
+            bool listenerStarted = false;
             foreach (IPAddress ip in host.AddressList)
             {
                 if (ip.AddressFamily == AddressFamily.InterNetwork)
                 {
                     // One listener is started per IPv4 address. UDPServer_Completed counts them
                     // down, and the UI comes back only when the last one finishes.
+                    listenerStarted = true;
                     interfaceCnt++;
                     // Port 0 lets the system choose a free local port.
                     IPEndPoint ep = new IPEndPoint(ip, 0);
@@ -199,6 +201,11 @@ namespace RalriFen.view
                         await Task.Delay(1000);
                     }
                 }
+            }
+            if (!listenerStarted)
+            {
+                GUIEnable = true;
+                hg.Dispose();
             }
         }
 
