@@ -145,6 +145,12 @@ namespace RalriFen
                             break;
                     }
                 }
+                else if ((webClientState)e.UserState == webClientState.csHEXFile)
+                {
+                    Main.main.animatedPP.HideInfoText(RalriFen.view.utils.ProgressID.FIRMWARE_DOWNLOAD);
+                    MessageBox.Show(RalriFen.model.Trans.T("MB_UPDATE_PRINTER_ERROR"), RalriFen.model.Trans.T("MB_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    RalriFen.Main.conn.open();
+                }
             }
         }
 

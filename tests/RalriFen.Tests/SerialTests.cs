@@ -521,6 +521,7 @@ namespace RalriFen.Tests
             server.Start();
             int serverPort = ((IPEndPoint)server.LocalEndpoint).Port;
             List<string> requests = new List<string>();
+            bool hexMissing = false;
             Thread serving = new Thread(() =>
             {
                 try
@@ -537,7 +538,7 @@ namespace RalriFen.Tests
                             byte[] body = request.Contains("version.txt")
                                 ? Encoding.GetEncoding(1251).GetBytes("1.05\r\nhttp://127.0.0.1:" + serverPort + "/fw/sw.hex\r\nНовая прошивка\r\n")
                                 : Encoding.ASCII.GetBytes("; firmware\r\n:00000001FF\r\n");
-                            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+                            byte[] head = Encoding.ASCII.GetBytes((hexMissing && !request.Contains("version.txt") ? "HTTP/1.0 404 Not Found" : "HTTP/1.0 200 OK") + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
                             s.Write(head, 0, head.Length);
                             s.Write(body, 0, body.Length);
                         }
@@ -578,6 +579,17 @@ namespace RalriFen.Tests
                     }
                     Assert.False(File.Exists(Path.Combine(install, "Prog", "internet_sw.hex")));
                     Assert.False(File.Exists(Path.Combine(install, "Prog", "sw.hex")));
+                    Assert.True(WaitFor(() => Main.conn.connected));
+
+                    // A firmware file that can't be had: the error is told and the printer is connected again.
+                    hexMissing = true;
+                    using (DialogAnswerer answer = new DialogAnswerer())
+                    {
+                        answer.answers["MessageBoxWithCheckBoxForm"] = f => f.DialogResult = DialogResult.OK;
+                        ClickItem(m, "checkForUpdatesToolStripMenuItem");
+                        Assert.True(WaitFor(() => answer.messages.Count > 0, 30000), "no result of the failed download");
+                        Assert.Contains(Trans.T("MB_UPDATE_PRINTER_ERROR"), answer.messages[0]);
+                    }
                     Assert.True(WaitFor(() => Main.conn.connected));
                 });
             }
