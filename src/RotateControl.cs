@@ -99,6 +99,8 @@ namespace RalriFen.view
 
         private void XAxis_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.XAxis.Checked)
+                return;
             this.axis_val.Value = (decimal)this._stl.Rotation.x;
             Main.Transformation = 1;
             Main.main.threedview.UpdateChanges();
@@ -106,6 +108,8 @@ namespace RalriFen.view
 
         private void YAxis_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.YAxis.Checked)
+                return;
             this.axis_val.Value = (decimal)this._stl.Rotation.y;
             Main.Transformation = 2;
             Main.main.threedview.UpdateChanges();
@@ -113,6 +117,8 @@ namespace RalriFen.view
 
         private void ZAxis_CheckedChanged(object sender, EventArgs e)
         {
+            if (!this.ZAxis.Checked)
+                return;
             this.axis_val.Value = (decimal)this._stl.Rotation.z;
             Main.Transformation = 3;
             Main.main.threedview.UpdateChanges();
