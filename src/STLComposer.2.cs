@@ -41,7 +41,7 @@ namespace RalriFen.view
                 List<STL> new_stl_s = SplitSTLList(tmp_stl);
                 foreach (STL new_stl in new_stl_s)
                 {
-                    new_stl.Center(Main.printerSettings.PrintAreaWidth / 2, Main.printerSettings.PrintAreaDepth / 2);
+                    new_stl.Center(Main.printerSettings.BedLeft + Main.printerSettings.PrintAreaWidth / 2, Main.printerSettings.BedFront + Main.printerSettings.PrintAreaDepth / 2);
                     new_stl.Land();
 
                     // Shells that come out with an empty list are dropped and get neither a node

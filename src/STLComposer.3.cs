@@ -102,9 +102,9 @@ namespace RalriFen.view
 
                         STL new_stl = stl_to.copySTL();
                         new_stl.CopyFromSTL(stl1);
-                        // Centred on the middle of the print area, e.g. a 200 x 200 area gives
-                        // (100, 100).
-                        new_stl.Center(Main.printerSettings.PrintAreaWidth / 2, Main.printerSettings.PrintAreaDepth / 2);
+                        // Centred on the middle of the print area, e.g. a 200 x 200 area at bed
+                        // offset 0 gives (100, 100).
+                        new_stl.Center(Main.printerSettings.BedLeft + Main.printerSettings.PrintAreaWidth / 2, Main.printerSettings.BedFront + Main.printerSettings.PrintAreaDepth / 2);
                         new_stl.Land();
 
                         clone.Tag = new_stl;
