@@ -585,6 +585,7 @@ namespace RalriFen.view
         private void sheatheCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             this.SetUserMode();
+            if (this.sheatheCheckBox.Checked) this.optimumCheckBox.Checked = false;
         }
     }
 }

@@ -787,6 +787,7 @@ namespace RalriFen.view
         private void sheatheCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             SetUserMode();
+            if (sheatheCheckBox.Checked) optimumCheckBox.Checked = false;
         }
 
         private void soplo1Combo_SelectedIndexChanged(object sender, EventArgs e)

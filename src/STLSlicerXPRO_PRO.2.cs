@@ -491,6 +491,7 @@ namespace RalriFen.view
         private void sheatheCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             SetUserMode();
+            if (sheatheCheckBox.Checked) optimumCheckBox.Checked = false;
         }
 
         /// <summary>

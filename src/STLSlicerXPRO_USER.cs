@@ -638,6 +638,7 @@ namespace RalriFen.view
         private void sheatheCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             this.SetUserMode();
+            if (this.sheatheCheckBox.Checked) this.optimumCheckBox.Checked = false;
         }
 
         private void soplo1Combo_SelectedIndexChanged(object sender, EventArgs e)
