@@ -70,7 +70,7 @@ namespace RalriFen.view
             }
             else if (this.support.Checked)
             {
-                SupportParamsClass class2 = STLSliceClass_X_PRO.SupportTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][this.soluble.Checked];
+                SupportParamsClass class2 = STLSliceClass_X_PRO.SupportTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][args.Soluble];
                 args.ZGap = (float) class2.ZGap;
                 args.MainXYGap = (float) class2.MainXYGap;
                 args.ZBand = (float) class2.ZBand;

@@ -61,7 +61,7 @@ namespace RalriFen.view
             {
                 // Only the first nozzle is used as the key. The combo handlers keep both nozzle
                 // combos on the same index.
-                var supportParameters = STLSliceClass_X_PRO.SupportTypes[(soplo1Combo.SelectedItem as CustomComboBoxItem).Value][soluble.Checked];
+                var supportParameters = STLSliceClass_X_PRO.SupportTypes[(soplo1Combo.SelectedItem as CustomComboBoxItem).Value][args.Soluble];
                 args.ZGap = (float)supportParameters.ZGap;
                 args.MainXYGap = (float)supportParameters.MainXYGap;
                 args.ZBand = (float)supportParameters.ZBand;
