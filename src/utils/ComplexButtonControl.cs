@@ -62,6 +62,7 @@ namespace RalriFen.view.utils {
 				this.selected = value;
 				if (this.small) {
 					if (this.selected) {
+						TextControl.ForeColor = Color.White;
 						leftPanel.BackgroundImage = Properties.Resources._4_Knopka_printera_levo;
 						centerPanel.BackgroundImage = Properties.Resources._6_Knopka_printera_centr;
 						rightPanel.BackgroundImage = Properties.Resources._5_Knopka_printera_pravo;
