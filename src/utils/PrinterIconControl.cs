@@ -184,6 +184,8 @@ namespace RalriFen.view.utils
             }
             set
             {
+                if(!value && !showActivateState)
+                    return;
                 showActivateState = value;
                 // Hiding records the current height as the one to restore, then shrinks by the
                 // strip height. E.g. 138 shown becomes 120 hidden, and showing again returns to
