@@ -142,13 +142,13 @@ namespace RalriFen.view.utils
 			Size availableSize = this.DisplayRectangle.Size;
 			availableSize.Width -= listIconPanel.Width;
 
-			// Only states that show an icon give up its 18 pixels; printing leaves 171.
+			// The error panel keeps its 18 pixels in every state, even with no icon; this leaves 171.
 			switch (state)
 			{
 				case PQIStateType.pqiPrinterQueuePrinting: errorPanel.BackgroundImage = Properties.Resources.taskPrinting; availableSize.Width -= errorPanel.Width; break;
 				case PQIStateType.pqiPrinterQueuePrintError:
 				case PQIStateType.pqiTFTPErrorState: errorPanel.BackgroundImage = Properties.Resources.printListError; availableSize.Width -= errorPanel.Width; break;
-				default: errorPanel.BackgroundImage = null; break;
+				default: errorPanel.BackgroundImage = null; availableSize.Width -= errorPanel.Width; break;
 			}
 
 			if (isList)
