@@ -123,13 +123,13 @@ namespace RalriFen.view
                 {
                     // ToolTip keeps its window handle non-public, so it is read by reflection.
                     IntPtr hWnd = (IntPtr)typeof(ToolTip).GetProperty("Handle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tt);
-                    int computerScreenShot = GetClassLong(hWnd, GCL_STYLE);
+                    int classStyle = GetClassLong(hWnd, GCL_STYLE);
                     // GCL_STYLE reads the window class style. Clearing CS_DROPSHADOW changes the
                     // class, so it affects every window of that class, not only this tooltip.
-                    if ((computerScreenShot & CS_DROPSHADOW) == CS_DROPSHADOW)
+                    if ((classStyle & CS_DROPSHADOW) == CS_DROPSHADOW)
                     {
-                        computerScreenShot = computerScreenShot & ~CS_DROPSHADOW;
-                        SetClassLong(hWnd, GCL_STYLE, computerScreenShot);
+                        classStyle = classStyle & ~CS_DROPSHADOW;
+                        SetClassLong(hWnd, GCL_STYLE, classStyle);
                     }
                 }
             }
@@ -676,8 +676,8 @@ namespace RalriFen.view
                     foreach (string file in fileList)
                     {
                         // Extensions are compared case-insensitively, so "A.GCODE" is accepted.
-                        var ext = file.ToLower();
-                        if (ext.EndsWith(".plg") || ext.EndsWith(".plgx") || ext.EndsWith(".gcode"))
+                        var lowerName = file.ToLower();
+                        if (lowerName.EndsWith(".plg") || lowerName.EndsWith(".plgx") || lowerName.EndsWith(".gcode"))
                         {
                             if (!Directory.Exists(Main.main.tasksPath))
                             {
@@ -685,16 +685,16 @@ namespace RalriFen.view
                             }
                             if (File.Exists(file))
                             {
-                                FileInfo file_stream = new FileInfo(file);
+                                FileInfo fileInfo = new FileInfo(file);
                                 string rootPathDrive = Path.GetPathRoot(file);
                                 // A 10 MiB margin is required beyond the file size on the dropped
                                 // file's drive. For example, a 50 MiB file needs at least
                                 // 52,428,800 + 10,485,760 = 62,914,560 bytes free. A failing check
                                 // returns and drops the remaining files too.
-                                long freespace_stub = 10 * 1024 * 1024;
-                                long file_length = file_stream.Length;
+                                long freeSpaceMargin = 10 * 1024 * 1024;
+                                long file_length = fileInfo.Length;
                                 long freespace = Main.GetTotalFreeSpace(rootPathDrive);
-                                if (freespace < (file_length + freespace_stub))
+                                if (freespace < (file_length + freeSpaceMargin))
                                 {
 
                                     MessageBox.Show(Trans.T("MB_NO_FREE_SPACE_ON_DISK2"), Trans.T("MB_SAVE_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -771,15 +771,15 @@ namespace RalriFen.view
                     // an existing file.
                     if (!fw.Rewriting)
                     {
-                        FileInfo file_stream = new FileInfo(fw.FileName);
+                        FileInfo fileInfo = new FileInfo(fw.FileName);
                         treeNetTaskQueue.SuspendUpdate();
                         Main.main.editor.treeTaskQueue.SuspendUpdate();
-                        Main.InsertFileNameToTreeListView(treeNetTaskQueue, file_stream, "");
-                        Main.InsertFileNameToTreeListView(Main.main.editor.treeTaskQueue, file_stream, "");
+                        Main.InsertFileNameToTreeListView(treeNetTaskQueue, fileInfo, "");
+                        Main.InsertFileNameToTreeListView(Main.main.editor.treeTaskQueue, fileInfo, "");
                         treeNetTaskQueue.ResumeUpdate();
                         Main.main.editor.treeTaskQueue.ResumeUpdate();
 
-                        Main.SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmNewNode, file_stream.FullName, 0, 0, 0, 0);
+                        Main.SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmNewNode, fileInfo.FullName, 0, 0, 0, 0);
                     }
                 }
                 else

@@ -42,22 +42,22 @@ namespace RalriFen.view
                 newPIC.Location = new Point(x_position, y_position);
                 x_position += newPIC.Width + 5;
 
-                foreach (Control member1 in profPanel.WorkingArea.Controls)
+                foreach (Control control in profPanel.WorkingArea.Controls)
                 {
-                    if (member1 is PrinterIconControl)
+                    if (control is PrinterIconControl)
                     {
-                        var pic = member1 as PrinterIconControl;
+                        var pic = control as PrinterIconControl;
                         if (pic.PrinterType == newPIC.PrinterType)
                         {
                             pic.Enabled = false;
                         }
                     }
                 }
-                foreach (Control member2 in eduPanel.WorkingArea.Controls)
+                foreach (Control control in eduPanel.WorkingArea.Controls)
                 {
-                    if (member2 is PrinterIconControl)
+                    if (control is PrinterIconControl)
                     {
-                        var pic = member2 as PrinterIconControl;
+                        var pic = control as PrinterIconControl;
                         if (pic.PrinterType == newPIC.PrinterType)
                         {
                             pic.Enabled = false;
@@ -65,11 +65,11 @@ namespace RalriFen.view
                     }
                 }
 
-                foreach (Control member2 in archPanel.WorkingArea.Controls)
+                foreach (Control control in archPanel.WorkingArea.Controls)
                 {
-                    if (member2 is PrinterIconControl)
+                    if (control is PrinterIconControl)
                     {
-                        var pic = member2 as PrinterIconControl;
+                        var pic = control as PrinterIconControl;
                         if (pic.PrinterType == newPIC.PrinterType)
                         {
                             pic.Enabled = false;

@@ -36,14 +36,14 @@ namespace RalriFen.view
 
                 try
                 {
-                    foreach (string filename1 in files)
+                    foreach (string droppedFile in files)
                     {
                         // The lowercased name is used only to match the extension; the loader gets
                         // the name as dropped.
-                        string filename = filename1.ToLower();
-                        if (filename.EndsWith(".stl") || filename.EndsWith(".obj") || filename.EndsWith(".amf") || filename.EndsWith(".3ds"))
+                        string lowerName = droppedFile.ToLower();
+                        if (lowerName.EndsWith(".stl") || lowerName.EndsWith(".obj") || lowerName.EndsWith(".amf") || lowerName.EndsWith(".3ds"))
                         {
-                            Main.main.LoadGCodeOrSTL(filename1, null);
+                            Main.main.LoadGCodeOrSTL(droppedFile, null);
                         }
                     }
                 }
@@ -60,7 +60,7 @@ namespace RalriFen.view
                 {
                     TreeListViewNode node = ((TreeListViewNode)e.Data.GetData((typeof(TreeListViewNode))));
 
-                    STL stl1 = (STL)node.Tag;
+                    STL draggedStl = (STL)node.Tag;
 
                     TreeListViewNode node_to = treeSTLObjects.GetNodeAt(pt);
                     // Dropping on empty space or on the dragged node itself does nothing.
@@ -75,7 +75,7 @@ namespace RalriFen.view
                     if (node.Level == 0 && node_to.Level == 0)
                     {
                         List<int> modelnum_from = new List<int>();
-                        List<int> modelnun_to = new List<int>();
+                        List<int> modelnum_to = new List<int>();
                         TreeListViewNodeCollection nodelistfrom = new TreeListViewNodeCollection();
                         TreeListViewNodeCollection nodelistto = new TreeListViewNodeCollection();
 
@@ -101,7 +101,7 @@ namespace RalriFen.view
                         nodelistto.Add(clone);
 
                         STL new_stl = stl_to.copySTL();
-                        new_stl.CopyFromSTL(stl1);
+                        new_stl.CopyFromSTL(draggedStl);
                         // Centred on the middle of the print area, e.g. a 200 x 200 area at bed
                         // offset 0 gives (100, 100).
                         new_stl.Center(Main.printerSettings.BedLeft + Main.printerSettings.PrintAreaWidth / 2, Main.printerSettings.BedFront + Main.printerSettings.PrintAreaDepth / 2);
@@ -121,11 +121,11 @@ namespace RalriFen.view
                         // the clone in the target's place among the remaining nodes.
                         treeSTLObjects.Nodes.Insert(node_to.Index, clone);
 
-                        cont.models.Remove(stl1);
+                        cont.models.Remove(draggedStl);
                         treeSTLObjects.Nodes.Remove(node);
                         cont.models.Remove(stl_to);
                         treeSTLObjects.Nodes.Remove(node_to);
-                        modelnun_to.Add(clone.Index);
+                        modelnum_to.Add(clone.Index);
 
                         treeSTLObjects.SelectedNode = clone;
 
@@ -133,7 +133,7 @@ namespace RalriFen.view
 
                         Main.main.history.Do(new SplitSTLMemento(
                             nodelistfrom, modelnum_from,
-                            nodelistto, modelnun_to
+                            nodelistto, modelnum_to
                             ));
 
                         // Autoposition runs only when more than one model remains.
@@ -299,12 +299,12 @@ namespace RalriFen.view
                     if (tri.shell == 0)
                     {
                         tri.shell = ++currentshell;
-                        HashSet<STLTriangle> list1 = new HashSet<STLTriangle>();
-                        HashSet<STLTriangle> list2 = new HashSet<STLTriangle>();
-                        list1.Add(tri);
-                        while (list1.Count > 0)
+                        HashSet<STLTriangle> frontier = new HashSet<STLTriangle>();
+                        HashSet<STLTriangle> nextFrontier = new HashSet<STLTriangle>();
+                        frontier.Add(tri);
+                        while (frontier.Count > 0)
                         {
-                            foreach (STLTriangle tri1 in list1)
+                            foreach (STLTriangle tri1 in frontier)
                             {
                                 // The second pass reports 75 to 100. Each triangle is counted
                                 // once, because it enters a frontier only when its shell is first
@@ -328,15 +328,15 @@ namespace RalriFen.view
                                         if (tri2.shell == 0)
                                         {
                                             tri2.shell = currentshell;
-                                            list2.Add(tri2);
+                                            nextFrontier.Add(tri2);
                                         }
                                     }
                                 }
                             }
                             // The next round visits only the triangles newly labelled in this
                             // round.
-                            list1 = list2;
-                            list2 = new HashSet<STLTriangle>();
+                            frontier = nextFrontier;
+                            nextFrontier = new HashSet<STLTriangle>();
                         }
                     }
                 }
@@ -401,7 +401,7 @@ namespace RalriFen.view
         }
             
 
-        private static int vertextHash(Vector3 v)
+        private static int vertexHash(Vector3 v)
         {
             return ((int)(v.X * 4.0)) ^ ((int)v.Y << 16) ^ ((int)v.Z << 8) ^ ((int)v.Z ^ ((int)v.Y << 8));
         }

@@ -36,22 +36,22 @@ namespace RalriFen.view
 		{
 			TreeListViewNode node = target.Composer.treeSTLObjects.Nodes[this.index];
             // The node's Tag must hold an STL, or the next line fails.
-            STL obj = node.Tag as STL;
+            STL stl = node.Tag as STL;
 
-            Coord3D cPosition = obj.Position;
+            Coord3D cPosition = stl.Position;
 			
 			// Built before the fields are overwritten. Its constructor copies x and y out at once,
 			// so it keeps the old values even if Coord3D is shared by reference. Only x and y are
 			// restored, and z stays as it is.
-			IMemento<STLTreeListView> temp = new MoveSTLMemento(this.index, cPosition);
-            obj.Position.x = this.xPos;
-            obj.Position.y = this.yPos;
+			IMemento<STLTreeListView> inverse = new MoveSTLMemento(this.index, cPosition);
+            stl.Position.x = this.xPos;
+            stl.Position.y = this.yPos;
             // The composer's state is updated before the view is refreshed and the screenshot view
             // is prepared.
-            target.Composer.updateSTLState(obj);
+            target.Composer.updateSTLState(stl);
             target.Control.UpdateChanges();
             target.Control.PrepareScreenShotView();
-            return temp;
+            return inverse;
 		}
 	}//class MoveSTLMemento
 
@@ -82,36 +82,36 @@ namespace RalriFen.view
         public override IMemento<STLTreeListView> Restore(STLTreeListView target)
         {
             TreeListViewNode node = target.Composer.treeSTLObjects.Nodes[this.index];
-            STL obj = node.Tag as STL;
+            STL stl = node.Tag as STL;
 
-            Coord3D cRotation = obj.Rotation;
-            Coord3D cPosition = obj.Position;
+            Coord3D cRotation = stl.Rotation;
+            Coord3D cPosition = stl.Position;
 
             // The returned memento gets the inverse matrix. Example: if this one carries a +90°
             // turn about Z, the returned one carries −90°, so the pair cancels.
-            IMemento<STLTreeListView> temp = new RotationSTLMemento(this.index, cRotation, cPosition, OpenTK.Matrix4.Invert(this._matrix));
+            IMemento<STLTreeListView> inverse = new RotationSTLMemento(this.index, cRotation, cPosition, OpenTK.Matrix4.Invert(this._matrix));
 			// The mesh transform is applied through invTrans before the angle and position fields
 			// are written back, and the view is then regenerated from both.
-			obj.invTrans = _matrix;
-			obj.restoreSTLtransformation();
+			stl.invTrans = _matrix;
+			stl.restoreSTLtransformation();
 
-            obj.Rotation.x = this.xAngle;
-            obj.Rotation.y = this.yAngle;
-            obj.Rotation.z = this.zAngle;
+            stl.Rotation.x = this.xAngle;
+            stl.Rotation.y = this.yAngle;
+            stl.Rotation.z = this.zAngle;
 
-            obj.Position.x = this.xPos;
-            obj.Position.y = this.yPos;
-            obj.Position.z = this.zPos;
+            stl.Position.x = this.xPos;
+            stl.Position.y = this.yPos;
+            stl.Position.z = this.zPos;
 
-			obj.ForceViewRegeneration();
+			stl.ForceViewRegeneration();
 
-            target.Composer.updateSTLState(obj);
+            target.Composer.updateSTLState(stl);
 			// Rotation changes the bounding size, so the dimensions are recomputed. A move keeps
 			// them.
 			target.Composer.UpdateSTLDimensions();
             target.Control.UpdateChanges();
             target.Control.PrepareScreenShotView();
-            return temp;
+            return inverse;
         }
     }//class RotationSTLMemento
 
@@ -141,32 +141,32 @@ namespace RalriFen.view
 		public override IMemento<STLTreeListView> Restore(STLTreeListView target)
 		{
 			TreeListViewNode node = target.Composer.treeSTLObjects.Nodes[this.index];
-			STL obj = node.Tag as STL;
+			STL stl = node.Tag as STL;
 
-			Coord3D cScale = obj.Scale;
-			Coord3D cPosition = obj.Position;
+			Coord3D cScale = stl.Scale;
+			Coord3D cPosition = stl.Position;
 
 			// Works like the rotation memento. The inverse matrix lets the returned memento undo
 			// this restore.
-			IMemento<STLTreeListView> temp = new ScaleSTLMemento(this.index, cScale, cPosition, OpenTK.Matrix4.Invert(this._matrix));
-			obj.invTrans = _matrix;
-			obj.restoreSTLtransformation();
+			IMemento<STLTreeListView> inverse = new ScaleSTLMemento(this.index, cScale, cPosition, OpenTK.Matrix4.Invert(this._matrix));
+			stl.invTrans = _matrix;
+			stl.restoreSTLtransformation();
 
-			obj.Scale.x = this.xScale;
-			obj.Scale.y = this.yScale;
-			obj.Scale.z = this.zScale;
+			stl.Scale.x = this.xScale;
+			stl.Scale.y = this.yScale;
+			stl.Scale.z = this.zScale;
 
-			obj.Position.x = this.xPos;
-			obj.Position.y = this.yPos;
-			obj.Position.z = this.zPos;
+			stl.Position.x = this.xPos;
+			stl.Position.y = this.yPos;
+			stl.Position.z = this.zPos;
 
-			obj.ForceViewRegeneration();
+			stl.ForceViewRegeneration();
 
-			target.Composer.updateSTLState(obj);
+			target.Composer.updateSTLState(stl);
 			target.Composer.UpdateSTLDimensions();
 			target.Control.UpdateChanges();
 			target.Control.PrepareScreenShotView();
-			return temp;
+			return inverse;
 		}
 	}//class ScaleSTLMemento
 }//namespace RalriFen.view

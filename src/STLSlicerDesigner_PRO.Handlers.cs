@@ -70,15 +70,15 @@ namespace RalriFen.view
             }
             else if (this.support.Checked)
             {
-                SupportParamsClass class2 = STLSliceClass_X_PRO.SupportTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][args.Soluble];
-                args.ZGap = (float) class2.ZGap;
-                args.MainXYGap = (float) class2.MainXYGap;
-                args.ZBand = (float) class2.ZBand;
-                args.SupportInflate = (float) class2.SupportInflate;
-                args.InterfaceLinesAngle = class2.InterfaceLinesAngle;
-                args.InterfaceLinesWidth = (float) class2.InterfaceLineWidth;
-                args.InterfaceLinesGap = (float) class2.InterfaceLinesGap;
-                args.XYGap = (float) class2.XYGap;
+                SupportParamsClass supportParams = STLSliceClass_X_PRO.SupportTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][args.Soluble];
+                args.ZGap = (float) supportParams.ZGap;
+                args.MainXYGap = (float) supportParams.MainXYGap;
+                args.ZBand = (float) supportParams.ZBand;
+                args.SupportInflate = (float) supportParams.SupportInflate;
+                args.InterfaceLinesAngle = supportParams.InterfaceLinesAngle;
+                args.InterfaceLinesWidth = (float) supportParams.InterfaceLineWidth;
+                args.InterfaceLinesGap = (float) supportParams.InterfaceLinesGap;
+                args.XYGap = (float) supportParams.XYGap;
             }
             // The adhesion type is the Tag of the checked radio button. This expects exactly one
             // button in the panel to be checked, since FirstOrDefault returns null when none is.
@@ -155,49 +155,49 @@ namespace RalriFen.view
                     this.internalInfill.ValueChanged -= new EventHandler(this.Params_ValueChanged);
                     // The preset table is keyed by the first nozzle's value and then by the preset
                     // index, so the second nozzle never chooses the preset.
-                    PresetParamsClass class2 = STLSliceClass_X_PRO.PresetTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][this.presetBox.SelectedIndex];
-                    this.externalPerim.Value = class2.ExternalPerim;
-                    this.internalPerim.Value = class2.InternalPerim;
-                    this.externalInfill.Value = class2.ExternalInfill;
-                    this.internalInfill.Value = class2.InternalInfill;
-                    this.seamDepth.Value = class2.SeamDepth;
-                    this.seamGap.Value = class2.SeamGap;
-                    this.seamJitter.Value = class2.SeamJitter;
-                    this.seamAlignment.Value = class2.SeamAlignment;
-                    this.hideSeamInCorners.Checked = class2.HideSeamInCornersChecked;
-                    this.skirt.Checked = class2.SkirtChecked;
-                    this.brimGap.Enabled = class2.BrimGapEnabled;
-                    this.brimDia.Enabled = class2.BrimDiaEnabled;
-                    this.brimGap.Value = class2.BrimGap;
-                    this.infillPattern.SelectedIndex = class2.InfillPattern;
-                    this.layerHeight.Value = class2.LayerHeight;
-                    this.firstLayerHeight.Value = class2.FirstLayerHeight;
-                    this.perimWidth.Value = class2.PerimWidth;
-                    this.infillWidth.Value = class2.InfillWidth;
-                    this.skinWidth.Value = class2.SkinWidth;
-                    this.perimetersCount.Value = class2.PerimetersCount;
-                    this.sparseInfill.Value = class2.SparseInfill;
+                    PresetParamsClass preset = STLSliceClass_X_PRO.PresetTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][this.presetBox.SelectedIndex];
+                    this.externalPerim.Value = preset.ExternalPerim;
+                    this.internalPerim.Value = preset.InternalPerim;
+                    this.externalInfill.Value = preset.ExternalInfill;
+                    this.internalInfill.Value = preset.InternalInfill;
+                    this.seamDepth.Value = preset.SeamDepth;
+                    this.seamGap.Value = preset.SeamGap;
+                    this.seamJitter.Value = preset.SeamJitter;
+                    this.seamAlignment.Value = preset.SeamAlignment;
+                    this.hideSeamInCorners.Checked = preset.HideSeamInCornersChecked;
+                    this.skirt.Checked = preset.SkirtChecked;
+                    this.brimGap.Enabled = preset.BrimGapEnabled;
+                    this.brimDia.Enabled = preset.BrimDiaEnabled;
+                    this.brimGap.Value = preset.BrimGap;
+                    this.infillPattern.SelectedIndex = preset.InfillPattern;
+                    this.layerHeight.Value = preset.LayerHeight;
+                    this.firstLayerHeight.Value = preset.FirstLayerHeight;
+                    this.perimWidth.Value = preset.PerimWidth;
+                    this.infillWidth.Value = preset.InfillWidth;
+                    this.skinWidth.Value = preset.SkinWidth;
+                    this.perimetersCount.Value = preset.PerimetersCount;
+                    this.sparseInfill.Value = preset.SparseInfill;
                     // currentInfillIndex is set before infill.Value because the infill value is
                     // read from infillArray at this index.
-                    this.currentInfillIndex = class2.InfillIndex;
-                    this.support.Checked = class2.SupportChecked;
-                    this.raft.Checked = class2.RaftChecked;
-                    this.soluble.Checked = class2.SolubleChecked;
-                    this.soluble.Enabled = class2.SolubleEnabled;
-                    this.customCheckBox.Checked = class2.CustomSupportChecked;
-                    this.customCheckBox.Enabled = class2.CustomSupportEnabled;
-                    this.optimumCheckBox.Checked = class2.OptimumCheckBoxChecked;
-                    this.optimumCheckBox.Enabled = class2.OptimumCheckBoxEnabled;
-                    this.sheatheCheckBox.Checked = class2.SheatheCheckBoxChecked;
-                    this.sheatheCheckBox.Enabled = class2.SheatheCheckBoxEnabled;
-                    this.switchPanel.Enabled = class2.SwitchPanelEnabled;
-                    this.supportSwitch.SwitchPosition = class2.SupportSwitch;
+                    this.currentInfillIndex = preset.InfillIndex;
+                    this.support.Checked = preset.SupportChecked;
+                    this.raft.Checked = preset.RaftChecked;
+                    this.soluble.Checked = preset.SolubleChecked;
+                    this.soluble.Enabled = preset.SolubleEnabled;
+                    this.customCheckBox.Checked = preset.CustomSupportChecked;
+                    this.customCheckBox.Enabled = preset.CustomSupportEnabled;
+                    this.optimumCheckBox.Checked = preset.OptimumCheckBoxChecked;
+                    this.optimumCheckBox.Enabled = preset.OptimumCheckBoxEnabled;
+                    this.sheatheCheckBox.Checked = preset.SheatheCheckBoxChecked;
+                    this.sheatheCheckBox.Enabled = preset.SheatheCheckBoxEnabled;
+                    this.switchPanel.Enabled = preset.SwitchPanelEnabled;
+                    this.supportSwitch.SwitchPosition = preset.SupportSwitch;
                     this.infill.Value = (decimal) STLSlicerXPRO.infillArray[this.currentInfillIndex];
                     // Density and angle always come from the non-soluble entry for the first
                     // nozzle, whatever state the soluble box is in.
-                    SupportParamsClass class3 = STLSliceClass_X_PRO.SupportTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][false];
-                    this.supportDensity.Value = (decimal) class3.SupportDensity;
-                    this.supportAngle.Value = (decimal) class3.SupportAngle;
+                    SupportParamsClass supportParams = STLSliceClass_X_PRO.SupportTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][false];
+                    this.supportDensity.Value = (decimal) supportParams.SupportDensity;
+                    this.supportAngle.Value = (decimal) supportParams.SupportAngle;
                     // Density and angle show whenever support is on; the detailed gap, band,
                     // inflate and interface fields show only when custom support is also checked.
                     this.supportDensityLabel.Visible = this.supportDensity.Visible = this.support.Checked;

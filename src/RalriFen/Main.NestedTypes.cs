@@ -160,17 +160,17 @@ namespace RalriFen
 
             public void DoWork()
             {
-                RepetierEditor thisForm = Main.main.editor;
+                RepetierEditor editor = Main.main.editor;
                 visual = new GCodeVisual();
                 visual.showSelection = true;
-                switch (thisForm.ShowMode)
+                switch (editor.ShowMode)
                 {
                     case 0:
-                        visual.minLayer = thisForm.ShowMinLayer;
-                        visual.maxLayer = thisForm.ShowMaxLayer;
+                        visual.minLayer = editor.ShowMinLayer;
+                        visual.maxLayer = editor.ShowMaxLayer;
                         break;
                     case 1:
-                        visual.maxLayer = visual.minLayer = thisForm.ShowMaxLayer;
+                        visual.maxLayer = visual.minLayer = editor.ShowMaxLayer;
                         break;
                 }
 
@@ -246,22 +246,22 @@ namespace RalriFen
                     {
                         if (bounds.Height >= 4)
                             bounds.Inflate(0, -2);
-                        bool flag2 = item.RightToLeft == RightToLeft.Yes;
-                        Pen pen2 = flag2 ? SystemPens.ButtonHighlight : penDark;
-                        Pen pen3 = flag2 ? penDark : SystemPens.ButtonHighlight;
+                        bool rightToLeft = item.RightToLeft == RightToLeft.Yes;
+                        Pen firstPen = rightToLeft ? SystemPens.ButtonHighlight : penDark;
+                        Pen secondPen = rightToLeft ? penDark : SystemPens.ButtonHighlight;
                         int x = bounds.Width / 2;
-                        g.DrawLine(pen2, x, bounds.Top, x, bounds.Bottom);
+                        g.DrawLine(firstPen, x, bounds.Top, x, bounds.Bottom);
                         x++;
-                        g.DrawLine(pen3, x, bounds.Top, x, bounds.Bottom);
+                        g.DrawLine(secondPen, x, bounds.Top, x, bounds.Bottom);
                     }
                     else
                     {
                         if (bounds.Width >= 4)
                             bounds.Inflate(-2, 0);
-                        int dy = bounds.Height / 2;
-                        g.DrawLine(penDark, bounds.Left, dy, bounds.Right, dy);
-                        dy++;
-                        g.DrawLine(SystemPens.ButtonHighlight, bounds.Left, dy, bounds.Right, dy);
+                        int y = bounds.Height / 2;
+                        g.DrawLine(penDark, bounds.Left, y, bounds.Right, y);
+                        y++;
+                        g.DrawLine(SystemPens.ButtonHighlight, bounds.Left, y, bounds.Right, y);
                     }
                 }
                 finally

@@ -200,15 +200,15 @@ namespace RalriFen
                             else if (tst.StartsWith(";POLYGON_ACTIVE_SOPLO="))
                             {
                                 string[] ptst = tst.Split('=');
-                                int s2t = 0;
-                                int.TryParse(ptst[1], out s2t);
-                                result.ActiveSoplo = s2t;
+                                int activeSoplo = 0;
+                                int.TryParse(ptst[1], out activeSoplo);
+                                result.ActiveSoplo = activeSoplo;
                             }
                             else if (tst.StartsWith(";POLYGON_USER_TYPE"))
                             {
                                 string[] ptst = tst.Split('=');
-                                int s2t = 0;
-                                int.TryParse(ptst[1], out s2t);
+                                int userType = 0;
+                                int.TryParse(ptst[1], out userType);
                                 // The parsed value is not used. This branch always sets IsProUser
                                 // to false.
                                 result.IsProUser = false;
@@ -253,11 +253,11 @@ namespace RalriFen
                             else if (tst.StartsWith(";POLYGON_SUPPORT="))
                             {
                                 string[] ptst = tst.Split('=');
-                                int ssp = 0;
-                                int.TryParse(ptst[1], out ssp);
+                                int support = 0;
+                                int.TryParse(ptst[1], out support);
                                 // Any nonzero integer means true, and 0 or unparsable text means
                                 // false.
-                                result.Support = Convert.ToBoolean(ssp);
+                                result.Support = Convert.ToBoolean(support);
                             }
                             else if (tst.StartsWith(";POLYGON_SOLUBLE"))
                             {
@@ -453,8 +453,8 @@ namespace RalriFen
                 // Each copy listens on a pipe named after its own process id.
                 if (proc.Id != mypid && ProcessProgramName(proc) == myproc)
                 {
-                    string downer = Utils.GetProcessOwner(proc.Id);
-                    if (downer == myowner)
+                    string procOwner = Utils.GetProcessOwner(proc.Id);
+                    if (procOwner == myowner)
                     {
                         using (ChannelFactory<IQueueNodeChanger> pipeFactory =
                         new ChannelFactory<IQueueNodeChanger>(
@@ -485,8 +485,8 @@ namespace RalriFen
             {
                 if (proc.Id != mypid && ProcessProgramName(proc) == myproc)
                 {
-                    string downer = Utils.GetProcessOwner(proc.Id);
-                    if (downer == myowner)
+                    string procOwner = Utils.GetProcessOwner(proc.Id);
+                    if (procOwner == myowner)
                     {
                         using (ChannelFactory<IQueueNodeChanger> pipeFactory =
                         new ChannelFactory<IQueueNodeChanger>(
@@ -543,8 +543,8 @@ namespace RalriFen
                 // Takes a centred square as wide as the image is tall. For example, 800x600 gives
                 // x=100 and a 600x600 crop, which is then scaled to 250x250 for the preview.
                 Point p = new Point((bmp.Width - bmp.Height) / 2, 0);
-                System.Drawing.Image bmpRight = cropImage(bmp, new Rectangle(p, new Size(bmp.Height, bmp.Height)));
-                stlComposer1.screenShot.Image = resizeImage(bmpRight, new Size(250, 250));
+                System.Drawing.Image squareCrop = cropImage(bmp, new Rectangle(p, new Size(bmp.Height, bmp.Height)));
+                stlComposer1.screenShot.Image = resizeImage(squareCrop, new Size(250, 250));
             }
             else
             {

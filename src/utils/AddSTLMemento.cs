@@ -18,7 +18,7 @@ namespace RalriFen.view.utils
         {
             // Assumes the added model is still the last node; with an empty tree the index is -1.
             int last = target.Composer.treeSTLObjects.Nodes.Count - 1;
-            IMemento<STLTreeListView> this_memento = new RemoveSTLMemento(last, target.Composer.treeSTLObjects.Nodes[last]);
+            IMemento<STLTreeListView> inverse = new RemoveSTLMemento(last, target.Composer.treeSTLObjects.Nodes[last]);
             
             STL model = (STL)target.Composer.treeSTLObjects.Nodes[last].Tag;
             target.Composer.cont.models.Remove(model);
@@ -38,7 +38,7 @@ namespace RalriFen.view.utils
             target.Control.UpdateChanges();
             target.Control.PrepareScreenShotView();
 
-            return this_memento;
+            return inverse;
         }
     }
 }

@@ -151,11 +151,11 @@ namespace RalriFen.view.utils
                     break;
             }
 
-            IMemento<STLTreeListView> this_memento;
+            IMemento<STLTreeListView> inverse;
             // The inverse stores the value now in the edited column, so redo flips it back through
             // the same switch.
-            this_memento = new ChangeSoploSTLMemento(nodeLevel, nodeParentIndex, nodeIndex, subItemIndex, (int)node.SubItems[subItemIndex].Value);
-            return this_memento;
+            inverse = new ChangeSoploSTLMemento(nodeLevel, nodeParentIndex, nodeIndex, subItemIndex, (int)node.SubItems[subItemIndex].Value);
+            return inverse;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace RalriFen.view.utils
             TreeListViewNode node = target.Composer.treeSTLObjects.Nodes[index];
             // The inverse is built before removal so it captures the node that is about to be
             // detached.
-            IMemento<STLTreeListView> this_memento = new RemoveSTLMemento(index, node);
+            IMemento<STLTreeListView> inverse = new RemoveSTLMemento(index, node);
 
             STL model = (STL)target.Composer.treeSTLObjects.Nodes[index].Tag;
             target.Composer.cont.models.Remove(model);
@@ -44,7 +44,7 @@ namespace RalriFen.view.utils
             target.Control.UpdateChanges();
             target.Control.PrepareScreenShotView();
 
-            return this_memento;
+            return inverse;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace RalriFen.view.utils
 
         public override IMemento<STLTreeListView> Restore(STLTreeListView target)
         {
-            IMemento<STLTreeListView> this_memento = new InsertSTLMemento(index);
+            IMemento<STLTreeListView> inverse = new InsertSTLMemento(index);
 
             target.Composer.treeSTLObjects.SuspendUpdate();
             target.Composer.treeSTLObjects.Nodes.Insert(index, removed);
@@ -55,7 +55,7 @@ namespace RalriFen.view.utils
             target.Control.UpdateChanges();
             target.Control.PrepareScreenShotView();
 
-            return this_memento;
+            return inverse;
         }
     }
 }

@@ -35,7 +35,7 @@ namespace RalriFen.view.utils
 
         public override IMemento<STLTreeListView> Restore(STLTreeListView target)
         {
-            IMemento<STLTreeListView> this_memento = new SplitSTLMemento(addedList, addedIndexesList, removedList, removedIndexesList);
+            IMemento<STLTreeListView> inverse = new SplitSTLMemento(addedList, addedIndexesList, removedList, removedIndexesList);
 
             // Updates are suspended across all removals and inserts so the tree redraws once.
             target.Composer.treeSTLObjects.SuspendUpdate();
@@ -81,7 +81,7 @@ namespace RalriFen.view.utils
             target.Control.UpdateChanges();
             target.Control.PrepareScreenShotView();
 
-            return this_memento;
+            return inverse;
         }
     }
 }
