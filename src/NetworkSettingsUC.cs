@@ -55,17 +55,17 @@ namespace RalriFen.view
             // dropped and rebuilt here.
             listFilaments.Clear();
             listFilaments.OwnerDraw = true;
-            ColumnHeader ch3c1 = new ColumnHeader();
-            ch3c1.Width = 30;
-            listFilaments.Columns.Add(ch3c1);
-            ColumnHeader ch3c2 = new ColumnHeader();
+            ColumnHeader checkColumn = new ColumnHeader();
+            checkColumn.Width = 30;
+            listFilaments.Columns.Add(checkColumn);
+            ColumnHeader nameColumn = new ColumnHeader();
             // The name column takes what is left after the checkbox column and a scroll-bar-wide
             // spacer. With a 17-pixel scroll bar: 239 - 30 - 17 = 192.
-            ch3c2.Width = listFilaments.Width - ch3c1.Width - SystemInformation.VerticalScrollBarWidth;
-            listFilaments.Columns.Add(ch3c2);
-            ColumnHeader ch3c3 = new ColumnHeader();
-            ch3c3.Width = SystemInformation.VerticalScrollBarWidth;
-            listFilaments.Columns.Add(ch3c3);
+            nameColumn.Width = listFilaments.Width - checkColumn.Width - SystemInformation.VerticalScrollBarWidth;
+            listFilaments.Columns.Add(nameColumn);
+            ColumnHeader spacerColumn = new ColumnHeader();
+            spacerColumn.Width = SystemInformation.VerticalScrollBarWidth;
+            listFilaments.Columns.Add(spacerColumn);
 
             netPrintersList = list;
             netPrintersListKey = key;
@@ -434,9 +434,9 @@ namespace RalriFen.view
             }
             if ((listFilaments.Width == listFilaments.ClientSize.Width) && (listFilaments.Columns.Count == 2))
             {
-                ColumnHeader ch3c3 = new ColumnHeader();
-                ch3c3.Width = SystemInformation.VerticalScrollBarWidth;
-                listFilaments.Columns.Add(ch3c3);
+                ColumnHeader spacerColumn = new ColumnHeader();
+                spacerColumn.Width = SystemInformation.VerticalScrollBarWidth;
+                listFilaments.Columns.Add(spacerColumn);
             }
         }
 
@@ -457,16 +457,16 @@ namespace RalriFen.view
                 // The index is read before removal. The previous row is then selected, or the new
                 // first row when the first was removed. Removing row 3 selects row 2; removing row
                 // 0 selects the new row 0.
-                int sInd = listFilaments.SelectedItems[0].Index;
-                listFilaments.Items.RemoveAt(sInd);
+                int selectedIndex = listFilaments.SelectedItems[0].Index;
+                listFilaments.Items.RemoveAt(selectedIndex);
                 if (listFilaments.Items.Count > 0)
                 {
-                    if (sInd > 0)
+                    if (selectedIndex > 0)
                     {
-                        sInd--;
+                        selectedIndex--;
                     }
-                    listFilaments.Items[sInd].Selected = true;
-                    listFilaments.Items[sInd].EnsureVisible();
+                    listFilaments.Items[selectedIndex].Selected = true;
+                    listFilaments.Items[selectedIndex].EnsureVisible();
                 }
                 else
                 {

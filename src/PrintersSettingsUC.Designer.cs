@@ -220,7 +220,7 @@ namespace RalriFen.view
             this.printerIconControl7.Size = new System.Drawing.Size(126, 120);
             this.printerIconControl7.TabIndex = 2;
             this.printerIconControl7.Click += new System.EventHandler(this.printerIconControls_Click);
-            this.printerIconControl7.DoubleClick += new System.EventHandler(this.printerIconControl1_DoubleClick);
+            this.printerIconControl7.DoubleClick += new System.EventHandler(this.printerIconControls_DoubleClick);
             // 
             // printerIconControl6
             // 
@@ -234,7 +234,7 @@ namespace RalriFen.view
             this.printerIconControl6.Size = new System.Drawing.Size(126, 120);
             this.printerIconControl6.TabIndex = 1;
             this.printerIconControl6.Click += new System.EventHandler(this.printerIconControls_Click);
-            this.printerIconControl6.DoubleClick += new System.EventHandler(this.printerIconControl1_DoubleClick);
+            this.printerIconControl6.DoubleClick += new System.EventHandler(this.printerIconControls_DoubleClick);
             // 
             // eduPanel
             // 
@@ -278,7 +278,7 @@ namespace RalriFen.view
             this.printerIconControl5.Size = new System.Drawing.Size(126, 120);
             this.printerIconControl5.TabIndex = 1;
             this.printerIconControl5.Click += new System.EventHandler(this.printerIconControls_Click);
-            this.printerIconControl5.DoubleClick += new System.EventHandler(this.printerIconControl1_DoubleClick);
+            this.printerIconControl5.DoubleClick += new System.EventHandler(this.printerIconControls_DoubleClick);
             // 
             // profPanel
             // 
@@ -323,7 +323,7 @@ namespace RalriFen.view
             this.printerIconControl4.Size = new System.Drawing.Size(126, 120);
             this.printerIconControl4.TabIndex = 3;
             this.printerIconControl4.Click += new System.EventHandler(this.printerIconControls_Click);
-            this.printerIconControl4.DoubleClick += new System.EventHandler(this.printerIconControl1_DoubleClick);
+            this.printerIconControl4.DoubleClick += new System.EventHandler(this.printerIconControls_DoubleClick);
             // 
             // printerIconControl3
             // 
@@ -337,7 +337,7 @@ namespace RalriFen.view
             this.printerIconControl3.Size = new System.Drawing.Size(126, 120);
             this.printerIconControl3.TabIndex = 2;
             this.printerIconControl3.Click += new System.EventHandler(this.printerIconControls_Click);
-            this.printerIconControl3.DoubleClick += new System.EventHandler(this.printerIconControl1_DoubleClick);
+            this.printerIconControl3.DoubleClick += new System.EventHandler(this.printerIconControls_DoubleClick);
             // 
             // printerIconControl2
             // 
@@ -351,7 +351,7 @@ namespace RalriFen.view
             this.printerIconControl2.Size = new System.Drawing.Size(126, 120);
             this.printerIconControl2.TabIndex = 1;
             this.printerIconControl2.Click += new System.EventHandler(this.printerIconControls_Click);
-            this.printerIconControl2.DoubleClick += new System.EventHandler(this.printerIconControl1_DoubleClick);
+            this.printerIconControl2.DoubleClick += new System.EventHandler(this.printerIconControls_DoubleClick);
             // 
             // printerIconControl1
             // 
@@ -365,7 +365,7 @@ namespace RalriFen.view
             this.printerIconControl1.Size = new System.Drawing.Size(126, 120);
             this.printerIconControl1.TabIndex = 0;
             this.printerIconControl1.Click += new System.EventHandler(this.printerIconControls_Click);
-            this.printerIconControl1.DoubleClick += new System.EventHandler(this.printerIconControl1_DoubleClick);
+            this.printerIconControl1.DoubleClick += new System.EventHandler(this.printerIconControls_DoubleClick);
             // 
             // printersPanel
             // 

@@ -366,7 +366,7 @@ namespace RalriFen.view
             }
         }
 
-        private void printerIconControl1_DoubleClick(object sender, EventArgs e)
+        private void printerIconControls_DoubleClick(object sender, EventArgs e)
         {
             var printer = sender as PrinterIconControl;
             if (printer != null)

@@ -385,8 +385,8 @@ namespace RalriFen.view
         int _showMaxLayer;
         public double printingTime = 0;
 
-        int currentLayerVisualMode = -1;
-        int currentModeVisualMode = -1;
+        int savedShowMode = -1;
+        int savedShowMaxLayer = -1;
 
         bool canExpand = true;
         #endregion
@@ -716,8 +716,8 @@ namespace RalriFen.view
       
             // -1 clears any saved visual state, so the visual tab does not restore a layer from
             // the previous job.
-            currentLayerVisualMode = -1;
-            currentModeVisualMode = -1;
+            savedShowMode = -1;
+            savedShowMaxLayer = -1;
 
             Main.main.saveButton.Enabled = true;
             buttonSave.Enabled = true;
@@ -914,8 +914,8 @@ namespace RalriFen.view
         {
             // The current mode and top layer are saved, and the full model is shown while the task
             // tab is open. visualButton_Click restores them. -1 means nothing has been saved yet.
-            currentLayerVisualMode = ShowMode;
-            currentModeVisualMode = ShowMaxLayer;
+            savedShowMode = ShowMode;
+            savedShowMaxLayer = ShowMaxLayer;
             ShowMode = 0;
             ShowMaxLayer = MaxLayer;
             IsVisualEditor = false;
@@ -924,10 +924,10 @@ namespace RalriFen.view
         private void visualButton_Click(object sender, EventArgs e)
         {
             // State is restored only if it was saved since the last SetLines.
-            if (currentLayerVisualMode != -1 && currentModeVisualMode != -1)
+            if (savedShowMode != -1 && savedShowMaxLayer != -1)
             {
-                ShowMode = currentLayerVisualMode;
-                ShowMaxLayer = currentModeVisualMode;
+                ShowMode = savedShowMode;
+                ShowMaxLayer = savedShowMaxLayer;
 
             }
             IsVisualEditor = true;

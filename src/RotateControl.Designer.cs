@@ -132,8 +132,8 @@ namespace RalriFen.view
             this.b270.TransparentImage = null;
             this.b270.UseVisualStyleBackColor = false;
             this.b270.Click += new System.EventHandler(this.b270_Click);
-            this.b270.MouseEnter += new System.EventHandler(this.b0_MouseEnter);
-            this.b270.MouseLeave += new System.EventHandler(this.b0_MouseLeave);
+            this.b270.MouseEnter += new System.EventHandler(this.presetButton_MouseEnter);
+            this.b270.MouseLeave += new System.EventHandler(this.presetButton_MouseLeave);
             // 
             // b180
             // 
@@ -161,8 +161,8 @@ namespace RalriFen.view
             this.b180.TransparentImage = null;
             this.b180.UseVisualStyleBackColor = false;
             this.b180.Click += new System.EventHandler(this.b180_Click);
-            this.b180.MouseEnter += new System.EventHandler(this.b0_MouseEnter);
-            this.b180.MouseLeave += new System.EventHandler(this.b0_MouseLeave);
+            this.b180.MouseEnter += new System.EventHandler(this.presetButton_MouseEnter);
+            this.b180.MouseLeave += new System.EventHandler(this.presetButton_MouseLeave);
             // 
             // b90
             // 
@@ -190,8 +190,8 @@ namespace RalriFen.view
             this.b90.TransparentImage = null;
             this.b90.UseVisualStyleBackColor = false;
             this.b90.Click += new System.EventHandler(this.b90_Click);
-            this.b90.MouseEnter += new System.EventHandler(this.b0_MouseEnter);
-            this.b90.MouseLeave += new System.EventHandler(this.b0_MouseLeave);
+            this.b90.MouseEnter += new System.EventHandler(this.presetButton_MouseEnter);
+            this.b90.MouseLeave += new System.EventHandler(this.presetButton_MouseLeave);
             // 
             // b45
             // 
@@ -219,8 +219,8 @@ namespace RalriFen.view
             this.b45.TransparentImage = null;
             this.b45.UseVisualStyleBackColor = false;
             this.b45.Click += new System.EventHandler(this.b45_Click);
-            this.b45.MouseEnter += new System.EventHandler(this.b0_MouseEnter);
-            this.b45.MouseLeave += new System.EventHandler(this.b0_MouseLeave);
+            this.b45.MouseEnter += new System.EventHandler(this.presetButton_MouseEnter);
+            this.b45.MouseLeave += new System.EventHandler(this.presetButton_MouseLeave);
             // 
             // b0
             // 
@@ -248,8 +248,8 @@ namespace RalriFen.view
             this.b0.TransparentImage = null;
             this.b0.UseVisualStyleBackColor = false;
             this.b0.Click += new System.EventHandler(this.b0_Click);
-            this.b0.MouseEnter += new System.EventHandler(this.b0_MouseEnter);
-            this.b0.MouseLeave += new System.EventHandler(this.b0_MouseLeave);
+            this.b0.MouseEnter += new System.EventHandler(this.presetButton_MouseEnter);
+            this.b0.MouseLeave += new System.EventHandler(this.presetButton_MouseLeave);
             // 
             // ZAxis
             // 

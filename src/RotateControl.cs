@@ -210,12 +210,12 @@ namespace RalriFen.view
         /// <summary>
         /// All five preset buttons share this handler, so it styles the sender, not b0.
         /// </summary>
-        private void b0_MouseEnter(object sender, EventArgs e)
+        private void presetButton_MouseEnter(object sender, EventArgs e)
         {
             (sender as Button).BackgroundImage = Properties.Resources.knopka2;
         }
 
-        private void b0_MouseLeave(object sender, EventArgs e)
+        private void presetButton_MouseLeave(object sender, EventArgs e)
         {
             (sender as Button).BackgroundImage = Properties.Resources.knopka1;
         }

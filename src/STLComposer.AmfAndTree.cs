@@ -38,12 +38,12 @@ namespace RalriFen.view
 
            
             try {
-                using (ZipFile zip1 = new ZipFile(filename, System.Text.Encoding.GetEncoding(1251)))
+                using (ZipFile zip = new ZipFile(filename, System.Text.Encoding.GetEncoding(1251)))
                 {
                     bw.ReportProgress(253, Trans.T("INFO_FILE_UNZIP"));
                     String AMFFile = String.Empty;                    
-                    zip1.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(zip_ExtractProgress);
-                    foreach (ZipEntry e in zip1)
+                    zip.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(zip_ExtractProgress);
+                    foreach (ZipEntry e in zip)
                     {
                         AMFFile = e.FileName;
                         e.Extract(Path.GetTempPath(), ExtractExistingFileAction.OverwriteSilently);
@@ -91,22 +91,22 @@ namespace RalriFen.view
                     }
                 }
                 
-                XmlNodeList objectUnnesesaryNode = doc.SelectNodes("/amf/object");
-                if (objectUnnesesaryNode != null)
+                XmlNodeList objectNodes = doc.SelectNodes("/amf/object");
+                if (objectNodes != null)
                 {
                     int previousProgress = 0;
                     int k = 0;
                     ret = new List<STL>();
-                    int ii = 0;
+                    int objectNumber = 0;
                     // Each object
-                    foreach (XmlNode objectNode in objectUnnesesaryNode)
+                    foreach (XmlNode objectNode in objectNodes)
                     {
-                        XmlNodeList coordinatesListUnnesesaryNode = objectNode.SelectNodes(".//coordinates");
-                        XmlNodeList volumeListUnnesesaryNode = objectNode.SelectNodes(".//volume");
+                        XmlNodeList coordinateNodes = objectNode.SelectNodes(".//coordinates");
+                        XmlNodeList volumeNodes = objectNode.SelectNodes(".//volume");
 
-                        if (volumeListUnnesesaryNode != null)
+                        if (volumeNodes != null)
                         {
-                            ii++;
+                            objectNumber++;
                             STL stl = new STL();
                             stl.list = new List<STLTriangle>();
                             stl.filename = f_in;
@@ -127,20 +127,20 @@ namespace RalriFen.view
                             // Если имя в amf не указано, берем из файла
                             if (stl.name == string.Empty || stl.name == "Unknown")
                             {
-                                FileInfo fix = new FileInfo(f_in);
-                                if (objectUnnesesaryNode.Count > 1)
+                                FileInfo fileInfo = new FileInfo(f_in);
+                                if (objectNodes.Count > 1)
                                 {
-                                    stl.name = fix.Name.Insert(fix.Name.LastIndexOf("."), ii.ToString());
+                                    stl.name = fileInfo.Name.Insert(fileInfo.Name.LastIndexOf("."), objectNumber.ToString());
                                 }
                                 else
                                 {
-                                    stl.name = fix.Name;
+                                    stl.name = fileInfo.Name;
                                 }
                             }
 
                             DateTime t = File.GetLastWriteTime(stl.filename);
                             stl.lastModified = t.Ticks;
-                            stl.nShells = volumeListUnnesesaryNode.Count;
+                            stl.nShells = volumeNodes.Count;
                             int nextId = -1;
                             if (objectNode.NodeType == XmlNodeType.Element)
                             {
@@ -162,11 +162,11 @@ namespace RalriFen.view
                                     stl.extruder_map.Add(i, 1); // Deliver default result
                             }
 
-                            int iii = 0;
+                            int shellIndex = 0;
 
-                            foreach (XmlNode volumeNode in volumeListUnnesesaryNode)
+                            foreach (XmlNode volumeNode in volumeNodes)
                             {
-                                ++iii;
+                                ++shellIndex;
                                 if (volumeNode.NodeType == XmlNodeType.Element)
                                 {
                                     XmlAttribute materialid = ((XmlElement)volumeNode).Attributes["materialid"];
@@ -175,12 +175,12 @@ namespace RalriFen.view
                                         int idVal = 0;
                                         int.TryParse(materialid.Value, out idVal);
                                         if (idVal > 0 && idVal < 3) // AMF format postulates nonnegative material IDs
-                                            stl.extruder_map[iii] = idVal;
+                                            stl.extruder_map[shellIndex] = idVal;
                                     }
                                 }
 
                                 XmlNodeList facets_list = volumeNode.SelectNodes(".//triangle");
-                                if ((coordinatesListUnnesesaryNode != null) && (facets_list != null)) // Load 3D coordinates and check for errors
+                                if ((coordinateNodes != null) && (facets_list != null)) // Load 3D coordinates and check for errors
                                 {
                                     bw.ReportProgress(0);
                                     k = 0;
@@ -198,9 +198,9 @@ namespace RalriFen.view
                                         Vector3[] verticesArray = new Vector3[3];
                                         for (int i = 0; i < 3; ++i)
                                         {
-                                            float vtx_x = float.Parse(coordinatesListUnnesesaryNode[indices[i]]["x"].InnerText, NumberStyles.Float, GCode.format);
-                                            float vtx_y = float.Parse(coordinatesListUnnesesaryNode[indices[i]]["y"].InnerText, NumberStyles.Float, GCode.format);
-                                            float vtx_z = float.Parse(coordinatesListUnnesesaryNode[indices[i]]["z"].InnerText, NumberStyles.Float, GCode.format);
+                                            float vtx_x = float.Parse(coordinateNodes[indices[i]]["x"].InnerText, NumberStyles.Float, GCode.format);
+                                            float vtx_y = float.Parse(coordinateNodes[indices[i]]["y"].InnerText, NumberStyles.Float, GCode.format);
+                                            float vtx_z = float.Parse(coordinateNodes[indices[i]]["z"].InnerText, NumberStyles.Float, GCode.format);
                                             verticesArray[i] = new Vector3((float)Math.Round(vtx_x, 8), (float)Math.Round(vtx_y, 8), (float)Math.Round(vtx_z, 8));
                                         }
 
@@ -211,7 +211,7 @@ namespace RalriFen.view
                                         VScale(ref t1.p2, scalecoef);
                                         VScale(ref t1.p3, scalecoef);
 
-                                        t1.shell = iii;
+                                        t1.shell = shellIndex;
 
                                         RecomputeNormal(ref t1);
 
@@ -410,16 +410,16 @@ namespace RalriFen.view
                             ((TreeListViewSubItem)node.SubItems[2]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"3\"></img></td></tr></table></div>";
                             break;
                     }
-                    bool ExtrudersEqual = false;
+                    bool extrudersDiffer = false;
                     for (int i = 1; i < model.extruder_map.Values.Count; ++i)
                     {
                         if (model.extruder_map[1] != model.extruder_map[i])
                         {
-                            ExtrudersEqual = true;
+                            extrudersDiffer = true;
                             break;
                         }
                     }
-                    if (ExtrudersEqual)    // volumes differ
+                    if (extrudersDiffer)    // volumes differ
                     {
                         model.extruder_map[0] = 3;
                         ((TreeListViewSubItem)node.Parent.SubItems[1]).Value = 0; // задается меленькая иконка первого сопла

@@ -257,7 +257,7 @@ namespace RalriFen.view
             this.sh.TabIndex = 3;
             this.sh.Text = "Ширина:";
             this.sh.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.sh.Click += new System.EventHandler(this.button1_Click);
+            this.sh.Click += new System.EventHandler(this.scale_button_Click);
             // 
             // g
             // 
@@ -271,7 +271,7 @@ namespace RalriFen.view
             this.g.TabIndex = 4;
             this.g.Text = "Глубина:";
             this.g.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.g.Click += new System.EventHandler(this.button1_Click);
+            this.g.Click += new System.EventHandler(this.scale_button_Click);
             // 
             // v
             // 
@@ -285,7 +285,7 @@ namespace RalriFen.view
             this.v.TabIndex = 5;
             this.v.Text = "Высота:";
             this.v.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.v.Click += new System.EventHandler(this.button1_Click);
+            this.v.Click += new System.EventHandler(this.scale_button_Click);
             // 
             // tableLayoutPanel2
             // 
@@ -612,7 +612,7 @@ namespace RalriFen.view
             this.scale_button.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.scale_button.TransparentImage = null;
             this.scale_button.UseVisualStyleBackColor = false;
-            this.scale_button.Click += new System.EventHandler(this.button1_Click);
+            this.scale_button.Click += new System.EventHandler(this.scale_button_Click);
             this.scale_button.MouseEnter += new System.EventHandler(this.scale_button_MouseEnter);
             this.scale_button.MouseLeave += new System.EventHandler(this.scale_button_MouseLeave);
             // 

@@ -497,7 +497,7 @@ namespace RalriFen.view
             inRecheckFiles = false;
         }
         
-        private void button1_Click(object sender, EventArgs e)
+        private void scale_button_Click(object sender, EventArgs e)
         {
             if (this.treeSTLObjects.SelectedNode == null)
             {

@@ -17,23 +17,23 @@ namespace RalriFen.view
             TreeListViewNode selectedNode = this.treeSTLObjects.SelectedNode;
             // Assumes a node is selected and that its Tag holds an STL. Otherwise this line
             // throws.
-            STL some = (STL)selectedNode.Tag;
+            STL model = (STL)selectedNode.Tag;
             saveSTL.FilterIndex = 0;
 
             if (selectedNode.Level == 0)
             {
-                saveSTL.FileName = some.ToString();
+                saveSTL.FileName = model.ToString();
 
                 if (saveSTL.ShowDialog() == DialogResult.OK)
                 {
-                    String rootNAme2 = Path.GetPathRoot(saveSTL.FileName);
+                    String driveRoot = Path.GetPathRoot(saveSTL.FileName);
                     // 500 * 1024 * 1024 is 524,288,000 bytes (500 MiB). This is a fixed minimum,
                     // not the size of the file being written. The product is computed as int and
                     // then widened to long, so a larger constant needs an L suffix to stay within
                     // int range at compile time.
-                    long sizeOfFile2 = 500 * 1024 * 1024;
-                    long freeOnDrive2 = Main.GetTotalFreeSpace(rootNAme2);
-                    if (freeOnDrive2 < sizeOfFile2)
+                    long minFreeSpace = 500 * 1024 * 1024;
+                    long freeOnDrive = Main.GetTotalFreeSpace(driveRoot);
+                    if (freeOnDrive < minFreeSpace)
                     {
                         // Answering No returns without writing. Answering Yes saves anyway despite
                         // the low space.
@@ -88,19 +88,19 @@ namespace RalriFen.view
                 // part Index 2 of "cube.stl" becomes "cube (3).stl".
                 if (selectedNode.Parent.Nodes.Count > 1)
                 {
-                    saveSTL.FileName = Path.GetFileNameWithoutExtension(some.ToString()) + String.Format(" ({0})", selectedNode.Index + 1) + Path.GetExtension(some.ToString());
+                    saveSTL.FileName = Path.GetFileNameWithoutExtension(model.ToString()) + String.Format(" ({0})", selectedNode.Index + 1) + Path.GetExtension(model.ToString());
                 }
                 else
                 {
-                    saveSTL.FileName = some.ToString();
+                    saveSTL.FileName = model.ToString();
                 }
 
                 if (saveSTL.ShowDialog() == DialogResult.OK)
                 {
-                    String rootNAme2 = Path.GetPathRoot(saveSTL.FileName);
-                    long sizeOfFile2 = 500 * 1024 * 1024;
-                    long freeOnDrive2 = Main.GetTotalFreeSpace(rootNAme2);
-                    if (freeOnDrive2 < sizeOfFile2)
+                    String driveRoot = Path.GetPathRoot(saveSTL.FileName);
+                    long minFreeSpace = 500 * 1024 * 1024;
+                    long freeOnDrive = Main.GetTotalFreeSpace(driveRoot);
+                    if (freeOnDrive < minFreeSpace)
                     {
                         if (MessageBox.Show(
                             Trans.T("MB_NO_FREE_SPACE_ON_DISK"),
@@ -249,12 +249,12 @@ namespace RalriFen.view
                 }
 
                 //проверка на свободное место диске
-                String rootNAme = Path.GetPathRoot(Main.main.stl1_filename);
+                String driveRoot = Path.GetPathRoot(Main.main.stl1_filename);
                 // Free space is checked on the drive of stl1_filename against the same fixed 500
                 // MiB minimum.
-                long sizeOfFile = 500 * 1024 * 1024;
-                long freeOnDrive = Main.GetTotalFreeSpace(rootNAme);
-                if (freeOnDrive < sizeOfFile) {
+                long minFreeSpace = 500 * 1024 * 1024;
+                long freeOnDrive = Main.GetTotalFreeSpace(driveRoot);
+                if (freeOnDrive < minFreeSpace) {
                     if (MessageBox.Show(
                             Trans.T("MB_NO_FREE_SPACE_ON_DISK"),
                             Trans.T("MB_WARNING_CAPTION"),

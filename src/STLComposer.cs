@@ -278,9 +278,9 @@ namespace RalriFen.view
                 string rootPath = Path.GetPathRoot(saveSTL.FileName);
                 // 500 MiB = 524,288,000 bytes. Below that much free space on the target drive, the
                 // user must confirm before saving.
-                long totalFreeSpace = 500L*1024*1024;
+                long minFreeSpace = 500L*1024*1024;
                 long freeSpace = Main.GetTotalFreeSpace(rootPath);
-                if (freeSpace < totalFreeSpace)
+                if (freeSpace < minFreeSpace)
                 {
                     if (MessageBox.Show(Trans.T("MB_NO_FREE_SPACE_ON_DISK"), Trans.T("MB_WARNING_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
@@ -654,12 +654,12 @@ namespace RalriFen.view
             bw.ReportProgress(253, Trans.T("INFO_FILE_NO_NAME_WRITING"));
             if (treeSTLObjects.Nodes.Count != 0)
             {
-                float widthMax = Single.MinValue;
-                float widthMin = Single.MaxValue;
-                float heightMax = Single.MinValue;
-                float heightMin = Single.MaxValue;
-                float depthMax = Single.MinValue;
-                float depthMin = Single.MaxValue;
+                float xMax = Single.MinValue;
+                float xMin = Single.MaxValue;
+                float yMax = Single.MinValue;
+                float yMin = Single.MaxValue;
+                float zMax = Single.MinValue;
+                float zMin = Single.MaxValue;
                 HashSet<STLTriangle> stls1 = new HashSet<STLTriangle>();
                 HashSet<STLTriangle> stls2 = new HashSet<STLTriangle>();
                 int value = 0;
@@ -727,20 +727,20 @@ namespace RalriFen.view
                                     x = y = z = (float)0;
                                     break;
                             }
-                            widthMin = Math.Min(widthMin, x);
-                            widthMax = Math.Max(widthMax, x);
-                            heightMin = Math.Min(heightMin, y);
-                            heightMax = Math.Max(heightMax, y);
-                            depthMin = Math.Min(depthMin, z);
-                            depthMax = Math.Max(depthMax, z);
+                            xMin = Math.Min(xMin, x);
+                            xMax = Math.Max(xMax, x);
+                            yMin = Math.Min(yMin, y);
+                            yMax = Math.Max(yMax, y);
+                            zMin = Math.Min(zMin, z);
+                            zMax = Math.Max(zMax, z);
                         }
                     }
                 }
                 // Bit mask of the nozzles in use: 1 = first only, 2 = second only, 3 = both.
-                int Nshells = 0;
-                if (stls1.Count > 0) Nshells |= 1;
-                if (stls2.Count > 0) Nshells |= 2;
-                info = new STLInfo(Nshells, widthMax, widthMin, heightMax, heightMin, depthMax, depthMin);
+                int extruderCode = 0;
+                if (stls1.Count > 0) extruderCode |= 1;
+                if (stls2.Count > 0) extruderCode |= 2;
+                info = new STLInfo(extruderCode, xMax, xMin, yMax, yMin, zMax, zMin);
 
                 current = 0;
                 string fname = "";

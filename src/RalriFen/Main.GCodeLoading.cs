@@ -133,7 +133,7 @@ namespace RalriFen
                 return;
             }
             previewPending = false;
-            previewArray0 = new List<GCodeShort>(editor.getContentArray());
+            previewCodes = new List<GCodeShort>(editor.getContentArray());
             jobPreviewThreadFinished = false;
             previewThread = new Thread(new JobUpdater().DoWork);
             previewThread.IsBackground = true;

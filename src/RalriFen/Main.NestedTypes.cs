@@ -174,7 +174,7 @@ namespace RalriFen
                         break;
                 }
 
-                try { visual.parseGCodeShortArray(Main.main.previewArray0, true, 0, Main.main.isKissMode); }                 
+                try { visual.parseGCodeShortArray(Main.main.previewCodes, true, 0, Main.main.isKissMode); }                 
                 catch (OutOfMemoryException)
                 {
                     visual.Clear();
@@ -182,8 +182,8 @@ namespace RalriFen
                 }
                 finally
                 {
-                    Main.main.previewArray0.Clear();
-                    Main.main.previewArray0 = null;
+                    Main.main.previewCodes.Clear();
+                    Main.main.previewCodes = null;
                     visual.Reduce();
                     Main.main.gcodePrintingTime = visual.ana.printingTime;
                     Main.main.newVisual = visual; // Replace old one in main thread. Old one get deleted by garbage collector

@@ -74,7 +74,7 @@ namespace RalriFen
         public ThreeDView jobPreview;
         public GCodeVisual jobVisual = new GCodeVisual();
         public GCodeVisual newVisual = null;
-        public List<GCodeShort> previewArray0 = null;
+        public List<GCodeShort> previewCodes = null;
         public Thread previewThread = null;
         public bool jobPreviewThreadFinished = false;
         public double gcodePrintingTime = 0;

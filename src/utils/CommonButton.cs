@@ -13,7 +13,7 @@ namespace RalriFen.view.utils
         /// image drawn through it, for the hover look.
         /// </summary>
         static ImageAttributes attributes = new ImageAttributes();
-        bool Selected = false;
+        bool Hovered = false;
         bool Pressed = false;
         bool _active;
         /// <summary>
@@ -194,7 +194,7 @@ namespace RalriFen.view.utils
                     }
                 }
 
-                if(Selected)
+                if(Hovered)
                 {
                     Rectangle r = new Rectangle(0, 0,_leftImage.Width,_leftImage.Height);
 
@@ -315,7 +315,7 @@ namespace RalriFen.view.utils
                     }
                 }
 
-                if(Selected)
+                if(Hovered)
                 {
                     using (TextureBrush enhancedTextureForeBrush = new TextureBrush(this.BackgroundImage, r, attributes))
                     {
@@ -382,13 +382,13 @@ namespace RalriFen.view.utils
             Active = false;
 
             base.OnMouseEnter(e);
-            Selected = true;
+            Hovered = true;
         }
 
         protected override void OnMouseLeave(EventArgs e)
         {
             base.OnMouseLeave(e);
-            Selected = false;
+            Hovered = false;
         }
 
         protected override void OnMouseDown(MouseEventArgs mevent)

@@ -85,7 +85,7 @@ namespace RalriFen.view.utils
 			this.nozzle_service_button.TabIndex = 5;
 			this.nozzle_service_button.Text = "Сервис сопла";
 			this.nozzle_service_button.UseVisualStyleBackColor = true;
-			this.nozzle_service_button.Click += new System.EventHandler(this.button3_Click);
+			this.nozzle_service_button.Click += new System.EventHandler(this.nozzle_service_button_Click);
 			// 
 			// label1
 			// 

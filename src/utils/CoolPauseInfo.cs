@@ -197,7 +197,7 @@ namespace RalriFen.view.utils
 				ns.Dispose();
 			}
 		}
-		void button3_Click(object sender, EventArgs e)
+		void nozzle_service_button_Click(object sender, EventArgs e)
 		{
 			mode = ServiceMode.IsNozzleService;
 			pause_only = false;

@@ -169,7 +169,7 @@ namespace RalriFen.view.utils
     /// One request at a time per printer: every public command waits here before sending and
     /// releases in finally, so replies from different commands never interleave on the wire.
     /// </summary>
-    private System.Threading.SemaphoreSlim tcpSemaphoreSlim = new System.Threading.SemaphoreSlim(1);
+    private System.Threading.SemaphoreSlim requestSemaphore = new System.Threading.SemaphoreSlim(1);
     /// <summary>
     /// Sends one command datagram and gathers the reply. Returns (true, buffer) when at least one
     /// datagram arrived in time, otherwise (false, null) or (false, partial buffer) after a
@@ -269,7 +269,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, Byte[]> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -358,7 +358,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -370,7 +370,7 @@ namespace RalriFen.view.utils
     {
       Boolean result = false;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -402,7 +402,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return result;
     }
@@ -415,7 +415,7 @@ namespace RalriFen.view.utils
     {
       Boolean result = false;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -447,7 +447,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return result;
     }
@@ -459,7 +459,7 @@ namespace RalriFen.view.utils
     {
       Boolean result = false;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -500,7 +500,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
 
       return result;
@@ -514,7 +514,7 @@ namespace RalriFen.view.utils
     {
       Boolean result = false;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -546,7 +546,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
 
       if (result)
@@ -564,7 +564,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, UInt64> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -620,7 +620,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -633,7 +633,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, GetActivePrintListAnswer> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -705,7 +705,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -718,7 +718,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, GetPrintListAnswer> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -807,7 +807,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -820,7 +820,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, GetPrintListAnswer> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -908,7 +908,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -922,7 +922,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, GetPrintListAnswer> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1020,7 +1020,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1031,7 +1031,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1096,7 +1096,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1106,7 +1106,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1175,7 +1175,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1186,7 +1186,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1253,7 +1253,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1264,7 +1264,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1328,7 +1328,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1339,7 +1339,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1403,7 +1403,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1414,7 +1414,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1478,7 +1478,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1489,7 +1489,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte commandType;
@@ -1582,7 +1582,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1593,7 +1593,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1662,7 +1662,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1673,7 +1673,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1735,7 +1735,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }
@@ -1752,7 +1752,7 @@ namespace RalriFen.view.utils
     {
       Tuple<Boolean, IPCResult> answer = null;
 
-      await tcpSemaphoreSlim.WaitAsync().ConfigureAwait(false);
+      await requestSemaphore.WaitAsync().ConfigureAwait(false);
       try
       {
         Byte[] sendBuff = new Byte[1024];
@@ -1836,7 +1836,7 @@ namespace RalriFen.view.utils
       }
       finally
       {
-        tcpSemaphoreSlim.Release();
+        requestSemaphore.Release();
       }
       return answer;
     }

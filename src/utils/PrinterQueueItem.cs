@@ -340,16 +340,16 @@ namespace RalriFen.view.utils
             TaskName = newName;
         }
 
-        public void Refresh (PrintListTaskItem taskState)
+        public void Refresh (PrintListTaskItem taskItem)
         {
             // While a TFTP upload is still in progress, the local state wins over the printer's
             // report. Once the upload has finished, the printer's state takes over.
             TaskState = Type == PQIType.pqitTFTPQueueItem && TaskState != PQIStateType.pqiTFTPUploadFinished ?
-                TaskState: taskState.TaskState;
-            TaskType = taskState.TaskType;
-            TaskSize = taskState.TaskSize;
-            PrintedQty = taskState.QtyPrinted;
-            Qty = taskState.QtyToPrint;
+                TaskState: taskItem.TaskState;
+            TaskType = taskItem.TaskType;
+            TaskSize = taskItem.TaskSize;
+            PrintedQty = taskItem.QtyPrinted;
+            Qty = taskItem.QtyToPrint;
         }
 
         private void OnWasSelected()

@@ -62,7 +62,7 @@ namespace RalriFen.view.utils
         /// ";LINES_COUNT_PARAMS=" is handled as the counted-block form, otherwise the whole list is
         /// scanned in the older free form.
         /// </summary>
-        private void ParseHeader(List<string> sb)
+        private void ParseHeader(List<string> headerLines)
         {
             int imageCountIndex = -1;
             int imageCount = 0;
@@ -71,11 +71,11 @@ namespace RalriFen.view.utils
             int paramsCountIndex = -1;
             int paramsCount = 0;
 
-            if (sb.Count > 0)
+            if (headerLines.Count > 0)
             {
-                for (int i = 0; i < sb.Count; i++)
+                for (int i = 0; i < headerLines.Count; i++)
                 {
-                    string sbs = sb[i];
+                    string sbs = headerLines[i];
                     // Each ";LINES_COUNT_*=" line gives the number of lines that follow it in its
                     // block. The service and image blocks are skipped by that count; the params
                     // block ends the scan.
@@ -83,7 +83,7 @@ namespace RalriFen.view.utils
                     {
                         if (sbs.StartsWith(";LINES_COUNT_SERVICE="))
                         {
-                            string servPars = sb[i].Substring(";LINES_COUNT_SERVICE=".Length);
+                            string servPars = headerLines[i].Substring(";LINES_COUNT_SERVICE=".Length);
                             int servParsInt = 0;
                             int.TryParse(servPars, out servParsInt);
                             serviceCountIndex = i;
@@ -95,7 +95,7 @@ namespace RalriFen.view.utils
                         }
                         else if (sbs.StartsWith(";LINES_COUNT_IMAGE="))
                         {
-                            string imagePar = sb[i].Substring(";LINES_COUNT_IMAGE=".Length);
+                            string imagePar = headerLines[i].Substring(";LINES_COUNT_IMAGE=".Length);
                             int imageParsInt = 0;
                             int.TryParse(imagePar, out imageParsInt);
                             imageCountIndex = i;
@@ -104,7 +104,7 @@ namespace RalriFen.view.utils
                         }
                         else if (sbs.StartsWith(";LINES_COUNT_PARAMS="))
                         {
-                            string paramPars = sb[i].Substring(";LINES_COUNT_PARAMS=".Length);
+                            string paramPars = headerLines[i].Substring(";LINES_COUNT_PARAMS=".Length);
                             int paramParsInt = 0;
                             int.TryParse(paramPars, out paramParsInt);
                             taskParams.NewParamsType = true;
@@ -120,11 +120,11 @@ namespace RalriFen.view.utils
                 {
                     if(serviceCountIndex >= 0)
                     {
-                        // Indexes straight into sb using the declared count. A count of 5 at index
+                        // Indexes straight into headerLines using the declared count. A count of 5 at index
                         // 2 reads entries 3 to 7, so the list must hold at least that many lines.
                         for (int i = 0; i < serviceCount; i++)
                         {
-                            string tmpsb = sb[i + serviceCountIndex + 1];
+                            string tmpsb = headerLines[i + serviceCountIndex + 1];
                             if (tmpsb.StartsWith(";TID: "))
                             {
                                 string servPars = tmpsb.Substring(";TID: ".Length);
@@ -191,7 +191,7 @@ namespace RalriFen.view.utils
                         bool startRead = false;
                         for (int i = 0; i < paramsCount; i++)
                         {
-                            string tmpsb = sb[i + paramsCountIndex + 1];
+                            string tmpsb = headerLines[i + paramsCountIndex + 1];
                             if(startRead)
                             {
                                 SetTaskParams(tmpsb, pathTimeElapsed);
@@ -253,7 +253,7 @@ namespace RalriFen.view.utils
                     // SetTaskParams (startRead2).
                     bool startRead = true;
                     bool startRead2 = false;
-                    foreach (string sbs in sb)
+                    foreach (string sbs in headerLines)
                     {
                         if (startRead2)
                         {
@@ -634,13 +634,13 @@ namespace RalriFen.view.utils
             try
             {
                 bool is_header = false;
-                bool is_header1 = false;
+                bool inStatistics = false;
                 pathTimeElapsed.SwitchCount = 0;
                 pathTimeElapsed.TaskParams.PrinterType = PrinterType.None;
                 int _percent = 0;
                 int _percent_prev = -1;
                 int layer_id = 0;
-                List<string> sb = new List<string>();
+                List<string> headerLines = new List<string>();
                 int read_bytes = 0;
                 // Assumes the file's line breaks are as long as Environment.NewLine. This only
                 // affects the progress estimate.
@@ -677,7 +677,7 @@ namespace RalriFen.view.utils
                             // Once "; Filament used per extruder:" has been seen, later comments
                             // are read as statistics. Any '>' is changed to ':' so that
                             // GetExtrudersValues can split on a single separator.
-                            if (is_header1)
+                            if (inStatistics)
                             {
                                 string l = line.Replace('>', ':');
                                 if (l.Contains(": Jump Path"))
@@ -792,7 +792,7 @@ namespace RalriFen.view.utils
                                 }
                                 else if (line.StartsWith("; Filament used per extruder:"))
                                 {
-                                    is_header1 = true;
+                                    inStatistics = true;
                                 }
                             }
                         }
@@ -805,17 +805,17 @@ namespace RalriFen.view.utils
                             {
                                 if (is_header)
                                 {
-                                    sb.Add(line);
+                                    headerLines.Add(line);
                                     if (line.StartsWith(";POLYGON_END_PARAMS"))
                                     {
                                         _isKiss = true;
-                                        ParseHeader(sb);
+                                        ParseHeader(headerLines);
                                     }
                                 }
                                 else if (line.StartsWith("; *** G-code Prefix ***"))
                                 {
                                     is_header = true;
-                                    sb.Add(line);
+                                    headerLines.Add(line);
                                 }
                             }
                         }

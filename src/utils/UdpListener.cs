@@ -42,7 +42,7 @@ namespace RalriFen.view.utils
         //закрытые переменные
         private IPEndPoint _endpoint;
         private UdpClient UDPSearcher;
-        private BackgroundWorker Thread;
+        private BackgroundWorker listenWorker;
         private int _timeOut;
         private ManualResetEvent ThreadFinished;
         private RegistryKey _key;
@@ -73,15 +73,15 @@ namespace RalriFen.view.utils
 
             //запускаем поток прослушивания
             ThreadFinished = new ManualResetEvent(false);
-            Thread = new BackgroundWorker();
-            Thread.WorkerReportsProgress = true;
-            Thread.WorkerSupportsCancellation = true;
+            listenWorker = new BackgroundWorker();
+            listenWorker.WorkerReportsProgress = true;
+            listenWorker.WorkerSupportsCancellation = true;
   
-            Thread.DoWork += new DoWorkEventHandler(Thread_DoWork);
-            Thread.ProgressChanged += new ProgressChangedEventHandler(Thread_ProgressChanged);
-            Thread.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Thread_RunWorkerCompleted);
+            listenWorker.DoWork += new DoWorkEventHandler(ListenWorker_DoWork);
+            listenWorker.ProgressChanged += new ProgressChangedEventHandler(ListenWorker_ProgressChanged);
+            listenWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(ListenWorker_RunWorkerCompleted);
       
-            Thread.RunWorkerAsync(); //запускаем поток
+            listenWorker.RunWorkerAsync(); //запускаем поток
             return true;
         }
 
@@ -89,9 +89,9 @@ namespace RalriFen.view.utils
         public void StopListen()
         {
             //посылаем запрос на отмену
-            if (Thread != null && Thread.IsBusy)
+            if (listenWorker != null && listenWorker.IsBusy)
             {
-                Thread.CancelAsync();
+                listenWorker.CancelAsync();
                 // Blocks the caller until DoWork has left its loops. Receive is only called when
                 // data is already available, so cancellation is seen within about a millisecond.
                 ThreadFinished.WaitOne();
@@ -101,7 +101,7 @@ namespace RalriFen.view.utils
         }
 
         //функция, выполняющияся в потоке прослушивания
-        private void Thread_DoWork(object sender, DoWorkEventArgs e)
+        private void ListenWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
 
@@ -266,7 +266,7 @@ namespace RalriFen.view.utils
                         {
                             // Keeps the polling loop from spinning a core while no datagram is
                             // waiting.
-                            System.Threading.Thread.Sleep(1);
+                            Thread.Sleep(1);
                         }
                     }
                 }
@@ -285,7 +285,7 @@ namespace RalriFen.view.utils
             
 
         //обработка сообщения о найденом принтере
-        private void Thread_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void ListenWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Runs on the thread that started the worker, so handlers may touch controls created
             // there.
@@ -293,7 +293,7 @@ namespace RalriFen.view.utils
         }
 
         //обработчик события завершения  потока прослушивания
-        private void Thread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void ListenWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
