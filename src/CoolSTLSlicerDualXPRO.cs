@@ -838,8 +838,8 @@ namespace RalriFen.view
                 argument.Append(string.Format(" -s support_minimal_diameter=3"));
                 argument.Append(string.Format(" -s support_tower_roof_angle=65"));
 
-                string[] str_support_type = new string[] { "skirt", "brim", "raft", "none" };
-                argument.Append(string.Format(" -s adhesion_type={0}", str_support_type[AdhesionType]));
+                string[] str_param_adhesion_type = new string[] { "skirt", "brim", "raft", "none" };
+                argument.Append(string.Format(" -s adhesion_type={0}", str_param_adhesion_type[AdhesionType]));
                 argument.Append(string.Format(" -s adhesion_extruder_nr=0"));
                 argument.Append(string.Format(" -s skirt_line_count=1"));
                 argument.Append(string.Format(" -s skirt_gap=3"));

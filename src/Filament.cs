@@ -98,21 +98,21 @@ namespace RalriFen.view
         /// </summary>
         public bool ImportFilament(string filamentString)
         {
-            bool flag = false;
+            bool imported = false;
             // Drops the 17-character line prefix (";renveraFilament" and the index digit) before the
             // hex payload. Any leftover text must be valid hex of even length, or the parse throws.
             filamentString = filamentString.Remove(0, 17);
             var buf = StringToByteArray(filamentString);
-            uint crc1 = 0;
-            uint crc2;
+            uint computedCrc = 0;
+            uint storedCrc;
 
             // The checksum is the plain sum of bytes 0–99. The maximum is 100 × 255 = 25500, so
             // the uint never overflows.
             for (int i = 0; i < 100; i++)
-                crc1 += buf[i];
+                computedCrc += buf[i];
             // Needs at least 104 decoded bytes, that is 208 hex chars, or this read throws.
-            crc2 = BitConverter.ToUInt32(buf, 100);
-            if (crc1 == crc2)
+            storedCrc = BitConverter.ToUInt32(buf, 100);
+            if (computedCrc == storedCrc)
             {
                 Name = Encoding.GetEncoding(1251).GetString(buf, 0, 40);
                 ID = BitConverter.ToUInt32(buf, 40);
@@ -149,9 +149,9 @@ namespace RalriFen.view
                 
                 this.TemperatureParams.CoolTemp = BitConverter.ToUInt16(buf, 72);
                 this.TemperatureParams.CoolTime = BitConverter.ToUInt16(buf, 74);
-                flag = true;
+                imported = true;
             }
-            return flag;
+            return imported;
         }
 
         /// <summary>

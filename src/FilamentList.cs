@@ -76,19 +76,19 @@ namespace RalriFen.view
         /// </summary>
         private CommonParams GetCommonParamsFromNode(XmlNode node)
         {
-            byte flh = 100;
-            byte fll = 100;
-            ushort pr = 0;
-            byte zhop = 0;
+            byte firstLH = 100;
+            byte flowrate = 100;
+            ushort price = 0;
+            byte zHop = 0;
 
-            byte.TryParse(node.Attributes["firstLH"].Value, out flh);
-            byte.TryParse(node.Attributes["flowrate"].Value, out fll);
-            ushort.TryParse(node.Attributes["price"].Value, out pr);
-            byte.TryParse(node.Attributes["zHop"].Value, out zhop);
+            byte.TryParse(node.Attributes["firstLH"].Value, out firstLH);
+            byte.TryParse(node.Attributes["flowrate"].Value, out flowrate);
+            ushort.TryParse(node.Attributes["price"].Value, out price);
+            byte.TryParse(node.Attributes["zHop"].Value, out zHop);
 
             // The constructor takes price before flowrate, which is not the order the attributes
             // are read in.
-            return new CommonParams(flh, pr, fll, zhop);
+            return new CommonParams(firstLH, price, flowrate, zHop);
         }
 
         /// <summary>
@@ -96,19 +96,19 @@ namespace RalriFen.view
         /// </summary>
         private CoolingParams GetCoolingParamsFromNode(XmlNode node)
         {
-            byte cbk = 50;
-            byte cnk = 0;
-            byte ctk = 0;
-            byte mlt = 0;
+            byte circBoxK = 50;
+            byte coolBoxK = 0;
+            byte coolModelK = 0;
+            byte minLayerTime = 0;
             
-            byte.TryParse(node.Attributes["circBoxK"].Value, out cbk);
-            byte.TryParse(node.Attributes["coolBoxK"].Value, out cnk);
-            byte.TryParse(node.Attributes["coolModelK"].Value, out ctk);
-            byte.TryParse(node.Attributes["minLayerTime"].Value, out mlt);
+            byte.TryParse(node.Attributes["circBoxK"].Value, out circBoxK);
+            byte.TryParse(node.Attributes["coolBoxK"].Value, out coolBoxK);
+            byte.TryParse(node.Attributes["coolModelK"].Value, out coolModelK);
+            byte.TryParse(node.Attributes["minLayerTime"].Value, out minLayerTime);
             
             // The argument order is the reverse of the read order: coolModelK, coolBoxK, circBoxK,
             // then minLayerTime.
-            return new CoolingParams(ctk, cnk, cbk, mlt);
+            return new CoolingParams(coolModelK, coolBoxK, circBoxK, minLayerTime);
         }
 
         /// <summary>
@@ -116,25 +116,25 @@ namespace RalriFen.view
         /// </summary>
         private MechanicParams GetMechanicParamsFromNode(XmlNode node)
         {
-            byte pls = 2;
-            byte pll = 2;
-            byte prs = 2;
-            byte rtl = 1;
-            byte rts = 20;
-            byte ptl = 1;
-            byte pts = 20;
+            byte extrSpeed = 2;
+            byte purgeLen = 2;
+            byte purgeSpeed = 2;
+            byte retrLen = 1;
+            byte retrSpeed = 20;
+            byte unretrLen = 1;
+            byte unretrSpeed = 20;
 
-            byte.TryParse(node.Attributes["extrSpeed"].Value, out pls);
-            byte.TryParse(node.Attributes["purgeLen"].Value, out pll);
-            byte.TryParse(node.Attributes["purgeSpeed"].Value, out prs);
-            byte.TryParse(node.Attributes["retrLen"].Value, out rtl);
-            byte.TryParse(node.Attributes["retrSpeed"].Value, out rts);
-            byte.TryParse(node.Attributes["unretrLen"].Value, out ptl);
-            byte.TryParse(node.Attributes["unretrSpeed"].Value, out pts);
+            byte.TryParse(node.Attributes["extrSpeed"].Value, out extrSpeed);
+            byte.TryParse(node.Attributes["purgeLen"].Value, out purgeLen);
+            byte.TryParse(node.Attributes["purgeSpeed"].Value, out purgeSpeed);
+            byte.TryParse(node.Attributes["retrLen"].Value, out retrLen);
+            byte.TryParse(node.Attributes["retrSpeed"].Value, out retrSpeed);
+            byte.TryParse(node.Attributes["unretrLen"].Value, out unretrLen);
+            byte.TryParse(node.Attributes["unretrSpeed"].Value, out unretrSpeed);
 
             // Speeds come first, then lengths; each group is in purge, retract, unretract order
             // after extrSpeed.
-            return new MechanicParams(pls, prs, rts, pts, pll, rtl, ptl);
+            return new MechanicParams(extrSpeed, purgeSpeed, retrSpeed, unretrSpeed, purgeLen, retrLen, unretrLen);
         }
 
         /// <summary>
@@ -143,27 +143,27 @@ namespace RalriFen.view
         /// </summary>
         private TemperatureParams GetTemperatureParamsFromNode(XmlNode node)
         {
-            ushort ext = 200;
-            ushort xt = 100;
-            byte bdt = 0;
-            byte bxt = 0;
-            byte rmt = 50;
-            ushort cl = 100;
-            ushort ctt = 0;
+            ushort extrT = 200;
+            ushort extractT = 100;
+            byte bdT = 0;
+            byte bxT = 0;
+            byte radMaxT = 50;
+            ushort coolTemp = 100;
+            ushort coolTime = 0;
 
-            byte.TryParse(node.Attributes["bdT"].Value, out bdt);
-            byte.TryParse(node.Attributes["bxT"].Value, out bxt);
-            ushort.TryParse(node.Attributes["extractT"].Value, out xt);
-            ushort.TryParse(node.Attributes["extrT"].Value, out ext);
-            byte.TryParse(node.Attributes["radMaxT"].Value, out rmt);
+            byte.TryParse(node.Attributes["bdT"].Value, out bdT);
+            byte.TryParse(node.Attributes["bxT"].Value, out bxT);
+            ushort.TryParse(node.Attributes["extractT"].Value, out extractT);
+            ushort.TryParse(node.Attributes["extrT"].Value, out extrT);
+            byte.TryParse(node.Attributes["radMaxT"].Value, out radMaxT);
             // coolTemp and coolTime may be absent, so files written without them still load. In
             // that case they keep 100 and 0.
             if (node.Attributes["coolTemp"] != null)
-                ushort.TryParse(node.Attributes["coolTemp"].Value, out cl);
+                ushort.TryParse(node.Attributes["coolTemp"].Value, out coolTemp);
             if (node.Attributes["coolTime"] != null)
-                ushort.TryParse(node.Attributes["coolTime"].Value, out ctt);
+                ushort.TryParse(node.Attributes["coolTime"].Value, out coolTime);
 
-            return new TemperatureParams(ext, bdt, bxt, rmt, xt, cl, ctt);
+            return new TemperatureParams(extrT, bdT, bxT, radMaxT, extractT, coolTemp, coolTime);
         }
 
         /// <summary>

@@ -597,13 +597,13 @@ namespace RalriFen.view
                         {
                             // GetDropPos returned a negative value, so the node takes the target's
                             // current index instead.
-                            int _index = targetNode.Index;
-                            resultIndex = _index;
+                            int targetIndex = targetNode.Index;
+                            resultIndex = targetIndex;
                             sourceEditorNode.Remove();
                             sourceViewNode.Remove();
 
-                            sourceViewParent.Nodes.Insert(_index, sourceViewNode);
-                            sourceEditorParent.Nodes.Insert(_index, sourceEditorNode);
+                            sourceViewParent.Nodes.Insert(targetIndex, sourceViewNode);
+                            sourceEditorParent.Nodes.Insert(targetIndex, sourceEditorNode);
                         }
                     }
                     treeNetTaskQueue.ResumeUpdate();
@@ -626,11 +626,11 @@ namespace RalriFen.view
                     if (((targetNode == null) && sourcePrms.NodeType == FileQueueNodeType.PrintListItemNode) ||
                         ((targetNode != null) && ((targetPrms.NodeType == FileQueueNodeType.TaskFileNode) && sourcePrms.NodeType == FileQueueNodeType.PrintListItemNode)))
                     {
-                        TreeListViewNode _ournode = Utils.GetRootTaskCopyFileName(sourcePrms.TaskParams, treeNetTaskQueue.Nodes);
-                        if (_ournode != null)
+                        TreeListViewNode existingRootNode = Utils.GetRootTaskCopyFileName(sourcePrms.TaskParams, treeNetTaskQueue.Nodes);
+                        if (existingRootNode != null)
                         {
-                            _ournode.Selected = true;
-                            MessageBox.Show(string.Format(Trans.T("MB_QUEUE_ITEM_EXIST"), (_ournode.Tag as FileQueueNodeParams).TaskName), Trans.T("MB_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            existingRootNode.Selected = true;
+                            MessageBox.Show(string.Format(Trans.T("MB_QUEUE_ITEM_EXIST"), (existingRootNode.Tag as FileQueueNodeParams).TaskName), Trans.T("MB_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         else
                         {

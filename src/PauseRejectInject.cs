@@ -10,9 +10,9 @@ namespace RalriFen.view {
             InitializeComponent();
         }
 
-        public void SetText(string str1, string str2) {
-            label1.Text = str1;
-            stop_button.Text = str2;
+        public void SetText(string labelText, string buttonText) {
+            label1.Text = labelText;
+            stop_button.Text = buttonText;
         }
 
         public void Execute(bool IsRejection) {

@@ -487,12 +487,12 @@ namespace RalriFen.view
             }
         }
 
-        static bool StartsWithFilamentUsed(GCodeShort gc)
+        static bool ContainsFilamentUsed(GCodeShort gc)
         {
             // Matches the marker anywhere in the line, not only at the start.
-            string test40 = GCodeCompressed.enc.GetString(gc.text);
+            string lineText = GCodeCompressed.enc.GetString(gc.text);
 
-            if (test40.Contains("; filament used")) return true;
+            if (lineText.Contains("; filament used")) return true;
             return false;
         }
 
@@ -961,9 +961,9 @@ namespace RalriFen.view
                 {
                     // ToolTip exposes its window handle only through a non-public Handle property, so
                     // reflection is used to reach the window class.
-                    IntPtr tth = (IntPtr)typeof(ToolTip).GetProperty("Handle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tt, null);
+                    IntPtr toolTipHandle = (IntPtr)typeof(ToolTip).GetProperty("Handle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tt, null);
 
-                    int classStyle = GetClassLong(tth, GCL_STYLE);
+                    int classStyle = GetClassLong(toolTipHandle, GCL_STYLE);
 
                     // CS_DROPSHADOW is cleared from the window class style so no shadow frames the
                     // transparent-looking tooltip. A class style applies to every window of that
@@ -971,7 +971,7 @@ namespace RalriFen.view
                     if ((classStyle & CS_DROPSHADOW) == CS_DROPSHADOW)
                     {
                         classStyle &= ~CS_DROPSHADOW;
-                        SetClassLong(tth, GCL_STYLE, classStyle);
+                        SetClassLong(toolTipHandle, GCL_STYLE, classStyle);
                     }
                 }
             }
@@ -1115,13 +1115,13 @@ namespace RalriFen.view
                             FileQueueNodeParams taskParam = (FileQueueNodeParams)selectedSubItem.Parent.Tag;
                             if (taskParam.TaskParams.Icon != null)
                             {
-                                int tth = taskParam.TaskParams.IsProUser ? Utils.AdvToolTipHeight : Utils.AdvToolTipHeightUser;
+                                int toolTipHeight = taskParam.TaskParams.IsProUser ? Utils.AdvToolTipHeight : Utils.AdvToolTipHeightUser;
                                 // The tall custom tooltip is placed above the row when it would
                                 // run past the bottom of the tree. For example, with row bottom
                                 // 130, height 100 and tree height 150, it goes at the row top
                                 // minus 100.
-                                if (node.Bounds.Bottom + tth > treeTaskQueue.Bounds.Height)
-                                    toolTipLocation = new Point(node.Bounds.Left, node.Bounds.Top - tth);
+                                if (node.Bounds.Bottom + toolTipHeight > treeTaskQueue.Bounds.Height)
+                                    toolTipLocation = new Point(node.Bounds.Left, node.Bounds.Top - toolTipHeight);
                                 else
                                     toolTipLocation = new Point(node.Bounds.Left, node.Bounds.Bottom);
                             }
@@ -1287,11 +1287,11 @@ namespace RalriFen.view
                                             // A print-list item is removed from its parent list in
                                             // both trees, using the parent's index at top level
                                             // and the item's index inside that list.
-                                            TreeListViewNode nd1 = treeTaskQueue.Nodes[node.Parent.Index];
-                                            TreeListViewNode nd2 = Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[node.Parent.Index];
+                                            TreeListViewNode localList = treeTaskQueue.Nodes[node.Parent.Index];
+                                            TreeListViewNode netList = Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[node.Parent.Index];
 
-                                            nd1.Nodes.RemoveAt(idx1);
-                                            nd2.Nodes.RemoveAt(idx1);
+                                            localList.Nodes.RemoveAt(idx1);
+                                            netList.Nodes.RemoveAt(idx1);
                                         }
 
                                         try
@@ -1454,16 +1454,16 @@ namespace RalriFen.view
                     TreeListViewNode srcNode = (draggingNode.Level == 0) ? Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[draggingNode.Index] : Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[draggingNode.Parent.Index].Nodes[draggingNode.Index];
                     TreeListViewNode dstNode = (dropNode == null) ? null : (dropNode.Level == 0) ? Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[dropNode.Index] : Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[dropNode.Parent.Index].Nodes[dropNode.Index];
 
-                    FileQueueNodeParams qt1 = (FileQueueNodeParams)draggingNode.Tag;
-                    FileQueueNodeParams qt2 = (dropNode == null) ? null : (FileQueueNodeParams)dropNode.Tag;
+                    FileQueueNodeParams dragParams = (FileQueueNodeParams)draggingNode.Tag;
+                    FileQueueNodeParams dropParams = (dropNode == null) ? null : (FileQueueNodeParams)dropNode.Tag;
 
                     // A print-list item dropped on empty space or on a plain task becomes a
                     // top-level task. This happens only if no top-level copy of the same task
                     // exists; otherwise that copy is selected and reported.
-                    if ((dropNode == null && qt1.NodeType == FileQueueNodeType.PrintListItemNode) ||
-                        (dropNode != null && qt2.NodeType == FileQueueNodeType.TaskFileNode && qt1.NodeType == FileQueueNodeType.PrintListItemNode))
+                    if ((dropNode == null && dragParams.NodeType == FileQueueNodeType.PrintListItemNode) ||
+                        (dropNode != null && dropParams.NodeType == FileQueueNodeType.TaskFileNode && dragParams.NodeType == FileQueueNodeType.PrintListItemNode))
                     {
-                        TreeListViewNode taskCopyNode = Utils.GetRootTaskCopyFileName(qt1.TaskParams, treeTaskQueue.Nodes);
+                        TreeListViewNode taskCopyNode = Utils.GetRootTaskCopyFileName(dragParams.TaskParams, treeTaskQueue.Nodes);
                         if (taskCopyNode != null)
                         {
                             taskCopyNode.Selected = true;
@@ -1474,9 +1474,9 @@ namespace RalriFen.view
                             treeTaskQueue.SuspendUpdate();
                             Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.SuspendUpdate();
 
-                            FileInfo fi = new FileInfo(Path.Combine(Main.main.tasksPath, qt1.FileName));
-                            Main.InsertFileNameToTreeListView(treeTaskQueue, fi, qt1.TaskName);
-                            Main.InsertFileNameToTreeListView(Main.main.netControl.ncPolygonTasks.treeNetTaskQueue, fi, qt1.TaskName);
+                            FileInfo fi = new FileInfo(Path.Combine(Main.main.tasksPath, dragParams.FileName));
+                            Main.InsertFileNameToTreeListView(treeTaskQueue, fi, dragParams.TaskName);
+                            Main.InsertFileNameToTreeListView(Main.main.netControl.ncPolygonTasks.treeNetTaskQueue, fi, dragParams.TaskName);
 
                             treeTaskQueue.ResumeUpdate();
                             Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.ResumeUpdate();
@@ -1511,8 +1511,8 @@ namespace RalriFen.view
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 foreach (string str in files)
                 {
-                    string str1 = str.ToLower();
-                    if (str1.EndsWith(".plg") || str1.EndsWith(".plgx") || str1.EndsWith(".gcode"))
+                    string lowerName = str.ToLower();
+                    if (lowerName.EndsWith(".plg") || lowerName.EndsWith(".plgx") || lowerName.EndsWith(".gcode"))
                     {
                         if (!Directory.Exists(Main.main.tasksPath))
                             Directory.CreateDirectory(Main.main.tasksPath);
@@ -1526,10 +1526,10 @@ namespace RalriFen.view
                             // A copy needs free space of the file size plus 10 MiB, 10,485,760
                             // bytes. A 50 MiB file needs 60 MiB free. On failure the return also
                             // skips any remaining dropped files.
-                            long maxSize = 10 * 1024 * 1024;
+                            long spareBytes = 10 * 1024 * 1024;
                             long FileSize = fi.Length;
                             long FreeSpaceDisk = Main.GetTotalFreeSpace(pathRoot);
-                            if (FreeSpaceDisk < FileSize + maxSize)
+                            if (FreeSpaceDisk < FileSize + spareBytes)
                             {
                                 MessageBox.Show(Trans.T("MB_NO_FREE_SPACE_ON_DISK2"), Trans.T("MB_SAVE_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
@@ -1837,10 +1837,10 @@ namespace RalriFen.view
                 var fi = new FileInfo(Main.main.gCode_filename);
 
                 var pathRoot = Path.GetPathRoot(Main.main.gCode_filename);
-                var maxSize = 10 * 1024 * 1024;
+                var spareBytes = 10 * 1024 * 1024;
                 var FileSize = fi.Length;
                 var FreeSpaceDisk = Main.GetTotalFreeSpace(pathRoot);
-                if( FreeSpaceDisk < FileSize + maxSize )
+                if( FreeSpaceDisk < FileSize + spareBytes )
                 { 
                     MessageBox.Show(Trans.T("MB_NO_FREE_SPACE_ON_DISK2"), Trans.T("MB_SAVE_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

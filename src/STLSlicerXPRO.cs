@@ -36,14 +36,14 @@ namespace RalriFen.view
         private STLSlicerXPRO_USER userControl;
         private STLSlicerDesigner_USER userDesignerControl;
 
-        public STLSlicerXPRO(STLSliceClass_X_PRO sliceClass, Form shadowForm, PrinterType index)
+        public STLSlicerXPRO(STLSliceClass_X_PRO sliceClass, Form shadowForm, PrinterType type)
         {
             ShadowForm = shadowForm;
             SliceClass = sliceClass;
             InitializeComponent();
             // CreateSubKey opens the key or creates it, so this also works on the first run.
             repetierKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Renvera 3D\\Designer X PRO");
-            printerType = index;
+            printerType = type;
             // Each printer model gets its own subkey, so the chosen mode is remembered per model.
             switch (printerType)
             {

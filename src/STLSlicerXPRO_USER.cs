@@ -342,13 +342,13 @@ namespace RalriFen.view
             this.SetUserMode();
             // 255 is larger than any distance within the slider's 0–100 range, so the first entry
             // always replaces it. On a tie the lower index wins, because the comparison is strict.
-            float tDiffNeedValue = 255f;
+            float bestDistance = 255f;
             for (int i = 0; i < STLSlicerXPRO.infillArray.Length; i++)
             {
-                    float tNewValue = Math.Abs((Single)this.infillDensityProgress.Value - STLSlicerXPRO.infillArray[i]);
-                    if (tNewValue < tDiffNeedValue)
+                    float distance = Math.Abs((Single)this.infillDensityProgress.Value - STLSlicerXPRO.infillArray[i]);
+                    if (distance < bestDistance)
                     {
-                        tDiffNeedValue = tNewValue;
+                        bestDistance = distance;
                         currentInfillIndex = i;
                     }
             }

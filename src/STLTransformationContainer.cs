@@ -39,14 +39,14 @@ namespace RalriFen.view
             containerPanel.Visible = false;     
             containerPanel.Controls.Clear();
 
-            ScaleControl tmp = new ScaleControl(stl, count);
-            tmp.SetScaleValues();
+            ScaleControl scaleControl = new ScaleControl(stl, count);
+            scaleControl.SetScaleValues();
             // All three modes share this handler: closing the inner control closes this form with
             // the control's DialogResult.
-            tmp.ControlClosing += new CloseControlEventHandler(ScaleControl_ControlClosing);
-            tmp.Dock = DockStyle.Fill;
+            scaleControl.ControlClosing += new CloseControlEventHandler(InnerControl_ControlClosing);
+            scaleControl.Dock = DockStyle.Fill;
              
-            containerPanel.Controls.Add(tmp);
+            containerPanel.Controls.Add(scaleControl);
             containerPanel.Height  = this.Height;
             containerPanel.Visible = true;
             // ShadowForm is placed directly below this form and fills the rest of the main display
@@ -69,12 +69,12 @@ namespace RalriFen.view
             containerPanel.Visible = false;
             containerPanel.Controls.Clear();  
 
-            RotateControl tmp = new RotateControl(stl, count);
-            tmp.SetRotateValues();
-            tmp.ControlClosing += new CloseControlEventHandler(ScaleControl_ControlClosing);
-            tmp.Dock = DockStyle.Fill;
+            RotateControl rotateControl = new RotateControl(stl, count);
+            rotateControl.SetRotateValues();
+            rotateControl.ControlClosing += new CloseControlEventHandler(InnerControl_ControlClosing);
+            rotateControl.Dock = DockStyle.Fill;
              
-            containerPanel.Controls.Add(tmp);
+            containerPanel.Controls.Add(rotateControl);
             containerPanel.Height  = this.Height;
             containerPanel.Visible = true;
             ShadowForm.Location    = new Point(Main.main.Location.X + Main.main.Padding.Left, Main.main.Location.Y + Main.main.up_panel.Location.Y + this.Height);
@@ -97,11 +97,11 @@ namespace RalriFen.view
             containerPanel.Visible = false;
             containerPanel.Controls.Clear();  
 
-            CopyControl tmp = new CopyControl();
-            tmp.ControlClosing += new CloseControlEventHandler(ScaleControl_ControlClosing);
-            tmp.Dock = DockStyle.Fill;
+            CopyControl copyControl = new CopyControl();
+            copyControl.ControlClosing += new CloseControlEventHandler(InnerControl_ControlClosing);
+            copyControl.Dock = DockStyle.Fill;
              
-            containerPanel.Controls.Add(tmp);
+            containerPanel.Controls.Add(copyControl);
             containerPanel.Height  = this.Height;
             containerPanel.Visible = true;
             ShadowForm.Location    = new Point(Main.main.Location.X + Main.main.Padding.Left, Main.main.Location.Y + Main.main.up_panel.Location.Y + this.Height);
@@ -116,16 +116,16 @@ namespace RalriFen.view
         /// </summary>
         public int GetCopies()
         {
-            int cont = -1;
+            int copies = -1;
             foreach (Control C in containerPanel.Controls)
             {
                 if (C is CopyControl)
                 {
-                    cont = (C as CopyControl).GetCopies();
+                    copies = (C as CopyControl).GetCopies();
                     break;
                 }
             }
-            return cont;
+            return copies;
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace RalriFen.view
             return autopos;
         }
 
-        private void ScaleControl_ControlClosing(object sender, DialogResult e)
+        private void InnerControl_ControlClosing(object sender, DialogResult e)
         {
             this.DialogResult = e;
             this.Close();

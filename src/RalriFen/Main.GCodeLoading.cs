@@ -73,9 +73,9 @@ namespace RalriFen
             gCode_filename = file;
             animatedPP.SetInfoLabelText(Trans.T("INFO_FILE_LOADING"), ProgressID.PLG_FILE_READ, null);
             animatedPP.SetInfoProgress(0, ProgressID.PLG_FILE_READ, null);
-            SetContentThread Scth = new SetContentThread(file, needPrint, ResultCallback,
+            SetContentThread loader = new SetContentThread(file, needPrint, ResultCallback,
                 new SetProgressInfoDelegate(animatedPP.SetInfoProgress), Guid.Empty, warning);
-            Thread th = new Thread(Scth.ThreadProc);
+            Thread th = new Thread(loader.ThreadProc);
             th.Start();
         }
 
@@ -101,15 +101,15 @@ namespace RalriFen
         /// <summary>
         /// Progress of a task saved from the main window: 0xffff done, 0xfffe failed, else percent.
         /// </summary>
-        void Fw_FileSaveAsyncProgress(object sender, int e)
+        void Fw_FileSaveAsyncProgress(object sender, int progress)
         {
             FileWriteAsyncClass fw = sender as FileWriteAsyncClass;
-            if (e == 0xffff || e == 0xfffe)
+            if (progress == 0xffff || progress == 0xfffe)
             {
                 DelayedDeleteTaskList.Remove(fw);
                 fw.DeleteSourceFile();
                 animatedPP.HideInfoText(ProgressID.PLG_FILE_WRITE, fw.UUID);
-                if (e == 0xfffe)
+                if (progress == 0xfffe)
                 {
                     GCodeSaved = false;
                     MessageBox.Show(Trans.T("MB_FILE_SAVE_ERROR"), Trans.T("MB_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -117,7 +117,7 @@ namespace RalriFen
             }
             else
             {
-                animatedPP.SetInfoProgress(e, ProgressID.PLG_FILE_WRITE, fw.UUID);
+                animatedPP.SetInfoProgress(progress, ProgressID.PLG_FILE_WRITE, fw.UUID);
             }
         }
 

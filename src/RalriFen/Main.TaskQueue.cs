@@ -824,12 +824,12 @@ namespace RalriFen
                 animatedPP.SetInfoProgress(0, ProgressID.PLG_FILE_READ, null);
                 // Guid.Empty is passed as the task id, and progress goes to animatedPP. Results
                 // come back through ResultCallback.
-                SetContentThread Scth = new SetContentThread(file,
+                SetContentThread loader = new SetContentThread(file,
                     false,
                     ResultCallback,
                     new SetProgressInfoDelegate(animatedPP.SetInfoProgress),
                     Guid.Empty);
-                Thread th = new Thread(Scth.ThreadProc);
+                Thread th = new Thread(loader.ThreadProc);
                 th.Start();
             }
         }

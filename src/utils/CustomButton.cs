@@ -101,7 +101,7 @@ namespace RalriFen.view.utils
             }
 
             Color TextColor;
-            Image AdvBg = null;
+            Image icon = null;
             if (!this.Enabled)
             {
                 // A disabled button that is Clicked keeps its normal text colour and selected
@@ -112,7 +112,7 @@ namespace RalriFen.view.utils
 
                     if (_selectedImage != null)
                     {
-                        AdvBg = _selectedImage;
+                        icon = _selectedImage;
                     }
                 }
                 else
@@ -122,7 +122,7 @@ namespace RalriFen.view.utils
 
                     if (_normalImage != null)
                     {
-                        AdvBg = _normalImage;
+                        icon = _normalImage;
                     }
                 }
             }
@@ -136,36 +136,36 @@ namespace RalriFen.view.utils
                 {
                     if (_selectedImage != null)
                     {
-                        AdvBg = _selectedImage;
+                        icon = _selectedImage;
                     }
                 }
                 else
                 {
                     if (_normalImage != null)
                     {
-                        AdvBg = _normalImage;
+                        icon = _normalImage;
                     }
                 }
             }
 
 
-            if (AdvBg != null)
+            if (icon != null)
             {
                 Rectangle r;
                 r = new Rectangle();
                 // Centres the icon horizontally and places it Padding.Top below the top. Example:
                 // width 80, icon 32 gives an offset of 40-16 = 24.
-                r.X = this.ClientRectangle.X + (this.Width / 2 - AdvBg.Width / 2);
+                r.X = this.ClientRectangle.X + (this.Width / 2 - icon.Width / 2);
                 r.Y = this.ClientRectangle.Y + this.Padding.Top;
-                r.Width = AdvBg.Width;
-                r.Height = AdvBg.Height;
+                r.Width = icon.Width;
+                r.Height = icon.Height;
 
                 // Only the greyed state draws through the lightening attributes. Every other state
                 // draws the image unchanged.
                 if (!this.Enabled && !Clicked)
                 {
-                    Rectangle r1 = new Rectangle(0, 0, AdvBg.Width, AdvBg.Height);
-                    using (TextureBrush TextureForeBrush = new TextureBrush(AdvBg, r1, attributes))
+                    Rectangle r1 = new Rectangle(0, 0, icon.Width, icon.Height);
+                    using (TextureBrush TextureForeBrush = new TextureBrush(icon, r1, attributes))
                     {
                         TextureForeBrush.TranslateTransform(r.X, r.Y);
                         pevent.Graphics.FillRectangle(TextureForeBrush, r);
@@ -173,7 +173,7 @@ namespace RalriFen.view.utils
                 }
                 else
                 {
-                    using (TextureBrush TextureForeBrush = new TextureBrush(AdvBg))
+                    using (TextureBrush TextureForeBrush = new TextureBrush(icon))
                     {
                         TextureForeBrush.TranslateTransform(r.X, r.Y);
                         pevent.Graphics.FillRectangle(TextureForeBrush, r);

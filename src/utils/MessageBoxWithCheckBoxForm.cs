@@ -6,16 +6,16 @@ namespace RalriFen.view.utils
     
     public partial class MessageBoxWithCheckBoxForm : Form
     {
-        public MessageBoxWithCheckBoxForm(int ver, string[] str)
+        public MessageBoxWithCheckBoxForm(int currentVersion, string[] versionFileLines)
         {
             InitializeComponent();
             translate();
-            // ver is divided by 100, so 123 is shown as "1.23".
-            curr_text.Text = (ver / 100f).ToString("F2", Main.main.provider);
-            new_text.Text = str[0];
-            // str[0] is shown as the new version, str[1] is dropped, and the remaining lines list
+            // currentVersion is divided by 100, so 123 is shown as "1.23".
+            curr_text.Text = (currentVersion / 100f).ToString("F2", Main.main.provider);
+            new_text.Text = versionFileLines[0];
+            // versionFileLines[0] is shown as the new version, versionFileLines[1] is dropped, and the remaining lines list
             // the changes.
-            version_text.Lines = str.Skip(2).ToArray();
+            version_text.Lines = versionFileLines.Skip(2).ToArray();
             version_text.Select(0, 0);
         }
 

@@ -556,8 +556,8 @@ namespace RalriFen.view.utils
             if (e.Button == MouseButtons.Left) {
                 // Press points from any child are mapped to this control's client coordinates, so
                 // drag distance is measured in one frame.
-                var rPoint = ((Control)sender).PointToScreen(e.Location);
-                startPoint = PointToClient(rPoint);
+                var screenPoint = ((Control)sender).PointToScreen(e.Location);
+                startPoint = PointToClient(screenPoint);
                 dragDrop = true;
             }
         }
@@ -571,11 +571,11 @@ namespace RalriFen.view.utils
 
         private void UC_Child_MouseMove(object sender, MouseEventArgs e)
         {
-            var rPoint = ((Control)sender).PointToScreen(e.Location);
+            var screenPoint = ((Control)sender).PointToScreen(e.Location);
             if (e.Button == MouseButtons.Left) {
-                var cPoint = PointToClient(rPoint);
-                int diffX = Math.Abs((cPoint.X) - (startPoint.X));
-                int diffY = Math.Abs((cPoint.Y) - (startPoint.Y));
+                var clientPoint = PointToClient(screenPoint);
+                int diffX = Math.Abs((clientPoint.X) - (startPoint.X));
+                int diffY = Math.Abs((clientPoint.Y) - (startPoint.Y));
                 if (dragDrop) {
                     // A drag starts after the pointer moves more than 10 pixels on either axis.
                     // Clearing the flag first allows one drag per press.

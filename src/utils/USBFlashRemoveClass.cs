@@ -250,10 +250,10 @@ namespace RalriFen.view.utils
             }
 
             // Get the parent to the device.
-            int ptrVal = 0;
+            int parentDevInst = 0;
             // The eject is sent to the parent of the volume's device. The return code is not
-            // checked, so a failure leaves ptrVal at 0.
-            CM_Get_Parent(ref ptrVal, (int)devInstance, 0);
+            // checked, so a failure leaves parentDevInst at 0.
+            CM_Get_Parent(ref parentDevInst, (int)devInstance, 0);
 
             //Give it a few tries
             for (int j = 1; j <= 3; j++)
@@ -265,7 +265,7 @@ namespace RalriFen.view.utils
                 System.Text.StringBuilder vetoName = new System.Text.StringBuilder(1024);
 
                 // Perform the eject (https://msdn.microsoft.com/en-us/library/windows/hardware/ff553666(v=vs.85).aspx)
-                int result = CM_Request_Device_Eject(ptrVal, out vetoType, vetoName, vetoName.Capacity, 0);
+                int result = CM_Request_Device_Eject(parentDevInst, out vetoType, vetoName, vetoName.Capacity, 0);
 
                 // Success?
                 if (result == 0)

@@ -312,8 +312,8 @@ namespace RalriFen.view.utils {
         /// truncated when the measured text is wider or taller than the label.
         /// </summary>
         public static bool IsShowingEllipsis(this Label label) {
-            Size elPath = TextRenderer.MeasureText(label.Text, label.Font, label.Size, TextFormatFlags.WordBreak);
-            if(elPath.Width > label.Size.Width || elPath.Height > label.Size.Height) {
+            Size textSize = TextRenderer.MeasureText(label.Text, label.Font, label.Size, TextFormatFlags.WordBreak);
+            if(textSize.Width > label.Size.Width || textSize.Height > label.Size.Height) {
                 return true;
             } else { return false; }
         }
@@ -571,7 +571,7 @@ namespace RalriFen.view.utils {
         /// perimeter count.
         /// </summary>
         public static void CoolToolTipDraw(DrawToolTipEventArgs e, ShortTaskParamsClass taskParams, Bitmap backImage) {
-            var heightTemp = taskParams.IsProUser ? AdvToolTipHeight : AdvToolTipHeightUser;
+            var toolTipHeight = taskParams.IsProUser ? AdvToolTipHeight : AdvToolTipHeightUser;
             var tipFont = new Font("Trebuchet MS", 9.75f);
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;
@@ -602,8 +602,8 @@ namespace RalriFen.view.utils {
                     e.Graphics.DrawPath(borderPen, gp);
                 }
             } else {
-                e.Graphics.DrawImage(backImage, new Rectangle(new Point(0, 0), new Size(AdvToolTipWidth, heightTemp)));
-                e.Graphics.DrawImage(Resources.image_hint, new Rectangle(new Point(0, 0), new Size(AdvToolTipWidth, heightTemp)));
+                e.Graphics.DrawImage(backImage, new Rectangle(new Point(0, 0), new Size(AdvToolTipWidth, toolTipHeight)));
+                e.Graphics.DrawImage(Resources.image_hint, new Rectangle(new Point(0, 0), new Size(AdvToolTipWidth, toolTipHeight)));
             }
             var printerImageRectangle = new Rectangle(new Point(AdvToolTipBasePadding, AdvToolTipBasePadding), basePicture.Size);
             // Centres the sprite over the base picture. For example, a 100-wide base and a 60-wide
@@ -616,7 +616,7 @@ namespace RalriFen.view.utils {
             e.Graphics.DrawImage(basePicture, printerImageRectangle);
             e.Graphics.DrawImage(spritePicture, spriteLogoRectangle);
             var iconRectangle = new Rectangle((AdvToolTipWidth - AdvToolTipIconWidth) / 2,
-                heightTemp - AdvToolTipBasePadding - AdvToolTipIconHeight, AdvToolTipIconWidth, AdvToolTipIconHeight);
+                toolTipHeight - AdvToolTipBasePadding - AdvToolTipIconHeight, AdvToolTipIconWidth, AdvToolTipIconHeight);
             e.Graphics.DrawImage(taskParams.Icon, iconRectangle);
             var taskDescrString = new StringBuilder();
             // Values 1-2 list the types of both nozzles. Values 3-4 list one nozzle, numbered
@@ -693,10 +693,10 @@ namespace RalriFen.view.utils {
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
             ManagementObjectCollection processList = searcher.Get();
 
-            foreach(ManagementObject obj in processList) {
+            foreach(ManagementObject process in processList) {
                 string[] argList = new string[] { string.Empty, string.Empty };
                 // InvokeMethod writes the out parameters back into argList.
-                int returnVal = System.Convert.ToInt32(obj.InvokeMethod("GetOwner", argList));
+                int returnVal = System.Convert.ToInt32(process.InvokeMethod("GetOwner", argList));
                 if(returnVal == 0) {
                     // return DOMAIN\user
                     return argList[1] + "\\" + argList[0];
