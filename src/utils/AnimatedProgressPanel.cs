@@ -208,7 +208,7 @@ namespace RalriFen.view.utils
             // controls directly.
             animationTimer.SynchronizingObject = syncObject;
             animationTimer.AutoReset = true;
-            animationTimer.Interval = 1000;
+            animationTimer.Interval = period;
             animationTimer.Elapsed += new System.Timers.ElapsedEventHandler(AnimationTimer_Elapsed);
 
             // Rotates between queued tasks every 2 seconds. It is enabled only while two or more

@@ -325,8 +325,8 @@ namespace RalriFen.view.utils {
         /// 01 06 05 08 07. The array must hold at least 16 bytes, or indexing throws.
         /// </summary>
         public static Guid FromBinaryToGUID(this Byte[] arr) {
-            Byte[] tmp = new Byte[16];
-            for(int i = 8; i < 16; i++) {
+            Byte[] tmp = new Byte[GUID_BIN_SIZE];
+            for(int i = 8; i < GUID_BIN_SIZE; i++) {
                 tmp[i] = arr[i];
             }
             tmp[3] = arr[0]; tmp[2] = arr[1]; tmp[1] = arr[2]; tmp[0] = arr[3];
@@ -339,8 +339,8 @@ namespace RalriFen.view.utils {
         /// inverse, so this converts in either direction between the two byte orders.
         /// </summary>
         public static byte[] Convert(this Byte[] arr) {
-            Byte[] tmp = new Byte[16];
-            for(int i = 8; i < 16; i++) {
+            Byte[] tmp = new Byte[GUID_BIN_SIZE];
+            for(int i = 8; i < GUID_BIN_SIZE; i++) {
                 tmp[i] = arr[i];
             }
             tmp[3] = arr[0]; tmp[2] = arr[1]; tmp[1] = arr[2]; tmp[0] = arr[3];
