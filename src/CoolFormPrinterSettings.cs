@@ -22,14 +22,14 @@ namespace RalriFen.view
 
         public RalriFen.model.PrinterConnection con;
 
-        public float BedLeft = (float)0.0;
-        public float BedFront = (float)0.0;
+        public float BedLeft = 0f;
+        public float BedFront = 0f;
 
         public bool HasDumpArea=false;
-        public float DumpAreaLeft = (float)0.0;
-        public float DumpAreaFront = (float)0.0;
-        public float DumpAreaWidth = (float)0.0;
-        public float DumpAreaDepth = (float)0.0;
+        public float DumpAreaLeft = 0f;
+        public float DumpAreaFront = 0f;
+        public float DumpAreaWidth = 0f;
+        public float DumpAreaDepth = 0f;
 
         /// <summary>
         /// The extra 0.001 lets a point exactly on the nominal 200 or 210 edge pass PointInside.
@@ -106,7 +106,7 @@ namespace RalriFen.view
             if (printername.Length == 0) return;
             RegistryKey key = printerKey.CreateSubKey(printername);
             currentPrinterKey = key;
-            key.SetValue("port", (string)this.comboPort.Text);
+            key.SetValue("port", this.comboPort.Text);
 
         }
 
@@ -173,8 +173,8 @@ namespace RalriFen.view
                 {
                     case 0: return this.XMin;
                     case 1: return this.XMax;
-                    case 2: return (float)0;                
-                    default: return (float)0;
+                    case 2: return 0;                
+                    default: return 0;
                 }
 
             }
@@ -188,8 +188,8 @@ namespace RalriFen.view
                 {
                     case 0: return this.YMin;
                     case 1: return this.YMax;
-                    case 2: return (float)0;
-                    default: return (float)0;
+                    case 2: return 0;
+                    default: return 0;
                 }
 
             }
@@ -204,10 +204,10 @@ namespace RalriFen.view
             {
                 switch (zhomemode)
                 {
-                    case 0: return (float)0;
+                    case 0: return 0;
                     case 1: return this.PrintAreaHeight;
-                    case 2: return (float)0;
-                    default: return (float)0;
+                    case 2: return 0;
+                    default: return 0;
                 }
 
             }
@@ -329,7 +329,7 @@ namespace RalriFen.view
             // The default button is No, so Enter does not delete.
             if (MessageBox.Show(model.Trans.T1("L_REALLY_DELETE_PRINTER",comboPrinter.Text), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                String printerToDelete = (string)this.comboPrinter.Text;
+                String printerToDelete = this.comboPrinter.Text;
                 // A name with no saved profile (typed into the box) has nothing to delete.
                 printerKey.DeleteSubKeyTree(this.comboPrinter.Text, false);
                 comboPrinter.Items.Remove(printerToDelete);

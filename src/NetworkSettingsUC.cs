@@ -415,9 +415,9 @@ namespace RalriFen.view
             // Nozzle types are in hundredths, so 40 shows as 0.4 in the application's number
             // format. Zero leaves the field blank.
             if (netPrinter.Nozzle1Type == 0) soplo1Size.Text = String.Empty;
-            else soplo1Size.Text = String.Format(Main.main.provider, "{0}", (double)netPrinter.Nozzle1Type / 100.0);
+            else soplo1Size.Text = String.Format(Main.main.provider, "{0}", netPrinter.Nozzle1Type / 100.0);
             if (netPrinter.Nozzle2Type == 0) soplo2Size.Text = String.Empty;
-            else soplo2Size.Text = String.Format(Main.main.provider, "{0}", (double)netPrinter.Nozzle2Type / 100.0);
+            else soplo2Size.Text = String.Format(Main.main.provider, "{0}", netPrinter.Nozzle2Type / 100.0);
 
             filament1.Text = netPrinter.Profile1Name;
             filament2.Text = netPrinter.Profile2Name;

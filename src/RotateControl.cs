@@ -64,17 +64,17 @@ namespace RalriFen.view
         {
             if (this.XAxis.Checked)
             {
-                this._stl.Rotation.x = (float)(float)this.axis_val.Value;
+                this._stl.Rotation.x = (float)this.axis_val.Value;
             }
 
             if (this.YAxis.Checked)
             {
-                this._stl.Rotation.y = (float)(float)this.axis_val.Value;
+                this._stl.Rotation.y = (float)this.axis_val.Value;
             }
             
             if (this.ZAxis.Checked)
             {
-                this._stl.Rotation.z = (float)(float)this.axis_val.Value;
+                this._stl.Rotation.z = (float)this.axis_val.Value;
             }
 
             // Rotating moves the model's lowest point, so it is set back on the bed before it is

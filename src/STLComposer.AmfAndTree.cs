@@ -352,7 +352,7 @@ namespace RalriFen.view
             switch (node.Level)
             {
                 case 0: // Мы на уровне одного экструдера
-                    if ((int)((TreeListViewSubItem)node.SubItems[1]).Value == 0 && (int)((TreeListViewSubItem)node.SubItems[2]).Value == 2)
+                    if ((int)node.SubItems[1].Value == 0 && (int)node.SubItems[2].Value == 2)
                     {
                         if (MessageBox.Show(Trans.T("MB_MODEL_MULTYCOLOR_Q"), Trans.T("MB_QUESTION_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         {
@@ -363,28 +363,28 @@ namespace RalriFen.view
                     {
                         case 0: // нажата меленькая иконка первого сопла
                         case 3: //нажата большая иконка первого сопла
-                            ((TreeListViewSubItem)node.SubItems[1]).Value = 1; // задается меленькая иконка первого сопла
-                            ((TreeListViewSubItem)node.SubItems[2]).Value = 2; // задается большая иконка второго сопла
+                            node.SubItems[1].Value = 1; // задается меленькая иконка первого сопла
+                            node.SubItems[2].Value = 2; // задается большая иконка второго сопла
                             model.extruder_map[0] = 2;
-                            ((TreeListViewSubItem)node.SubItems[1]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"1\"></img></td></tr></table></div>";
-                            ((TreeListViewSubItem)node.SubItems[2]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"2\"></img></td></tr></table></div>";
+                            node.SubItems[1].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"1\"></img></td></tr></table></div>";
+                            node.SubItems[2].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"2\"></img></td></tr></table></div>";
                             break;
                         case 1: // нажата меленькая иконка второго сопла
                         case 2: // нажата большая иконка второго сопла
-                            ((TreeListViewSubItem)node.SubItems[1]).Value = 0; // задается меленькая иконка первого сопла
-                            ((TreeListViewSubItem)node.SubItems[2]).Value = 3; // задается большая иконка первого сопла
+                            node.SubItems[1].Value = 0; // задается меленькая иконка первого сопла
+                            node.SubItems[2].Value = 3; // задается большая иконка первого сопла
                             model.extruder_map[0] = 1;
-                            ((TreeListViewSubItem)node.SubItems[1]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"0\"></img></td></tr></table></div>";
-                            ((TreeListViewSubItem)node.SubItems[2]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"3\"></img></td></tr></table></div>";
+                            node.SubItems[1].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"0\"></img></td></tr></table></div>";
+                            node.SubItems[2].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"3\"></img></td></tr></table></div>";
                             break;
                     }
                     foreach (TreeListViewNode child in node.Nodes)
                     {
                         model.extruder_map[child.Index + 1] = model.extruder_map[0];
-                        ((TreeListViewSubItem)child.SubItems[1]).Value = ((TreeListViewSubItem)node.SubItems[1]).Value;
-                        ((TreeListViewSubItem)child.SubItems[2]).Value = ((TreeListViewSubItem)node.SubItems[2]).Value;
-                        ((TreeListViewSubItem)child.SubItems[1]).Content = ((TreeListViewSubItem)node.SubItems[1]).Content;
-                        ((TreeListViewSubItem)child.SubItems[2]).Content = ((TreeListViewSubItem)node.SubItems[2]).Content;
+                        child.SubItems[1].Value = node.SubItems[1].Value;
+                        child.SubItems[2].Value = node.SubItems[2].Value;
+                        child.SubItems[1].Content = node.SubItems[1].Content;
+                        child.SubItems[2].Content = node.SubItems[2].Content;
                     }
 
                     model.ForceViewRegeneration();
@@ -395,19 +395,19 @@ namespace RalriFen.view
                     {
                         case 0: // нажата меленькая иконка первого сопла
                         case 3: //нажата большая иконка первого сопла
-                            ((TreeListViewSubItem)node.SubItems[1]).Value = 1; // задается меленькая иконка первого сопла
-                            ((TreeListViewSubItem)node.SubItems[2]).Value = 2; // задается большая иконка второго сопла
+                            node.SubItems[1].Value = 1; // задается меленькая иконка первого сопла
+                            node.SubItems[2].Value = 2; // задается большая иконка второго сопла
                             model.extruder_map[node.Index + 1] = 2;
-                            ((TreeListViewSubItem)node.SubItems[1]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"1\"></img></td></tr></table></div>";
-                            ((TreeListViewSubItem)node.SubItems[2]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"2\"></img></td></tr></table></div>";
+                            node.SubItems[1].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"1\"></img></td></tr></table></div>";
+                            node.SubItems[2].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"2\"></img></td></tr></table></div>";
                             break;
                         case 1: // нажата меленькая иконка второго сопла
                         case 2: // нажата большая иконка второго сопла
-                            ((TreeListViewSubItem)node.SubItems[1]).Value = 0; // задается меленькая иконка первого сопла
-                            ((TreeListViewSubItem)node.SubItems[2]).Value = 3; // задается большая иконка первого сопла
+                            node.SubItems[1].Value = 0; // задается меленькая иконка первого сопла
+                            node.SubItems[2].Value = 3; // задается большая иконка первого сопла
                             model.extruder_map[node.Index + 1] = 1;
-                            ((TreeListViewSubItem)node.SubItems[1]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"0\"></img></td></tr></table></div>";
-                            ((TreeListViewSubItem)node.SubItems[2]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"3\"></img></td></tr></table></div>";
+                            node.SubItems[1].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"0\"></img></td></tr></table></div>";
+                            node.SubItems[2].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"3\"></img></td></tr></table></div>";
                             break;
                     }
                     bool extrudersDiffer = false;
@@ -422,10 +422,10 @@ namespace RalriFen.view
                     if (extrudersDiffer)    // volumes differ
                     {
                         model.extruder_map[0] = 3;
-                        ((TreeListViewSubItem)node.Parent.SubItems[1]).Value = 0; // задается меленькая иконка первого сопла
-                        ((TreeListViewSubItem)node.Parent.SubItems[1]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"0\"></img></td></tr></table></div>";
-                        ((TreeListViewSubItem)node.Parent.SubItems[2]).Value = 2; // задается большая иконка второго сопла
-                        ((TreeListViewSubItem)node.Parent.SubItems[2]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"2\"></img></td></tr></table></div>";
+                        node.Parent.SubItems[1].Value = 0; // задается меленькая иконка первого сопла
+                        node.Parent.SubItems[1].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"0\"></img></td></tr></table></div>";
+                        node.Parent.SubItems[2].Value = 2; // задается большая иконка второго сопла
+                        node.Parent.SubItems[2].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"2\"></img></td></tr></table></div>";
                     }
                     else // all volumes are in the same extruder
                     {
@@ -433,16 +433,16 @@ namespace RalriFen.view
                         switch (model.extruder_map[0])
                         {
                             case 1: // меленькая иконка первого сопла: 1:0 (0:1), большая: 2:3
-                                ((TreeListViewSubItem)node.Parent.SubItems[1]).Value = 0;
-                                ((TreeListViewSubItem)node.Parent.SubItems[1]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"0\"></img></td></tr></table></div>";
-                                ((TreeListViewSubItem)node.Parent.SubItems[2]).Value = 3; // задается большая иконка первого сопла
-                                ((TreeListViewSubItem)node.Parent.SubItems[2]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"3\"></img></td></tr></table></div>";
+                                node.Parent.SubItems[1].Value = 0;
+                                node.Parent.SubItems[1].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"0\"></img></td></tr></table></div>";
+                                node.Parent.SubItems[2].Value = 3; // задается большая иконка первого сопла
+                                node.Parent.SubItems[2].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"3\"></img></td></tr></table></div>";
                                 break;
                             case 2: // меленькая иконка второго сопла: 0:1 (1:0), большая: 3:2
-                                ((TreeListViewSubItem)node.Parent.SubItems[1]).Value = 1;
-                                ((TreeListViewSubItem)node.Parent.SubItems[1]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"1\"></img></td></tr></table></div>";
-                                ((TreeListViewSubItem)node.Parent.SubItems[2]).Value = 2; // задается большая иконка второго сопла
-                                ((TreeListViewSubItem)node.Parent.SubItems[2]).Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"2\"></img></td></tr></table></div>";
+                                node.Parent.SubItems[1].Value = 1;
+                                node.Parent.SubItems[1].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"1\"></img></td></tr></table></div>";
+                                node.Parent.SubItems[2].Value = 2; // задается большая иконка второго сопла
+                                node.Parent.SubItems[2].Content = "<div><table><tr height=\"48\" valign=\"center\"><td><img index=\"2\"></img></td></tr></table></div>";
                                 break;
                         }
                     }
@@ -578,7 +578,7 @@ namespace RalriFen.view
             if (e.Button == MouseButtons.Right)
             {
                 if (this.treeSTLObjects.GetNodeAt(e.Location) == null)
-                    this.ClearTableСontextMenu.Show((Control)this.treeSTLObjects, e.Location);
+                    this.ClearTableСontextMenu.Show(this.treeSTLObjects, e.Location);
             }
 
             LidorSystems.IntegralUI.Lists.TreeListViewNode node = treeSTLObjects.GetNodeAt(e.Location);
@@ -603,8 +603,8 @@ namespace RalriFen.view
                                 return;
                             }
                             int index = treeSTLObjects.Nodes.IndexOf(node);
-                            Main.main.history.Do((GenericUndoRedo.IMemento<STLTreeListView>)new RemoveSTLMemento(index, node));
-                            this.cont.models.Remove((ThreeDModel)stl);                           
+                            Main.main.history.Do(new RemoveSTLMemento(index, node));
+                            this.cont.models.Remove(stl);                           
                             this.treeSTLObjects.Nodes.RemoveAt(index);
                             this.autosizeFailed = false;
 

@@ -724,7 +724,7 @@ namespace RalriFen.view
                                     z = t2.p3.Z;
                                     break;
                                 default:
-                                    x = y = z = (float)0;
+                                    x = y = z = 0;
                                     break;
                             }
                             xMin = Math.Min(xMin, x);

@@ -192,12 +192,12 @@ namespace RalriFen.view
                     this.sheatheCheckBox.Enabled = preset.SheatheCheckBoxEnabled;
                     this.switchPanel.Enabled = preset.SwitchPanelEnabled;
                     this.supportSwitch.SwitchPosition = preset.SupportSwitch;
-                    this.infill.Value = (decimal) STLSlicerXPRO.infillArray[this.currentInfillIndex];
+                    this.infill.Value = STLSlicerXPRO.infillArray[this.currentInfillIndex];
                     // Density and angle always come from the non-soluble entry for the first
                     // nozzle, whatever state the soluble box is in.
                     SupportParamsClass supportParams = STLSliceClass_X_PRO.SupportTypes[(this.soplo1Combo.SelectedItem as CustomComboBoxItem).Value][false];
-                    this.supportDensity.Value = (decimal) supportParams.SupportDensity;
-                    this.supportAngle.Value = (decimal) supportParams.SupportAngle;
+                    this.supportDensity.Value = supportParams.SupportDensity;
+                    this.supportAngle.Value = supportParams.SupportAngle;
                     // Density and angle show whenever support is on; the detailed gap, band,
                     // inflate and interface fields show only when custom support is also checked.
                     this.supportDensityLabel.Visible = this.supportDensity.Visible = this.support.Checked;

@@ -36,7 +36,7 @@ namespace RalriFen.view
             // logic or switch to user mode.
             infill.ValueChanged -= infill_ValueChanged;
 
-            infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+            infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
 
             infill.ValueChanged += infill_ValueChanged;
         }
@@ -49,8 +49,8 @@ namespace RalriFen.view
             soplo1Combo.SelectedIndexChanged -= soplo1Combo_SelectedIndexChanged;
             soplo2Combo.SelectedIndexChanged -= soplo2Combo_SelectedIndexChanged;
 
-            int s1 = (int)slicerKey.GetValue("pro_soplo1", (int)30);
-            int s2 = (int)slicerKey.GetValue("pro_soplo2", (int)30);
+            int s1 = (int)slicerKey.GetValue("pro_soplo1", 30);
+            int s2 = (int)slicerKey.GetValue("pro_soplo2", 30);
 
             soplo1Combo.SelectedItem = STLSliceClass_X_PRO.NozzlesList[s1];
             soplo2Combo.SelectedItem = STLSliceClass_X_PRO.NozzlesList[s2];
@@ -76,7 +76,7 @@ namespace RalriFen.view
 
                 }
 
-                int presetIndex = (int)slicerKey.GetValue("pro_preset", (int)0);
+                int presetIndex = (int)slicerKey.GetValue("pro_preset", 0);
 
                 // A stored index past the last preset is how FormToReg records user mode (it
                 // stores Items.Count). Reading it back returns the panel to user mode and shows
@@ -139,18 +139,18 @@ namespace RalriFen.view
 
             // currentInfillIndex indexes infillArray, and infill only ever shows values from that
             // array.
-            currentInfillIndex = (int)slicerKey.GetValue("pro_infill", (int)7);
+            currentInfillIndex = (int)slicerKey.GetValue("pro_infill", 7);
 
             // Only an index that is too high falls back to 7; a negative stored value is not
             // caught here.
             if (currentInfillIndex >= STLSlicerXPRO.infillArray.Length) { currentInfillIndex = 7; }
 
-            infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+            infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
             // Decimals are saved as strings formatted with Main.main.provider, so they are parsed
             // back with the same provider. The float defaults apply only when a value is missing.
             layerHeight.Value = Convert.ToDecimal(slicerKey.GetValue("pro_layer_height", 0.25f), Main.main.provider);
             firstLayerHeight.Value = Convert.ToDecimal(slicerKey.GetValue("pro_first_layer_height", 0.25f), Main.main.provider);
-            sparseInfill.Value = (int)slicerKey.GetValue("pro_sparse_infill", (int)1);
+            sparseInfill.Value = (int)slicerKey.GetValue("pro_sparse_infill", 1);
 
             // If a stored filament name no longer exists in filament_list, it falls back to the
             // first filament, so that list must not be empty.
@@ -496,7 +496,7 @@ namespace RalriFen.view
                 if (currentInfillIndex > 10) { currentInfillIndex = 10; }
 
                 infill.ValueChanged -= infill_ValueChanged;
-                infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                 infill.ValueChanged += infill_ValueChanged;
             }
 
@@ -506,7 +506,7 @@ namespace RalriFen.view
                 if (currentInfillIndex < 0) { currentInfillIndex = 0; }
 
                 infill.ValueChanged -= infill_ValueChanged;
-                infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                 infill.ValueChanged += infill_ValueChanged;
             }
         }
@@ -536,7 +536,7 @@ namespace RalriFen.view
             // again.
             infill.ValueChanged -= infill_ValueChanged;
 
-            infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+            infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
 
             infill.ValueChanged += infill_ValueChanged;
         }

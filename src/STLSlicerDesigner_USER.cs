@@ -162,7 +162,7 @@ namespace RalriFen.view
             // The handler is detached so that setting the snapped value neither runs SetUserMode
             // nor snaps again.
             infillDensityProgress.ValueChanged -= infillDensityProgress_ValueChanged;
-            infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+            infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
             infillDensityProgress.ValueChanged += infillDensityProgress_ValueChanged;
         }
 
@@ -223,10 +223,10 @@ namespace RalriFen.view
 
             // A stored infill index at or past the array length falls back to index 7.
             if (currentInfillIndex >= STLSlicerXPRO.infillArray.Length) currentInfillIndex = 7;
-            infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+            infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
 
-            filament1Name = (string)slicerKey.GetValue("filament1", (string)Main.main.filament_list[0].Name);
-            filament2Name = (string)slicerKey.GetValue("filament2", (string)Main.main.filament_list[0].Name);
+            filament1Name = (string)slicerKey.GetValue("filament1", Main.main.filament_list[0].Name);
+            filament2Name = (string)slicerKey.GetValue("filament2", Main.main.filament_list[0].Name);
 
             // A stored filament name that is no longer in filament_list falls back to the first
             // entry, so the list must not be empty.
@@ -302,11 +302,11 @@ namespace RalriFen.view
             // NozzlesList by that key.
             slicerKey.SetValue("soplo1", (soplo1Combo.SelectedItem as CustomComboBoxItem).Value);
             slicerKey.SetValue("soplo2", (soplo2Combo.SelectedItem as CustomComboBoxItem).Value);
-            slicerKey.SetValue("support", (bool)supportCheckBox.Checked);
-            slicerKey.SetValue("raft", (bool)raftCheckBox.Checked);
-            slicerKey.SetValue("soluble", (bool)solubleCheckBox.Checked);
-            slicerKey.SetValue("optimum", (bool)optimumCheckBox.Checked);
-            slicerKey.SetValue("sheathe", (bool)sheatheCheckBox.Checked);
+            slicerKey.SetValue("support", supportCheckBox.Checked);
+            slicerKey.SetValue("raft", raftCheckBox.Checked);
+            slicerKey.SetValue("soluble", solubleCheckBox.Checked);
+            slicerKey.SetValue("optimum", optimumCheckBox.Checked);
+            slicerKey.SetValue("sheathe", sheatheCheckBox.Checked);
             slicerKey.SetValue("switch", (int)supportSwitch.SwitchPosition);
 
             slicerKey.SetValue("filament1", filament1Name);
@@ -372,7 +372,7 @@ namespace RalriFen.view
             }
 
             infillDensityProgress.ValueChanged -= infillDensityProgress_ValueChanged;
-            infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+            infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
             infillDensityProgress.ValueChanged += infillDensityProgress_ValueChanged;
         }
 
@@ -397,7 +397,7 @@ namespace RalriFen.view
             {
                 case 0://Драфт
                     currentInfillIndex = 7;
-                    infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                    infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                     speedProgress.Value = 4;
                     speedLabel.Text = STLSlicerXPRO.speedArray[(int)speedProgress.Value] + " " + Trans.T("L_TASK_SPEED_UNIT");
                     supportCheckBox.Checked = false;
@@ -413,7 +413,7 @@ namespace RalriFen.view
                     break;
                 case 1:
                     currentInfillIndex = 4;
-                    infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                    infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                     speedProgress.Value = 2;
                     speedLabel.Text = STLSlicerXPRO.speedArray[(int)speedProgress.Value] + " " + Trans.T("L_TASK_SPEED_UNIT");
                     supportCheckBox.Checked = true;
@@ -429,7 +429,7 @@ namespace RalriFen.view
                     break;
                 case 2:
                     currentInfillIndex = 2;
-                    infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                    infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                     speedProgress.Value = 1;
                     speedLabel.Text = STLSlicerXPRO.speedArray[(int)speedProgress.Value] + " " + Trans.T("L_TASK_SPEED_UNIT");
                     supportCheckBox.Checked = true;
@@ -445,7 +445,7 @@ namespace RalriFen.view
                     break;
                 case 3:
                     currentInfillIndex = 0;
-                    infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                    infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                     speedProgress.Value = 3;
                     speedLabel.Text = STLSlicerXPRO.speedArray[(int)speedProgress.Value] + " " + Trans.T("L_TASK_SPEED_UNIT");
                     supportCheckBox.Checked = true;
@@ -568,7 +568,7 @@ namespace RalriFen.view
                 if (currentInfillIndex > 10) currentInfillIndex = 10;
 
                 infillDensityProgress.ValueChanged -= infillDensityProgress_ValueChanged;
-                infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                 infillDensityProgress.ValueChanged += infillDensityProgress_ValueChanged;
             }
 
@@ -578,7 +578,7 @@ namespace RalriFen.view
                 if (currentInfillIndex < 0) currentInfillIndex = 0;
 
                 infillDensityProgress.ValueChanged -= infillDensityProgress_ValueChanged;
-                infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                 infillDensityProgress.ValueChanged += infillDensityProgress_ValueChanged;
             }
         }

@@ -91,7 +91,7 @@ namespace RalriFen.view {
 			if (currentInfillIndex >= STLSlicerXPRO.infillArray.Length) {
 				currentInfillIndex = 7;
 			}
-			infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+			infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
 
 			layerHeight.Value
 						= Convert.ToDecimal(slicerKey.GetValue("pro_layer_height", 0.25f), Main.main.provider);
@@ -401,7 +401,7 @@ namespace RalriFen.view {
 				}
 
 				infill.ValueChanged -= infill_ValueChanged;
-				infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+				infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
 				infill.ValueChanged += infill_ValueChanged;
 			}
 
@@ -412,7 +412,7 @@ namespace RalriFen.view {
 				}
 
 				infill.ValueChanged -= infill_ValueChanged;
-				infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+				infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
 				infill.ValueChanged += infill_ValueChanged;
 			}
 		}
@@ -433,7 +433,7 @@ namespace RalriFen.view {
 			}
 
 			infill.ValueChanged -= infill_ValueChanged;
-			infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+			infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
 			infill.ValueChanged += infill_ValueChanged;
 		}
 		/// <summary>
@@ -496,8 +496,8 @@ namespace RalriFen.view {
 		private void soluble_CheckedChanged(object sender, EventArgs e) {
 
 			var supportParams = STLSliceClass_X_PRO.SupportTypes[((soplo1Combo.SelectedItem) as CustomComboBoxItem).Value][soluble.Checked];
-			supportDensity.Value = (decimal)supportParams.SupportDensity;
-			supportAngle.Value = (decimal)supportParams.SupportAngle;
+			supportDensity.Value = supportParams.SupportDensity;
+			supportAngle.Value = supportParams.SupportAngle;
 
 			if (soluble.Checked == true) {
 				sheatheCheckBox.Checked = true;

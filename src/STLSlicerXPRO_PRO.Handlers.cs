@@ -193,13 +193,13 @@ namespace RalriFen.view
 
                 // This must follow the assignment of currentInfillIndex, because the infill value
                 // is looked up from that index.
-                infill.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
 
                 // Support density and angle always come from the non-soluble entry, whatever the
                 // preset's soluble flag.
                 var supportParams = STLSliceClass_X_PRO.SupportTypes[(soplo1Combo.SelectedItem as CustomComboBoxItem).Value][false];
-                supportDensity.Value = (decimal)supportParams.SupportDensity;
-                supportAngle.Value = (decimal)supportParams.SupportAngle;
+                supportDensity.Value = supportParams.SupportDensity;
+                supportAngle.Value = supportParams.SupportAngle;
 
                 // The handlers are detached, so customCheckBox_CheckedChanged does not run here.
                 // Its visibility and height rules are repeated so the layout matches the loaded

@@ -477,7 +477,7 @@ namespace RalriFen.view {
             // The slider takes a value from the fixed step table rather than Delta-scaled units,
             // so the wheel always lands on a table entry. Example: index 7 plus one notch up
             // (Delta 120) gives index 6 and the value infillArray[6].
-            infill.Value = (decimal) STLSlicerXPRO.infillArray[currentInfillIndex];
+            infill.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
             infill.ValueChanged += infill_ValueChanged;
         }
 

@@ -161,7 +161,7 @@ namespace RalriFen.view
             }
             //И впихиваем его в плотношность гладкооо
             this.infillDensityProgress.ValueChanged -= new EventHandler(this.infillDensityProgress_ValueChanged);
-            this.infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[this.currentInfillIndex];
+            this.infillDensityProgress.Value = STLSlicerXPRO.infillArray[this.currentInfillIndex];
             this.infillDensityProgress.ValueChanged += new EventHandler(this.infillDensityProgress_ValueChanged);
         }
         private void RegToForm()
@@ -220,7 +220,7 @@ namespace RalriFen.view
             {
                 this.currentInfillIndex = 7;
             }
-            this.infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[this.currentInfillIndex];
+            this.infillDensityProgress.Value = STLSlicerXPRO.infillArray[this.currentInfillIndex];
             // Booleans are written by SetValue as the strings "True"/"False" and read back through
             // Convert.ToBoolean.
             this.supportCheckBox.Checked = Convert.ToBoolean(this.slicerKey.GetValue("support", "false"));
@@ -355,7 +355,7 @@ namespace RalriFen.view
             // Writes the snapped value back. For example, a drag that lands between two entries
             // jumps to the nearer one.
             this.infillDensityProgress.ValueChanged -= new EventHandler(this.infillDensityProgress_ValueChanged);
-            this.infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[this.currentInfillIndex];
+            this.infillDensityProgress.Value = STLSlicerXPRO.infillArray[this.currentInfillIndex];
             this.infillDensityProgress.ValueChanged += new EventHandler(this.infillDensityProgress_ValueChanged);
         }
 
@@ -386,7 +386,7 @@ namespace RalriFen.view
             {
                 case (int)TaskPreset.Draft: // Черновик
                     this.currentInfillIndex = 7;
-                    this.infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                    this.infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                     this.supportCheckBox.Checked = false;
                     this.raftCheckBox.Checked = false;
                     this.solubleCheckBox.Checked = false;
@@ -400,7 +400,7 @@ namespace RalriFen.view
                     break;
                 case (int)TaskPreset.Standart: //Стандарнт
                     this.currentInfillIndex = 4;
-                    this.infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                    this.infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                     this.supportCheckBox.Checked = true;
                     this.raftCheckBox.Checked = true;
                     this.solubleCheckBox.Checked = false;
@@ -414,7 +414,7 @@ namespace RalriFen.view
                     break;
                 case (int)TaskPreset.Quality://Качество
                     this.currentInfillIndex = 2;
-                    this.infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                    this.infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                     this.supportCheckBox.Checked = true;
                     this.raftCheckBox.Checked = true;
                     this.solubleCheckBox.Checked = false;
@@ -428,7 +428,7 @@ namespace RalriFen.view
                     break;
                 case (int)TaskPreset.Strong: // Прочноость
                     this.currentInfillIndex = 0;
-                    this.infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                    this.infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                     this.supportCheckBox.Checked = true;
                     this.raftCheckBox.Checked = true;
                     this.solubleCheckBox.Checked = false;
@@ -551,7 +551,7 @@ namespace RalriFen.view
                     currentInfillIndex = 10;
                 }
                 infillDensityProgress.ValueChanged -= new EventHandler(infillDensityProgress_ValueChanged);
-                infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                 infillDensityProgress.ValueChanged += new EventHandler(infillDensityProgress_ValueChanged);
             }
             if (e.KeyCode == Keys.Right)
@@ -562,7 +562,7 @@ namespace RalriFen.view
                     currentInfillIndex = 0;
                 }
                 infillDensityProgress.ValueChanged -= new EventHandler(infillDensityProgress_ValueChanged);
-                infillDensityProgress.Value = (decimal)STLSlicerXPRO.infillArray[currentInfillIndex];
+                infillDensityProgress.Value = STLSlicerXPRO.infillArray[currentInfillIndex];
                 infillDensityProgress.ValueChanged += new EventHandler(infillDensityProgress_ValueChanged);
             }
         }

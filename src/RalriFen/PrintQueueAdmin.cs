@@ -85,7 +85,7 @@ namespace RalriFen
 
             numEditor.Minimum = 1;
             numEditor.Maximum = 1000;
-            numEditor.Value = (((node as ObjectBase).Tag as FileQueueNodeParams).TaskCopiesCount = initValue);
+            numEditor.Value = ((node.Tag as FileQueueNodeParams).TaskCopiesCount = initValue);
 
             node.SubItems[1].Controls.Add(numEditor);
             string str = "<div><table width=\"100%\"><tr height=\"28\">";

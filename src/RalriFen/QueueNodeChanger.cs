@@ -77,14 +77,14 @@ namespace RalriFen
                         rm = (level == 0) ? Main.main.editor.treeTaskQueue.Nodes[oldIndex] :
                                             Main.main.editor.treeTaskQueue.Nodes[parentIndex].Nodes[oldIndex];
                         var rm_subRef = rm.SubItems[0];
-                        FileQueueNodeParams par = ((ObjectBase)rm).Tag as FileQueueNodeParams;
+                        FileQueueNodeParams par = rm.Tag as FileQueueNodeParams;
                         par.TaskName = (string)taskInfo;
                         rm_subRef.Text = par.TaskName;
                         rm_subRef.Tag = par.TaskName;
                         rs = (level == 0) ? Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[oldIndex] :
                                             Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[parentIndex].Nodes[oldIndex];
                         var rs_subRef = rs.SubItems[0];
-                        FileQueueNodeParams rpar = ((ObjectBase)rs).Tag as FileQueueNodeParams;
+                        FileQueueNodeParams rpar = rs.Tag as FileQueueNodeParams;
                         rpar.TaskName = (string)taskInfo;
                         rs_subRef.Text = rpar.TaskName;
                         rs_subRef.Tag = rpar.TaskName;
@@ -94,14 +94,14 @@ namespace RalriFen
                     {
                         rm = Main.main.editor.treeTaskQueue.Nodes[parentIndex].Nodes[oldIndex];
                         var rm_subRef = rm.SubItems[1];
-                        FileQueueNodeParams par = ((ObjectBase)rm).Tag as FileQueueNodeParams;
+                        FileQueueNodeParams par = rm.Tag as FileQueueNodeParams;
                         par.TaskCopiesCount = (int)taskInfo;
                         (rm_subRef.Controls[0] as MyNumericUpDownCompact).ValueChanged -= new EventHandler(Main.Editor_ValueChanged);
                         (rm_subRef.Controls[0] as MyNumericUpDownCompact).Value = (int)taskInfo;
                         (rm_subRef.Controls[0] as MyNumericUpDownCompact).ValueChanged += new EventHandler(Main.Editor_ValueChanged);
                         rs = Main.main.netControl.ncPolygonTasks.treeNetTaskQueue.Nodes[parentIndex].Nodes[oldIndex];
                         var rs_subRef = rs.SubItems[1];
-                        FileQueueNodeParams rpar = ((ObjectBase)rs).Tag as FileQueueNodeParams;
+                        FileQueueNodeParams rpar = rs.Tag as FileQueueNodeParams;
                         rpar.TaskCopiesCount = (int)taskInfo;
                         (rs_subRef.Controls[0] as MyNumericUpDownCompact).ValueChanged -= new EventHandler(Main.Editor_ValueChanged);
                         (rs_subRef.Controls[0] as MyNumericUpDownCompact).Value = (int)taskInfo;

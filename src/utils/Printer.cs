@@ -317,21 +317,21 @@ namespace RalriFen.view.utils
                   else
                   {
                     // 243 marks a reply whose length field is not the expected 343 bytes.
-                    rcvBuff[0] = (Byte)243; //Received uncorrect answer.
+                    rcvBuff[0] = 243; //Received uncorrect answer.
                     boolResult = false;
                   }
                 }
                 else
                 {
                   // 242 marks a reply whose byte-order field is not 1.
-                  rcvBuff[0] = (Byte)242; //Received uncorrect answer.
+                  rcvBuff[0] = 242; //Received uncorrect answer.
                   boolResult = false;
                 }
               }
               else
               {
                 // 241 marks a reply to a different command code.
-                rcvBuff[0] = (Byte)241; //Received uncorrect answer.
+                rcvBuff[0] = 241; //Received uncorrect answer.
                 boolResult = false;
               }
             }
@@ -339,7 +339,7 @@ namespace RalriFen.view.utils
             {
               // 240 marks a reply shorter than the 8-byte header; with SendRequest always
               // returning 2048 bytes this branch is not reached.
-              rcvBuff[0] = (Byte)240; //Received uncorrect answer.
+              rcvBuff[0] = 240; //Received uncorrect answer.
               boolResult = false;
             }
           }
@@ -1770,8 +1770,8 @@ namespace RalriFen.view.utils
         System.Array.Copy(setting, 0, sendBuff, ind, setting.Length);
         ind += 4;
         
-        sendBuff[ind++] = (Byte)filamentIndex1;
-	      sendBuff[ind++] = (Byte)filamentIndex2;
+        sendBuff[ind++] = filamentIndex1;
+	      sendBuff[ind++] = filamentIndex2;
 
         // A preset name missing from SpeedPresetStringToIndex throws KeyNotFoundException, which
         // is caught and returned as failure without sending anything.
