@@ -663,8 +663,7 @@ namespace RalriFen.view
 
                     // Print-list changes report a snapshot of the whole queue rather than index
                     // positions.
-                    var data = Main.GetQueueListBasic();
-                    Main.SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmPrintListOperation, CommonUtil.GetString(data), 0, 0, 0, 0);
+                    Main.SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmPrintListOperation, CommonUtil.GetString(Main.GetQueueListBasic()), 0, 0, 0, 0);
                     return;
                 }
             }
@@ -877,8 +876,7 @@ namespace RalriFen.view
             // Both trees get an empty print list with the same Guid.
             Main.CreateEmptyPrintList(treeNetTaskQueue, newGuid);
             Main.CreateEmptyPrintList(Main.main.editor.treeTaskQueue, newGuid);
-            var data = Main.GetQueueListBasic();
-            Main.SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmPrintListOperation, CommonUtil.GetString(data), 0, 0, 0, 0);
+            Main.SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmPrintListOperation, CommonUtil.GetString(Main.GetQueueListBasic()), 0, 0, 0, 0);
         }
 
         private void treeNetTaskQueue_ItemSelectionChanged(object sender, ObjectEventArgs e)

@@ -1502,8 +1502,7 @@ namespace RalriFen.view
                     }
                     // After any copy operation the whole basic queue list is sent, not a
                     // single-node change.
-                    List<string> fileNameArray = Main.GetQueueListBasic();
-                    Main.SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmPrintListOperation, CommonUtil.GetString(fileNameArray), 0, 0, 0, 0);
+                    Main.SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmPrintListOperation, CommonUtil.GetString(Main.GetQueueListBasic()), 0, 0, 0, 0);
                 }
             }
             else if (e.Data.GetDataPresent(DataFormats.FileDrop))

@@ -138,8 +138,7 @@ namespace RalriFen.view
                                 }
                             }
 
-                            DateTime t = File.GetLastWriteTime(stl.filename);
-                            stl.lastModified = t.Ticks;
+                            stl.lastModified = File.GetLastWriteTime(stl.filename).Ticks;
                             stl.nShells = volumeNodes.Count;
                             int nextId = -1;
                             if (objectNode.NodeType == XmlNodeType.Element)

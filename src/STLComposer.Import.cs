@@ -231,8 +231,7 @@ namespace RalriFen.view
 
             if (stl.list.Count > 0)
             {
-                EdgesEq a = new EdgesEq();
-                Dictionary<Edge, Edge> EdgeHash = new Dictionary<Edge, Edge>(a);
+                Dictionary<Edge, Edge> EdgeHash = new Dictionary<Edge, Edge>(new EdgesEq());
 
 
                 if (clear_tri_shell_info) {
@@ -430,8 +429,7 @@ namespace RalriFen.view
                 stl.filename = filename;
                 FileInfo info = new FileInfo(filename);
                 stl.name = info.Name;
-                DateTime date = File.GetLastWriteTime(stl.filename);
-                stl.lastModified = date.Ticks;
+                stl.lastModified = File.GetLastWriteTime(stl.filename).Ticks;
                 // Splits on both CRLF and LF line endings.
                 string[] lines = File.ReadAllText(filename).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 int nVertex = 0;
@@ -549,8 +547,7 @@ namespace RalriFen.view
             stl.filename = filename;
             FileInfo info = new FileInfo(filename);
             stl.name = info.Name;
-            DateTime date = File.GetLastWriteTime(stl.filename);
-            stl.lastModified = date.Ticks;
+            stl.lastModified = File.GetLastWriteTime(stl.filename).Ticks;
             string all = File.ReadAllText(filename);
             string findstr = "facet";
             int nFacets = 0;
@@ -654,8 +651,7 @@ namespace RalriFen.view
                 stl.filename = filename;
                 FileInfo info = new FileInfo(filename);
                 stl.name = info.Name;
-                DateTime date = File.GetLastWriteTime(stl.filename);
-                stl.lastModified = date.Ticks;
+                stl.lastModified = File.GetLastWriteTime(stl.filename).Ticks;
 
                 Dictionary<int, HashSet<Vector3>> s = new Dictionary<int, HashSet<Vector3>>();
 
@@ -732,8 +728,7 @@ namespace RalriFen.view
                 stl.filename = filename;
                 FileInfo info = new FileInfo(filename);
                 stl.name = info.Name;
-                DateTime date = File.GetLastWriteTime(stl.filename);
-                stl.lastModified = date.Ticks;
+                stl.lastModified = File.GetLastWriteTime(stl.filename).Ticks;
                 int currentshell = 0;
                 int totalCount = 0;
                 foreach (_3DSLoader._3DObject o in scene.GetObjects())

@@ -351,8 +351,7 @@ namespace RalriFen.view
             }
             // Vertices that are equal under Vector3Eq share one index, so each shared corner is
             // written only once.
-            Vector3Eq t1 = new Vector3Eq();
-            Dictionary<Vector3, int> dict = new Dictionary<Vector3, int>(t1);
+            Dictionary<Vector3, int> dict = new Dictionary<Vector3, int>(new Vector3Eq());
 
             // OBJ face indices start at 1.
             int indx = 1;
@@ -456,8 +455,7 @@ namespace RalriFen.view
                             }
                         }
 
-                        Vector3Eq t1 = new Vector3Eq();
-                        Dictionary<Vector3, int> dict = new Dictionary<Vector3, int>(t1);
+                        Dictionary<Vector3, int> dict = new Dictionary<Vector3, int>(new Vector3Eq());
 
                         // AMF vertex indices start at 0.
                         int indx = 0;
@@ -602,8 +600,7 @@ namespace RalriFen.view
                     }
                 }
             }
-            STLTriangleComparer comparer = new STLTriangleComparer();
-            exr_arr.Sort(comparer);
+            exr_arr.Sort(new STLTriangleComparer());
             BinaryWriter bw = null;
             FileStream fs;
             try

@@ -822,8 +822,7 @@ namespace RalriFen
             Guid uid = Guid.NewGuid();
             CreateEmptyPrintList(editor.treeTaskQueue, uid);
             CreateEmptyPrintList(netControl.ncPolygonTasks.treeNetTaskQueue, uid);
-            List<string> fileNameArray = GetQueueListBasic();
-            SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmPrintListOperation, CommonUtil.GetString(fileNameArray), 0, 0, 0, 0);
+            SendQueueNodeChangerMessage(QueueNodeChangerMode.qncmPrintListOperation, CommonUtil.GetString(GetQueueListBasic()), 0, 0, 0, 0);
         }
 
         /// <summary>

@@ -151,11 +151,9 @@ namespace RalriFen.view.utils
                     break;
             }
 
-            IMemento<STLTreeListView> inverse;
             // The inverse stores the value now in the edited column, so redo flips it back through
             // the same switch.
-            inverse = new ChangeSoploSTLMemento(nodeLevel, nodeParentIndex, nodeIndex, subItemIndex, (int)node.SubItems[subItemIndex].Value);
-            return inverse;
+            return new ChangeSoploSTLMemento(nodeLevel, nodeParentIndex, nodeIndex, subItemIndex, (int)node.SubItems[subItemIndex].Value);
         }
     }
 }

@@ -257,8 +257,7 @@ namespace RalriFen.model
                 v.shell = t.shell;
                 l.Add(v);
             }
-            STLTriangleComparer comparer = new STLTriangleComparer();
-            l.Sort(comparer);
+            l.Sort(new STLTriangleComparer());
 
 
             #region ClearedBuffers
