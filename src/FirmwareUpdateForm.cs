@@ -110,16 +110,13 @@ namespace RalriFen.view
                 // Killing the process raises Exited, which closes the dialog through FinishUpdate.
                 if (outLine.Data.Contains("timeout")) // произошла ошибка записи
                 {
-                    var p = avrdude;
-                    if (p != null)
+                    // The field is read once: the exit handler may close and null it meanwhile.
+                    try
                     {
-                        try
-                        {
-                            p.Kill();
-                        }
-                        catch
-                        {
-                        }
+                        avrdude?.Kill();
+                    }
+                    catch
+                    {
                     }
                 }
                 else

@@ -143,12 +143,13 @@ namespace RalriFen.view.utils
 			availableSize.Width -= listIconPanel.Width;
 
 			// The error panel keeps its 18 pixels in every state, even with no icon; this leaves 171.
+			availableSize.Width -= errorPanel.Width;
 			switch (state)
 			{
-				case PQIStateType.pqiPrinterQueuePrinting: errorPanel.BackgroundImage = Properties.Resources.taskPrinting; availableSize.Width -= errorPanel.Width; break;
+				case PQIStateType.pqiPrinterQueuePrinting: errorPanel.BackgroundImage = Properties.Resources.taskPrinting; break;
 				case PQIStateType.pqiPrinterQueuePrintError:
-				case PQIStateType.pqiTFTPErrorState: errorPanel.BackgroundImage = Properties.Resources.printListError; availableSize.Width -= errorPanel.Width; break;
-				default: errorPanel.BackgroundImage = null; availableSize.Width -= errorPanel.Width; break;
+				case PQIStateType.pqiTFTPErrorState: errorPanel.BackgroundImage = Properties.Resources.printListError; break;
+				default: errorPanel.BackgroundImage = null; break;
 			}
 
 			if (isList)
