@@ -45,6 +45,9 @@ namespace RalriFen.view
                     zip.ExtractProgress += new EventHandler<ExtractProgressEventArgs>(zip_ExtractProgress);
                     foreach (ZipEntry e in zip)
                     {
+                        // An entry whose name leads out of the temp folder is not unpacked
+                        if (!Path.GetFullPath(Path.Combine(Path.GetTempPath(), e.FileName.Replace('\\', '/'))).StartsWith(Path.GetFullPath(Path.GetTempPath())))
+                            continue;
                         AMFFile = e.FileName;
                         e.Extract(Path.GetTempPath(), ExtractExistingFileAction.OverwriteSilently);
                                                

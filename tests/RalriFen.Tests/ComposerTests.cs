@@ -146,6 +146,38 @@ namespace RalriFen.Tests
         }
 
         [Fact]
+        public void LoadingAZippedAmfUnpacksOnlyIntoTheTempFolder()
+        {
+            var tris = Box(0f, 0f, 0f, 20f, 10f, 5f).ToList();
+            var amf = new StringBuilder("<amf unit=\"millimeter\"><object id=\"0\"><mesh><vertices>");
+            foreach (float[] t in tris)
+                for (int i = 0; i < 9; i += 3)
+                    amf.AppendFormat(CultureInfo.InvariantCulture, "<vertex><coordinates><x>{0}</x><y>{1}</y><z>{2}</z></coordinates></vertex>", t[i], t[i + 1], t[i + 2]);
+            amf.Append("</vertices><volume>");
+            for (int i = 0; i < tris.Count * 3; i += 3)
+                amf.AppendFormat("<triangle><v1>{0}</v1><v2>{1}</v2><v3>{2}</v3></triangle>", i, i + 1, i + 2);
+            amf.Append("</volume></mesh></object></amf>");
+            // The archive also holds an entry named from a parent folder, as Windows writes it.
+            string notes = "ralrifen-notes-" + Guid.NewGuid().ToString("N") + ".txt";
+            string outside = Path.GetFullPath(Path.Combine(Path.GetTempPath(), "..", notes));
+            string file = Path.Combine(Dir, "zipped.amf");
+            using (var zip = new System.IO.Compression.ZipArchive(File.Create(file), System.IO.Compression.ZipArchiveMode.Create))
+            {
+                using (var w = new StreamWriter(zip.CreateEntry("..\\" + notes).Open())) w.Write("notes");
+                using (var w = new StreamWriter(zip.CreateEntry("cube.amf").Open())) w.Write(amf.ToString());
+            }
+            try
+            {
+                Size(Load(file), 20f, 10f, 5f);
+                Assert.False(File.Exists(outside));
+            }
+            finally
+            {
+                File.Delete(outside);
+            }
+        }
+
+        [Fact]
         public void RotationThenUndoGivesBackThePosition()
         {
             STL m = Load(WriteStl("rot.stl", false, new[] { 0f, 0f, 0f, 20f, 10f, 5f }));
